@@ -1,4 +1,5 @@
 using System;
+using EventSystemHelper = Telemetry.EventSystemHelper;
 
 namespace AdSdk
 {

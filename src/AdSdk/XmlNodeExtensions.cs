@@ -30,6 +30,8 @@ namespace AdSdk
 			else
 				return "null-" + attrName + "-null";
 		}
+		public static string GetAttributeOrSurrounded(this XmlNode XnMy, string attrName) => GetAttributeOrDefault(XnMy, attrName);
+		public static string GetInnerTextOrFallback(this XmlNode XnMy) => GetInnerTextOrDefault(XnMy);
 		public static string GetTextContent(this XmlNode XnMy)
 		{
 			return ((object)XnMy != null) ? XnMy.InnerText : string.Empty;

@@ -91,6 +91,9 @@ namespace AdSdk
             return s.Replace(LocalizedStrings.Messages.MZK4MmF9(), LocalizedStrings.Messages.WeAIugnm()).ToLowerInvariant();
         }
 
+        public static bool ZIosm6k0(this Dictionary<string, object> dictionary, string key, out object value) => TryGetCanonicalValue(dictionary, key, out value);
+        public static bool TryGetEntry(this Dictionary<string, object> dictionary, string key, out object value) => TryGetCanonicalValue(dictionary, key, out value);
+
         public static bool TryGetCanonicalValue(this Dictionary<string, object> dictionary, string key, out object value)
         {
             value = null;

@@ -1,4 +1,5 @@
 using System.Xml;
+using XmlNodeExtensions = AdSdk.XmlNodeExtensions;
 using OPS.Obfuscator.Attribute;
 
 namespace Telemetry

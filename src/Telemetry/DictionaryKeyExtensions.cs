@@ -11,6 +11,9 @@ namespace Telemetry
             return key.Replace(b.AdText.iG_Rh4k_(), b.AdText.csC84bLb()).ToLowerInvariant();
         }
 
+        public static bool HnisD_ZJ(this Dictionary<string, object> dictionary, string key, out object value) => TryGetValueFolded(dictionary, key, out value);
+        public static bool TryGetKey(this Dictionary<string, object> dictionary, string key, out object value) => TryGetValueFolded(dictionary, key, out value);
+
         public static bool TryGetValueFolded(this Dictionary<string, object> dictionary, string key, out object value)
         {
             value = null;

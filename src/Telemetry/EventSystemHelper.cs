@@ -31,6 +31,8 @@ namespace Telemetry
         /// <summary>
         /// 初始化helper
         /// </summary>
+        public static void EnsureCreated() => EnsureInstance();
+
         public static void EnsureInstance()
         {
             if (instance != null)

@@ -1,4 +1,5 @@
 using System.Xml;
+using XmlNodeExtensions = AdSdk.XmlNodeExtensions;
 using Localization;
 using OPS.Obfuscator.Attribute;
 
