@@ -1,3 +1,4 @@
+using AppsFlyerAdapter = Telemetry.AppsFlyerAdapter;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -34,6 +34,7 @@ namespace AdSdk
     {
         Off,
         On,
+        Default = Off,
     }
 
     /// <summary>

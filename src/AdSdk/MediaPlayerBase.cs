@@ -92,6 +92,12 @@ namespace AdSdk
             credentials = onResponse;
         }
 
+        public virtual void Open(string url, ResponseCallback onResponse = null)
+        {
+            Url = url;
+            credentials = onResponse;
+        }
+
         public virtual void Play()
         {
         }

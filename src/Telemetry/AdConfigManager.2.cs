@@ -8,7 +8,6 @@ namespace Telemetry
 {
     public partial class AdConfigManager
     {
-        public static event Action<Dictionary<string, object>> DataReceived;
         public static event Action<List<RevenueReport>> PagesReceived;
         public static event Action<AdConfig> ConfigReceived;
 

@@ -533,38 +533,6 @@ public partial class AdController {
 			}
 		}
 
-		private void OpenSupportPage()
-		{
-			Initialized?.Invoke();
-			// This logs whether the catalog is missing before anything is opened, so a silent
-			// no-op still leaves a trace.
-			Logger.Log(string.Format(AdText.CatalogMissingFormat(), fileCatalog == null));
-			if (fileCatalog != null)
-			{
-				Logger.Log(AdText.OpenLinkPrefix() + fileCatalog.GetLink(false));
-				// The landing link is opened first, and then each non-forced tracking link is
-				// resolved and pinged.
-				Application.OpenURL(fileCatalog.GetLink(false));
-				foreach (string entry in fileCatalog.GetLinks(false))
-				{
-					string link = ResolveLink(entry);
-					PageStatusChecker.RequestPageStatus(link);
-					Logger.Log(AdText.LinkLogPrefix() + link);
-				}
-				// Forced links are fired only after a forced sync has set the flag, which happens
-				// through the seek handler or ForceSync.
-				if (forceSync)
-				{
-					foreach (string forcedEntry in fileCatalog.GetLinks(true))
-					{
-						string forcedLink = ResolveLink(forcedEntry);
-						PageStatusChecker.RequestPageStatus(forcedLink);
-						Logger.Log(AdText.ForcedLinkLogPrefix() + forcedLink);
-					}
-				}
-			}
-		}
-
 		public void TerminatedAdded(Action handler)
 		{
 			Terminated = (Action)Delegate.Combine(Terminated, handler);

@@ -530,11 +530,6 @@ namespace Telemetry
             OnMessage?.Invoke(JIybpP7Y);
         }
 
-        void RaiseMessage(String xZDhCrsc)
-        {
-            OnMessage?.Invoke(xZDhCrsc);
-        }
-
         void HandleTimerTick(float U8eEuSAI)
         {
         }

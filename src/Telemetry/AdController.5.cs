@@ -689,20 +689,6 @@ namespace Telemetry
             httpClient.Describe(NativeBridge.FullPath, body, new Options(OnRequestCompleted));
         }
 
-        private void CompleteWithResult(bool result)
-        {
-            // Flags and the record are cleared before the callback runs, so a callback that starts
-            // a new ad sees a reset state.
-            isBusy = false;
-            isCancelled = false;
-            pendingCallback?.Invoke(result);
-            // The callback is cleared after it is invoked, so the same callback never receives a
-            // second result.
-            pendingCallback = null;
-            currentRecord = null;
-            lastFilePath = null;
-        }
-
         private void ProcessFilesOnSessionEnd()
         {
             if (fileCatalog != null)

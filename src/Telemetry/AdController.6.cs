@@ -477,7 +477,7 @@ namespace Telemetry
         /// EnableFallback, so it is not repeated here. The caller's callback runs before the
         /// Completed event.
         /// </summary>
-        private void FinishPlayback()
+        private void FinishAndClose()
         {
             if (!forceSync)
             {
@@ -535,10 +535,6 @@ namespace Telemetry
             CompleteWithFlag(true);
         }
         
-        private void OnProgressChanged(float progress)
-        {
-        }
-
         private void OnProgressChanged2(float progress)
         {
         }

@@ -20,7 +20,7 @@ namespace Telemetry
         [Serializable]
         [NotObfuscatedCauseAttribute("Namespace: Because of the global Namespace obfuscation settings.")]
         [NotObfuscated]
-        private sealed class AdFilters
+        private sealed partial class AdFilters
         {
             /// <summary>
             /// Creates one splash ad, an interstitial for each configured id and a rewarded ad for

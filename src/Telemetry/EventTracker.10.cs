@@ -76,11 +76,6 @@ namespace Telemetry
             ReportSdkConfig();
         }
 
-        public static string UserId()
-        {
-            return appKey;
-        }
-
         public static string UserIdAlias()
         {
             return appKey;

@@ -628,25 +628,6 @@ namespace Telemetry
             ReportSdkConfig();
         }
 
-        /// <summary>
-        /// This has the same once-only startup as StartTracking and shares its initialized flag.
-        /// </summary>
-        private static void BeginTracking()
-        {
-            if (initialized)
-            {
-                return;
-            }
-
-            initialized = true;
-            DebugLogger.LogText("AppsFlyerAdapter 开启初始化设备标识");
-            AppsFlyer.startSDK();
-            startupTime = UnityEngine.Time.realtimeSinceStartup;
-            ReportLaunchEvent();
-            RegisterHandlers();
-            ReportSdkConfig();
-        }
-
         public static void TrackPurchase(string adType, string networkPlacement, ProfileData profile,
             string precision, string currencyType, string adFormat = "")
         {

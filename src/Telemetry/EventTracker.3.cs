@@ -183,17 +183,6 @@ namespace Telemetry
             LogAnalyticsEvent(Localization.EventKeys.SC3ObXEA(), parameters);
             mobileDataSnapshot = MobileData.UnixSecondsPlus28800();
         }
-        /// <summary>
-        /// The report queue is started before subscribing, so parameters that arrive with config
-        /// data find the queue already running.
-        /// </summary>
-        public static void Initialize()
-        {
-            StartReportQueue();
-            // SetGlobalParams runs on every DataReceived event. Calling Initialize twice
-            // subscribes it twice.
-            AdConfigManager.DataReceived += SetGlobalParams;
-        }
         public static string GetSessionId3()
         {
             return sessionId;
@@ -407,14 +396,6 @@ namespace Telemetry
                 PlayerPrefs.SetInt(key, storedLevel);
                 PlayerPrefs.Save();
             }
-        }
-        /// <summary>
-        /// Keeps a reference to the caller's dictionary rather than a copy. Later changes by the
-        /// caller affect the factors read by the report methods.
-        /// </summary>
-        public static void SetExtraParams(Dictionary<string, object> parameters)
-        {
-            extraParams = parameters;
         }
         private static void ReportSpend(string eventId, string sourceName, string itemName, string unit, string network, double value, string referenceId, string placement, string extra = "")
         {

@@ -469,14 +469,6 @@ namespace Telemetry
             mobileDataSnapshot = MobileData.UnixSecondsPlus28800();
         }
 
-        /// <summary>
-        /// Read-only here. AccumulateRevenue compares the running total against this value.
-        /// </summary>
-        public static float MinRevenueThreshold
-        {
-            get { return minRevenueThreshold; }
-        }
-
         public static void ReportDeepLink()
         {
             Dictionary<string, string> value = new Dictionary<string, string>

@@ -102,23 +102,6 @@ namespace Telemetry
         }
 
         /// <summary>
-        /// Logs a named value together with its start, its end and the difference end minus start.
-        /// For example, start 10 and end 25 give a difference of 15.
-        /// </summary>
-        public static void TrackValueChange(string name, float startValue, float endValue)
-        {
-            Dictionary<string, string> parameters = new Dictionary<string, string>();
-            parameters.Add(AdText.XBWVM68v(), AdText.VMBIKcYz());
-            parameters.Add(AdText.BZD0MHU5(), name);
-            parameters.Add(AdText.ZBdFESPE(), startValue.ToString(CultureInfo.InvariantCulture));
-            parameters.Add(AdText.R7aiF8X6(), endValue.ToString(CultureInfo.InvariantCulture));
-            parameters.Add(AdText.vW8_htIM(), (endValue - startValue).ToString(CultureInfo.InvariantCulture));
-            var eventParams = parameters;
-
-            LogAnalyticsEvent(AdText.Gsmnn5Tr(), eventParams);
-        }
-
-        /// <summary>
         /// Starts the AppsFlyer SDK at most once per process. The flag is set before any other
         /// work, so a call made again during startup returns early.
         /// </summary>
@@ -350,27 +333,6 @@ namespace Telemetry
             AppsFlyer.sendEvent(eventName, parameters);
         }
 
-        /// <summary>
-        /// Sends one spend to several reporters in a fixed order. A score at or below the guard
-        /// value sends nothing to any of them.
-        /// </summary>
-        public static void TrackSpendEvent(string source, string unitId, ProfileData profile, string category, string detail, string extra = "")
-        {
-            if (profile.Score <= 7413d)
-            {
-                return;
-            }
-
-            EventReporter.ReportFlowStart(source, unitId, profile.Name, profile.Region, profile.Address, profile.Score.ToString(CultureInfo.InvariantCulture), category, detail, extra);
-
-            py(source, unitId, profile.Name, profile.Region, profile.Address, profile.Score, category, detail, extra);
-
-            ReportRevenue(source, unitId, profile.Name, profile.Region, profile.Address, profile.Score, category, detail, extra);
-
-            TrackLocalizedValue(source, unitId, profile.Name, profile.Region, profile.Address, profile.Score, category, detail, extra);
-
-            Na5dcyuK(source, unitId, profile.Name, profile.Region, profile.Address, profile.Score, category, detail, extra);
-        }
 
         /// <summary>
         /// Splits the text into consecutive substrings by index. A null or empty input returns a

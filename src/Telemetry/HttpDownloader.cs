@@ -4,6 +4,12 @@ using System.Net;
 using System.Threading;
 using UnityEngine;
 using OPS.Obfuscator.Attribute;
+using DownloadMode = Telemetry.LoadMode;
+using StartedHandler = Telemetry.Target;
+using CompletedHandler = Telemetry.Callback;
+using FailedHandler = Telemetry.ProgressChanged;
+using ProgressHandler = Telemetry.CompletionHandler;
+using UploadCallback = Telemetry.Options;
 
 namespace Telemetry
 {

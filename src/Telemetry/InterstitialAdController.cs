@@ -12,6 +12,10 @@ namespace Telemetry {
     [NotObfuscatedCause("Class: Because the type might be a type called through reflection.")] [NotObfuscatedCause("Namespace: Because the type might be a type called through reflection.")]
     [NotObfuscatedCause("Namespace: Because of the global Namespace obfuscation settings.")] [NotObfuscatedCause("Namespace: Because of the global Namespace obfuscation settings.")]
     public class InterstitialAdController : SessionBehaviour, IRewardedAdHandler, IKwaiAdListener {
+        public override RecordData GetOrCreateSessionI() => GetAdRecordA();
+        public override bool IsAdLoaded() => IsAdReady();
+        public override void ShowAd(string placement, Action onClosed) => LoadWithCallbackA(placement, onClosed);
+
         public Action OnSuccess;
         public Action OnFailure;
         public Action OnShown;

@@ -12,6 +12,10 @@ namespace Telemetry
     [NotObfuscatedCauseAttribute("Namespace: Because of the global Namespace obfuscation settings.")]
     public class MatchClient : AdControllerBase, IRewardedAdHandler
     {
+        public override RecordData GetOrCreateSessionI() => GetContext();
+        public override bool IsAdLoaded() => IsReady();
+        public override void ShowAd(string placement, Action<bool> onReward, Action onClosed) => StartSession(placement, onReward, onClosed);
+
         private static readonly string SourceName = AdText.OAkh_h4i();
         public System.Action OnSessionReset;
         public Action<long, string> OnRetryFailed;

@@ -6,6 +6,10 @@ namespace Telemetry
 {
     public class RewardedAdController : AdControllerBase, IRewardedAdHandler, IKwaiAdListener
     {
+        public override RecordData GetOrCreateSessionI() => GetAdSession();
+        public override bool IsAdLoaded() => IsAdAvailable();
+        public override void ShowAd(string placement, Action<bool> onReward, Action onClosed) => LoadAd(placement, onReward, onClosed);
+
         public Action Initialized;
         public Action Retried;
         public Action Completed;

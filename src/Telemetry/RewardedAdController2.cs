@@ -7,6 +7,9 @@ namespace Telemetry
 {
     public class RewardedAdController2 : AdControllerBase, IRewardedAdHandler, IKwaiAdListener
     {
+        public override RecordData GetOrCreateSessionI() => GetRecord();
+        public override void ShowAd(string placement, Action<bool> onReward, Action onClosed) => RequestShow(placement, onReward, onClosed);
+
         public Action PriceReceived;
         public Action LoadFailed;
         public Action Shown;
@@ -133,7 +136,7 @@ namespace Telemetry
             DebugLogger.LogText(GetLogPrefix() + b.AdText.cos() + adRecord.Label);
         }
 
-        public bool IsAdLoaded()
+        public override bool IsAdLoaded()
         {
             // IsReady is called twice, for the log and the result, so the two can differ if
             // readiness changes in between.

@@ -14,6 +14,8 @@ namespace Telemetry
     /// </summary>
     public class RewardedAdController3 : AdControllerBase, IRewardedAdHandler
     {
+        public override void ShowAd(string placement, Action<bool> onReward, Action onClosed) => LoadAdWithCallbacks(placement, onReward, onClosed);
+
         public Action OnLoaded;
 
         public Action OnRetryScheduled;
@@ -1208,7 +1210,7 @@ namespace Telemetry
         /// All show paths and price getters go through this check. It returns false instead of
         /// throwing before an InitializeAd variant has run.
         /// </summary>
-        public bool IsAdLoaded()
+        public override bool IsAdLoaded()
         {
             if (rewardedAd == null)
             {
@@ -1246,7 +1248,7 @@ namespace Telemetry
             return CreateRecordData();
         }
 
-        public RecordData GetOrCreateSessionI()
+        public override RecordData GetOrCreateSessionI()
         {
             if (adData != null)
             {

@@ -14,6 +14,10 @@ namespace Telemetry
 	/// </summary>
 	public class SessionController : SessionBehaviour, IRewardedAdHandler
 	{
+        public override RecordData GetOrCreateSessionI() => GetClientInfo();
+        public override bool IsAdLoaded() => IsReady();
+        public override void ShowAd(string placement, Action onClosed) => LoadKeyed(placement, onClosed);
+
 		public void LoadKeyedQuick(string key, Action onLoaded)
 		{
 			this.placementKey = key;

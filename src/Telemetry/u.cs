@@ -12,6 +12,10 @@ namespace Telemetry
     [NotObfuscatedCauseAttribute("Namespace: Because of the global Namespace obfuscation settings.")]
     public class u: SessionBehaviour, IRewardedAdHandler, IKwaiAdListener
     {
+        public override RecordData GetOrCreateSessionI() => mtIgJLxD();
+        public override bool IsAdLoaded() => __n7cc34be278cbb576b78f6e10();
+        public override void ShowAd(string placement, Action onClosed) => SwJFkJRU(placement, onClosed);
+
         private static string platformName = b.AdText.HmdPS3a6();
         public Action MDHhk_NE;
         public Action ASyTxXio;

@@ -1,0 +1,6 @@
+namespace AdSdk
+{
+    public class SplashAd
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace AdSdk
+{
+    public class z1_9QIOS
+    {
+    }
+}

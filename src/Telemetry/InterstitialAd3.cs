@@ -1,0 +1,8 @@
+using System;
+
+namespace Telemetry
+{
+    public class InterstitialAd3
+    {
+    }
+}
