@@ -13,6 +13,10 @@ namespace AdSdk
         public string EventDetail;
         public string EventChannel;
         public float EventDuration ;
+        /// <summary>The rewarded-video unit id, which the units read under these names.</summary>
+        public string AdUnitId { get => EventChannel; set => EventChannel = value; }
+        public string wFapg97f { get => EventChannel; set => EventChannel = value; }
+        public string SlotId { get => EventChannel; set => EventChannel = value; }
         public string FormatReport()
         {
             // Argument order must match the placeholders in the localized template; a missing
