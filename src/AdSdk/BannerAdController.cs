@@ -201,6 +201,7 @@ namespace AdSdk
                 // A new id for each create-and-load, read back by GetCreativeName and its
                 // siblings.
                 _requestId = RequestIdGenerator.YL1oXElz();
+                _isCreated = true;
             }
 
             // Show runs whether or not the banner was just created. On the second path it relies
@@ -233,6 +234,7 @@ namespace AdSdk
                 AdBridge.CreateBanner13(_config.EventSource, global::MaxSdkBase.BannerPosition.BottomCenter);
                 AdBridge.LoadBanner4(_config.EventSource);
                 _requestId = RequestIdGenerator.YL1oXElz();
+                _isCreated = true;
             }
 
             AdBridge.ShowBanner6(_config.EventSource);
@@ -860,6 +862,7 @@ namespace AdSdk
                 AdBridge.CreateBanner13(_config.EventSource, global::MaxSdkBase.BannerPosition.BottomCenter);
                 AdBridge.LoadBanner4(_config.EventSource);
                 _requestId = RequestIdGenerator.YL1oXElz();
+                _isCreated = true;
             }
 
             AdBridge.ShowBanner6(_config.EventSource);
