@@ -1,11 +1,133 @@
 namespace Telemetry
 {
 
+	using System;
 	using System.Collections.Generic;
+	using System.Linq;
+	using System.Threading;
 	using UnityEngine;
 
 	public partial class EvleRex_AdHelper : MonoBehaviour
 	{
+		/// <summary>
+		/// The units the managers deliver: interstitials, rewarded units, splash and app-open units.
+		/// </summary>
+		public static List<SessionBehaviour> Behaviours = new List<SessionBehaviour>();
+		public static List<AdControllerBase> Controllers = new List<AdControllerBase>();
+		public static List<AdUnit> AdUnits = new List<AdUnit>();
+		/// <summary>Cancels the reload RetryLoad has scheduled; null while none is pending.</summary>
+		public static CancellationTokenSource ReloadCancellation;
+		private const float RetryDelaySeconds = 10f;
+
+		/// <summary>
+		/// Hands the Bigo loader its callback and waits for the server config: each network entry
+		/// reaches its manager first, then ConfigReceived starts the managers (RefreshAds). A retry
+		/// of the config request schedules a later start (HandleLoadFailure).
+		/// </summary>
+		public static void Init()
+		{
+			AdLoader.onAdsCreated = (interstitials, videos, splash) =>
+			{
+				AdEventHandlers.Instance.AddOfferBatchFirst(interstitials, videos);
+				if (splash != null)
+				{
+					AdUnits.Add(splash);
+				}
+			};
+			AdConfigManager.SubscribeAdSource(source => NetUtil.LoadPricedAds(source, AdEventHandlers.Instance.AddRewardBatchSecond));
+			AdConfigManager.ConfigReceived += AdEventHandlers.Instance.ReloadAdsPending;
+			AdConfigManager.ProgressChanged += AdEventHandlers.Instance.HandleLoadFailure;
+		}
+
+		/// <summary>
+		/// Starts each network with its callback; each manager starts once, so a repeat only lets
+		/// one that was refused before (switch, region, ids) start now.
+		/// </summary>
+		public static void RefreshAds()
+		{
+			NetUtil.Initialize(AdEventHandlers.Instance.AddRewardBatchFirst);
+			AdmobManager.InitializeAds(AdEventHandlers.Instance.AddMixedItemsA);
+			TopOnAdapter.InitializeSdk(AdEventHandlers.Instance.AddRewardItem);
+		}
+
+		public static void RetryLoad()
+		{
+			CancellationTokenSource cancellation = new CancellationTokenSource();
+			ReloadCancellation = cancellation;
+			IEnumeratorTool.U50NfeWV(RetryDelaySeconds, () =>
+			{
+				if (!cancellation.IsCancellationRequested)
+				{
+					RefreshAds();
+				}
+			});
+		}
+
+		public static bool IsVideoReady()
+		{
+			return Controllers.Any(unit => unit.IsAdLoaded());
+		}
+
+		public static bool IsInterReady()
+		{
+			return Behaviours.Any(unit => unit.IsAdLoaded());
+		}
+
+		public static bool IsSplashReady()
+		{
+			return AdUnits.Any(unit => unit.IsAdLoaded());
+		}
+
+		/// <summary>
+		/// Shows the ready rewarded unit of the highest value. With none ready the caller gets
+		/// reward false and close at once.
+		/// </summary>
+		public static void ShowRewardVideo(string ad_Id, Action<bool> reward, Action close)
+		{
+			AdControllerBase unit = Controllers.Where(c => c.IsAdLoaded()).OrderByDescending(c => c.GetOrCreateSessionI().Score).FirstOrDefault();
+			if (unit == null)
+			{
+				reward?.Invoke(false);
+				close?.Invoke();
+				return;
+			}
+			unit.ShowAd(ad_Id, reward, close);
+		}
+
+		/// <summary>Shows the ready interstitial of the highest value; with none, hide runs at once.</summary>
+		public static void ShowInter(string ad_Id, Action hide)
+		{
+			ShowBest(Behaviours, ad_Id, hide);
+		}
+
+		/// <summary>Same as ShowInter, among the AdMob interstitials only.</summary>
+		public static void ShowAdmobInter(string ad_Id, Action hide)
+		{
+			ShowBest(Behaviours.OfType<InterstitialAd>(), ad_Id, hide);
+		}
+
+		public static void ShowSplash(Action hide)
+		{
+			AdUnit unit = AdUnits.FirstOrDefault(u => u.IsAdLoaded());
+			if (unit == null)
+			{
+				hide?.Invoke();
+				return;
+			}
+			unit.ShowAd(hide);
+		}
+
+		private static void ShowBest(IEnumerable<SessionBehaviour> units, string ad_Id, Action hide)
+		{
+			SessionBehaviour unit = units.Where(b => b.IsAdLoaded()).OrderByDescending(b => b.GetOrCreateSessionI().Score).FirstOrDefault();
+			if (unit == null)
+			{
+				hide?.Invoke();
+				return;
+			}
+			unit.ShowAd(ad_Id, hide);
+		}
+
 		private sealed partial class AdEventHandlers
 		{
 			/// <summary>
