@@ -82,5 +82,81 @@ namespace Tests
             d.SetCap(closed, 0);
             Assert.False(d.Has(closed));
         }
+        /// <summary>As a new process finds the encrypted store: nothing loaded, no save loop.</summary>
+        private static void FreshEncryptedStore()
+        {
+            EncryptedDataStore.StopAutoSave();
+            var t = typeof(EncryptedDataStore);
+            t.GetField("data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Collections.Generic.Dictionary<string, object>());
+            t.GetField("isDirty", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            FreshStart(t, "isInitialized");
+        }
+
+        private static string EncryptedFile => Path.Combine(Application.persistentDataPath, AdSdk.LocalizedStrings.Messages.JOcH_4L5());
+
+        [Fact]
+        public void EncryptedStoreReadsEachKindBackAfterRestartAndKeepsNoPlainText()
+        {
+            FreshEncryptedStore();
+            EncryptedDataStore.SetStringValue("name", "plain-words");
+            EncryptedDataStore.SetIntOption("count", 7);
+            EncryptedDataStore.SetFloatValue("ratio", 0.5f);
+            EncryptedDataStore.SetBoolValue("flag", true);
+            EncryptedDataStore.SetStringValue("gone", "x");
+            EncryptedDataStore.RemoveEntry("gone");
+            Assert.False(EncryptedDataStore.ContainsEntry("gone"));
+            EncryptedDataStore.StartRefreshAsync().Wait();
+
+            string onDisk = System.Text.Encoding.UTF8.GetString(File.ReadAllBytes(EncryptedFile));
+            Assert.DoesNotContain("plain-words", onDisk);
+            Assert.DoesNotContain("count", onDisk);
+
+            FreshEncryptedStore();
+            Assert.True(EncryptedDataStore.ContainsEntry("name"));
+            Assert.Equal("plain-words", EncryptedDataStore.GetString("name"));
+            Assert.Equal(7, EncryptedDataStore.GetIntValue("count"));
+            Assert.Equal(0.5f, EncryptedDataStore.GetFloatValue("ratio"));
+            Assert.True(EncryptedDataStore.GetBoolValue("flag"));
+            Assert.False(EncryptedDataStore.ContainsEntry("gone"));
+            Assert.Equal(3, EncryptedDataStore.GetIntValue("missing", 3));
+        }
+
+        [Fact]
+        public void EncryptedStoreStartsEmptyFromAnUnreadableFileAndTheNextSaveReplacesIt()
+        {
+            File.WriteAllText(EncryptedFile, "not encrypted at all");
+            FreshEncryptedStore();
+            Assert.False(EncryptedDataStore.ContainsEntry("name"));
+            EncryptedDataStore.SetIntOption("count", 1);
+            EncryptedDataStore.StartRefreshAsync().Wait();
+            Assert.False(File.Exists(EncryptedFile + AdSdk.LocalizedStrings.Messages.bz542ixx()));
+
+            FreshEncryptedStore();
+            Assert.Equal(1, EncryptedDataStore.GetIntValue("count"));
+        }
+
+        [Fact]
+        public void DailyLaunchIsCountedOnceADayAndATamperedCountComesBackFromTheBackup()
+        {
+            FreshEncryptedStore();
+            var days = new System.Collections.Generic.List<int>();
+            DailyLaunchTracker.RecordDailyLaunch(days.Add);
+            DailyLaunchTracker.RecordDailyLaunch(days.Add);
+            FreshEncryptedStore();
+            DailyLaunchTracker.RecordDailyLaunch(days.Add);
+            Assert.Equal(new[] { 1 }, days);
+
+            // the stored first date as tomorrow finds it
+            string dateKey = AdSdk.LocalizedStrings.Messages.UhYnQrMJ();
+            string yesterday = DateTime.Today.AddDays(-1).ToString(AdSdk.LocalizedStrings.Messages.theyBZGI());
+            EncryptedDataStore.SetStringValue(dateKey, yesterday);
+            DailyLaunchTracker.RecordDailyLaunch(days.Add);
+            Assert.Equal(new[] { 1, 2 }, days);
+
+            EncryptedDataStore.SetStringValue(dateKey, yesterday);
+            EncryptedDataStore.SetIntOption(AdSdk.LocalizedStrings.Messages.nqHxCq6O(), 0);
+            DailyLaunchTracker.RecordDailyLaunch(days.Add);
+            Assert.Equal(new[] { 1, 2, 3 }, days);
+        }
     }
 }
