@@ -158,5 +158,124 @@ namespace Tests
             DailyLaunchTracker.RecordDailyLaunch(days.Add);
             Assert.Equal(new[] { 1, 2, 3 }, days);
         }
+        public class Score
+        {
+            public string Name;
+            public int Points;
+        }
+
+        /// <summary>One of the two typed file caches, through the calls its owners make.</summary>
+        private sealed class Cache
+        {
+            public Action<string, Score, Action<bool>> Save;
+            public Action<string, Action<Score>> Load;
+            public Func<string, Score> Get;
+            public Func<string, string> FileOf;
+            public readonly System.Collections.Generic.List<string> Expired = new System.Collections.Generic.List<string>();
+        }
+
+        public static TheoryData<string> CacheSides => new TheoryData<string> { "AdSdk", "Telemetry" };
+
+        private static Cache MakeCache(string side, string password = "secret", TimeSpan? lifetime = null)
+        {
+            var c = new Cache();
+            if (side == "AdSdk")
+            {
+                var fc = new FileCache<Score>(password, lifetime);
+                c.Save = fc.SaveEntryAsync;
+                c.Load = fc.LoadEntryAsync;
+                c.Get = k => fc.TryLoadEntry(k, out var v) ? v : null;
+                c.FileOf = k => Path.Combine(fc.GetDirectory(), k + AdSdk.LocalizedStrings.Messages.cmm());
+                fc.OnExpired += c.Expired.Add;
+            }
+            else
+            {
+                var sd = new SecureDataStore<Score>(password, lifetime);
+                c.Save = sd.SaveEntryAsync;
+                c.Load = sd.LoadEntryAsync;
+                c.Get = k => sd.TryLoadEntry(k, out var v) ? v : null;
+                c.FileOf = k => Path.Combine(sd.GetStorageLocation(), k + Localization.EventKeys.grmk6YYK());
+                sd.OnExpired += c.Expired.Add;
+            }
+            return c;
+        }
+
+        private static void SaveAndWait(Cache cache, string key, Score value)
+        {
+            bool? saved = null;
+            cache.Save(key, value, ok => saved = ok);
+            Assert.True(RunUntil(() => saved.HasValue));
+            Assert.True(saved.Value);
+        }
+
+        [Theory, MemberData(nameof(CacheSides))]
+        public void CacheEntryStoredIsReadBackByAFreshCacheWithTheSamePasswordOnly(string side)
+        {
+            string key = Key("score");
+            SaveAndWait(MakeCache(side), key, new Score { Name = "ann", Points = 12 });
+
+            Score loaded = null;
+            MakeCache(side).Load(key, s => loaded = s);
+            Assert.True(RunUntil(() => loaded != null));
+            Assert.Equal("ann", loaded.Name);
+            Assert.Equal(12, loaded.Points);
+            Assert.Null(MakeCache(side, "other").Get(key));
+        }
+
+        [Theory, MemberData(nameof(CacheSides))]
+        public void CacheEntryPastItsLifetimeExpiresOnLoad(string side)
+        {
+            string key = Key("old");
+            SaveAndWait(MakeCache(side), key, new Score { Name = "bob" });
+            // the background cleanup judges by the file's write time; ahead of now it leaves the
+            // entry to the load, which judges by the time stored inside
+            File.SetLastWriteTime(MakeCache(side).FileOf(key), DateTime.Now.AddDays(1));
+
+            var shortLived = MakeCache(side, lifetime: TimeSpan.Zero);
+            Assert.Null(shortLived.Get(key));
+            Assert.Equal(new[] { key }, shortLived.Expired);
+            Assert.False(File.Exists(shortLived.FileOf(key)));
+        }
+
+        [Theory, MemberData(nameof(CacheSides))]
+        public void CacheCleanupAtStartDropsEntriesWhoseFileOutlivedTheLifetime(string side)
+        {
+            string key = Key("stale");
+            var cache = MakeCache(side);
+            SaveAndWait(cache, key, new Score { Name = "cy" });
+            string file = cache.FileOf(key);
+            File.SetLastWriteTime(file, DateTime.Now.AddDays(-2));
+
+            MakeCache(side);
+            Assert.True(RunUntil(() => !File.Exists(file)));
+            Assert.Null(cache.Get(key));
+        }
+
+        [Fact]
+        public void ListCachesAddRemoveAndClearPerKey()
+        {
+            string key = Key("list");
+            var a = new ListCache<string>("secret");
+            a.Add(key, "x");
+            a.Add(key, "y");
+            a.Add(key, "x");
+            Assert.True(a.Remove(key, "x"));
+            Assert.False(a.Remove(key, "z"));
+            Assert.Equal(2, new ListCache<string>("secret").GetCount(key));
+            Assert.True(a.Contains(key, "y"));
+            a.Clear(key);
+            Assert.Equal(0, a.GetCount(key));
+
+            var t = new KeyedListStore<string>("secret");
+            t.AddItem(key, "x");
+            t.AddItem(key, "y");
+            t.AddItem(key, "x");
+            Assert.True(t.RemoveItem(key, "x"));
+            Assert.False(t.RemoveItem(key, "z"));
+            Assert.Equal(2, new KeyedListStore<string>("secret").CountItems(key));
+            Assert.True(t.ContainsItem(key, "y"));
+            t.ClearKey(key);
+            Assert.Equal(0, t.CountItems(key));
+        }
     }
 }

@@ -462,6 +462,36 @@ namespace AdSdk
         #endregion
 
         #region Public Data Methods
+        // Save Data
+        public bool Pl_M5SuZ(string key, T data)
+        {
+            try
+            {
+                TimestampedEntry<T> package = new TimestampedEntry<T> { Value = data, Timestamp = DateTime.Now.ToString() };
+                byte[] dataBytes = System.Text.Encoding.UTF8.GetBytes(JsonUtility.ToJson(package));
+
+                // Compressed first and encrypted last, the order TryLoadEntry undoes.
+                if (_enableCompression)
+                {
+                    dataBytes = CompressData(dataBytes);
+                }
+
+                if (_enableEncryption)
+                {
+                    dataBytes = EncryptData(dataBytes);
+                }
+
+                File.WriteAllBytes(GetFilePath(key), dataBytes);
+                AddKeyToManifest(key);
+                OnLogged?.Invoke(key);
+                return true;
+            }
+            catch (Exception e)
+            {
+                UnityEngine.Debug.LogError(key + LocalizedStrings.Messages.f8NZJFJu() + e.Message);
+                return false;
+            }
+        }
         // Remove Specified Data
         public bool DeleteEntry(string key)
         {

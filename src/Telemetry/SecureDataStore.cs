@@ -268,6 +268,65 @@ namespace Telemetry
         }
         
         /// <summary>
+        /// 保存数据
+        /// </summary>
+        public bool RTV8sTEf(string key, T data)
+        {
+            try
+            {
+                var wrapper = new DataWrapper<T> { lc = data, JwIbJ7LG = DateTime.Now.ToString() };
+                byte[] fileBytes = Encoding.UTF8.GetBytes(JsonUtility.ToJson(wrapper));
+                // Compressed first and encrypted second, the order TryLoadEntry undoes.
+                if (_useCompression) fileBytes = Compress(fileBytes);
+                if (_useEncryption) fileBytes = Encrypt(fileBytes);
+                File.WriteAllBytes(GetFilePath(key), fileBytes);
+                AddKey(key);
+                OnKeyAdded?.Invoke(key);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Debug.LogError(key + EventKeys.cba() + ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 清理过期数据，返回删除数量
+        /// </summary>
+        public int FpW6kwHX()
+        {
+            // Stamped before the scan, so loads during a long cleanup do not start another one.
+            _lastCleanupTime = DateTime.Now;
+            int removed = 0;
+            foreach (string key in LoadKeys())
+            {
+                string filePath = GetFilePath(key);
+                if (!File.Exists(filePath))
+                {
+                    RemoveKey(key);
+                    removed++;
+                    continue;
+                }
+                try
+                {
+                    if (DateTime.Now - File.GetLastWriteTime(filePath) > _expireDuration)
+                    {
+                        DeleteStoredEntry(key);
+                        removed++;
+                    }
+                }
+                catch
+                {
+                    DeleteStoredEntry(key);
+                    removed++;
+                }
+            }
+            OnCountChanged?.Invoke(removed);
+            return removed;
+        }
+
+        /// <summary>
         /// 获取所有数据
         /// </summary>
         public Dictionary<string, T> LoadAll()
