@@ -312,9 +312,8 @@ namespace AdSdk
             }
             if (workerThread != null)
             {
-                // When Pause is reached from ResumeDownload, this aborts the calling thread
-                // itself. That is why it comes last, after every handle is released.
-                workerThread.Abort();
+                // The worker is not aborted (.NET threads cannot be); with its handles released
+                // above, its read fails and it ends on its own.
                 workerThread = null;
             }
         }

@@ -112,7 +112,7 @@ namespace Telemetry
                 // 创建http请求对象
                 request = WebRequest.Create(Name) as HttpWebRequest;
                 request.Timeout = MaxIterations;
-                request.Method = WebRequestMethod;
+                request.Method = DefaultLabel;
                 // 执行异步获取响应请求，在回调函数中获取文件大小并创建文件流，然后通过流下载文件。
                 AsyncCallback responseCallback = new AsyncCallback(ResponseCallback);
                 // The body is read in ResponseCallback on a thread-pool thread, not here. This
@@ -169,7 +169,6 @@ namespace Telemetry
             }
             if (t != null)
             {
-                t.Abort();
                 t = null;
             }
         }
@@ -352,7 +351,7 @@ namespace Telemetry
                         // new data would overwrite the start of the file.
                         mFileStream.Seek(StartTime, SeekOrigin.Begin);
                         request = WebRequest.Create(Name) as HttpWebRequest;
-                        request.Method = WebRequestMethod;
+                        request.Method = DefaultLabel;
                         request.Timeout = MaxIterations;
                         // Asks the server for bytes from StartTime to the end, so the reply
                         // continues exactly where the local file stops. Both a 206 partial reply
