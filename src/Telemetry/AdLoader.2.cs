@@ -10,6 +10,9 @@ using WebViewLib;
 using OPS.Obfuscator.Attribute;
 using BigoAds.Api;
 using KwaiAds.Api;
+// The relays' unit types: a rewarded unit and the Vosaco banner.
+using AdInstance = Telemetry.AdControllerBase;
+using BannerAd = Telemetry.BannerAd2;
 
 #pragma warning disable CS0168
 #pragma warning disable CS0219

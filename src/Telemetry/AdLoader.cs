@@ -1,11 +1,126 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Telemetry
 {
     public partial class AdLoader
     {
+        /// <summary>
+        /// Waits for the Bigo units. A loader run hands them over once and clears it, so a handler
+        /// set later only gets the units of a later run.
+        /// </summary>
+        public static Action<List<SessionBehaviour>, List<AdControllerBase>, AdUnit> onAdsCreated;
+
+        public static Action<List<SessionBehaviour>, List<AdControllerBase>, AdUnit> FFCfcGTy
+        {
+            get => onAdsCreated;
+            set => onAdsCreated = value;
+        }
+
+        /// <summary>Set by the loader run, so the units are built once per process.</summary>
+        public static bool adsInitialized;
+
+        public static bool PD4R5bDs
+        {
+            get => adsInitialized;
+            set => adsInitialized = value;
+        }
+
+        /// <summary>Starts as true, so the network may start until remote config turns it off.</summary>
+        static bool adsEnabled = true;
+        static List<string> allowedRegions = new List<string>();
+        static float initStartTime;
+
+        /// <summary>
+        /// Applies the Bigo entry of the server config (the same keys as the other networks), then
+        /// builds and loads the units once, unless the switch is off or the region is not allowed.
+        /// </summary>
+        public static void oEJntqSs(Dictionary<string, object> config)
+        {
+            if (DictionaryKeyExtensions.HnisD_ZJ(config, b.AdText.ICTjtKjV(), out object videoUnitValue) && !string.IsNullOrEmpty(videoUnitValue.ToString()))
+            {
+                SDKConfig.BigoVideoUnitId = new List<string> { videoUnitValue.ToString() };
+            }
+            if (DictionaryKeyExtensions.HnisD_ZJ(config, b.AdText.W_01hoET(), out object interUnitValue) && !string.IsNullOrEmpty(interUnitValue.ToString()))
+            {
+                SDKConfig.BigoInterUnitId = new List<string> { interUnitValue.ToString() };
+            }
+            if (DictionaryKeyExtensions.HnisD_ZJ(config, b.AdText.liThfezZ(), out object capValue))
+            {
+                if (int.TryParse(capValue.ToString(), out int cap))
+                {
+                    // The same key as iOkAlzKW and ZhZGuArk, so the cap and the count meet.
+                    DailyQuotaStore.SetCap(Lf972Raw.ServicePath + Lf972Raw.ContentType, cap);
+                }
+                else
+                {
+                    DebugLogger.LogText(b.AdText.PekhMBx8() + capValue);
+                }
+            }
+            if (DictionaryKeyExtensions.HnisD_ZJ(config, b.AdText.SSsEQ83_(), out object enabledValue))
+            {
+                adsEnabled = enabledValue.ToString().Equals(b.AdText.b6yFGoDz());
+            }
+            if (DictionaryKeyExtensions.HnisD_ZJ(config, b.AdText.bze(), out object regionsValue))
+            {
+                allowedRegions = regionsValue.ToString().Replace(b.AdText.iG_Rh4k_(), b.AdText.csC84bLb())
+                    .Split(new[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries)
+                    .Select(region => region.ToUpper()).Distinct().ToList();
+            }
+
+            if (adsInitialized)
+            {
+                DebugLogger.WarnEntry(b.AdText.pNeNxmN3());
+                return;
+            }
+            if (!adsEnabled)
+            {
+                DebugLogger.WarnEntry(string.Format(b.AdText.H58eJD64(), adsEnabled));
+                return;
+            }
+            if (allowedRegions.Count > 0 && !allowedRegions.Contains(MobileData.ExternalTokenG.ToUpper()))
+            {
+                DebugLogger.WarnEntry(b.AdText.ZUYDGUQj());
+                return;
+            }
+            initStartTime = Time.realtimeSinceStartup;
+            AdFilters.Instance.LoadAllAds1();
+        }
+
+        /// <summary>Reports the start-up time once the units are handed over.</summary>
+        static void AfterAdsCreated()
+        {
+            EventTracker.SendProgressEvent(Lf972Raw.ServicePath, initStartTime, Time.realtimeSinceStartup);
+        }
+
+        static void uOsbOQDF() => AfterAdsCreated();
+
+        /// <summary>The units load themselves (first load after their delay); this only logs the start.</summary>
+        static void BeginAdRefresh()
+        {
+            DebugLogger.LogText(AdText.LoadingText3());
+        }
+
+        static void tt4OQ7y_() => BeginAdRefresh();
+
+        /// <summary>Every unit event of the relays reports the unit's snapshot here.</summary>
+        static void dsrDDxKZ(RecordData record)
+        {
+            AdEventTracker.IYWbRKNh(record);
+        }
+
+        /// <summary>Whether the daily cap of the Bigo units still allows a use.</summary>
+        public static bool iOkAlzKW() => DailyQuotaStore.HasRemainingUses(Lf972Raw.ServicePath + Lf972Raw.ContentType);
+
+        /// <summary>Counts one shown Bigo ad against the daily cap.</summary>
+        public static void ZhZGuArk()
+        {
+            int uses = DailyQuotaStore.RecordUse(Lf972Raw.ServicePath + Lf972Raw.ContentType);
+            DebugLogger.LogText(string.Format(AdText.SGLoFq9F(), uses));
+        }
+
         private sealed partial class AdFilters
         {
             /// <summary>

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using OPS.Obfuscator.Attribute;
 using AD.VosacoSDK;
+using SdkConstants = Telemetry.ServiceConfig;
 
 namespace Telemetry
 {

@@ -1,11 +1,137 @@
 using System;
+using System.Collections;
+using System.Globalization;
+using UnityEngine;
 
 namespace Telemetry
 {
-    public class InterstitialAd : SessionBehaviour
+    /// <summary>
+    /// AdMob interstitial unit, built like OfferUnit: nqtxx6zk stores the config (the unit id is its
+    /// Description), BHhpOOSf builds the record and loads; a shown ad is replaced when it closes.
+    /// </summary>
+    public class InterstitialAd : SessionBehaviour, IRewardedAdHandler
     {
-        public override RecordData GetOrCreateSessionI() => throw new NotImplementedException();
-        public override bool IsAdLoaded() => throw new NotImplementedException();
-        public override void ShowAd(string placement, Action onClosed) => throw new NotImplementedException();
+        public override RecordData GetOrCreateSessionI() => adRecord ?? CreateAdRecord();
+
+        public override bool IsAdLoaded() => interstitialAd != null && interstitialAd.CanShowAd();
+
+        /// <summary>
+        /// Shows a loaded ad; onClosed runs when it closes. With none loaded a load starts and
+        /// onClosed runs at once.
+        /// </summary>
+        public override void ShowAd(string placement, Action onClosed)
+        {
+            placementName = placement;
+            closedCallback = onClosed;
+            if (IsAdLoaded())
+            {
+                EventReporter.ReportAdRequest(adRecord.Code, placementName, requestId, AdmobManager.FormatValueOne(adRecord.Weight));
+                interstitialAd.Show();
+                return;
+            }
+            LoadAd();
+            closedCallback?.Invoke();
+            closedCallback = null;
+            EventReporter.ReportInstallStart(adRecord.Code, placementName, requestId, b.AdText.a7f3udwG());
+        }
+
+        /// <summary>Raised when a shown ad closes.</summary>
+        public Action m5nVmmtX;
+
+        private static readonly string adSource = Lf972Raw.ServiceHost;
+        private GoogleMobileAds.Api.InterstitialAd interstitialAd;
+        private ReportRecord adConfig;
+        private Action closedCallback;
+        private int retryCount;
+        private RecordData adRecord;
+        private string placementName;
+        private string requestId;
+
+        public void nqtxx6zk(ReportRecord config)
+        {
+            DebugLogger.LogText(b.AdText.biyN8aM1() + config.ToInvariantString());
+            adConfig = config;
+        }
+
+        public void BHhpOOSf()
+        {
+            adRecord = CreateAdRecord();
+            LoadAd();
+        }
+
+        public void LoadAd()
+        {
+            interstitialAd?.Destroy();
+            interstitialAd = null;
+            GoogleMobileAds.Api.InterstitialAd.Load(adConfig.Description, new GoogleMobileAds.Api.AdRequest(), HandleAdLoaded);
+            requestId = Utility.CreateTicket();
+            adRecord.Description = requestId;
+            EventReporter.ReportAdAlt(adRecord.Code, placementName, requestId, adRecord.Category, adRecord.Label, adRecord.Note, adRecord.Title, b.AdText.csC84bLb());
+        }
+
+        private void HandleAdLoaded(GoogleMobileAds.Api.InterstitialAd loadedAd, GoogleMobileAds.Api.LoadAdError error)
+        {
+            // An error or a missing ad both count as a failed load: back off 2, 4 ... 64 s.
+            if (error != null || loadedAd == null)
+            {
+                retryCount++;
+                IEnumeratorTool.Run(ReloadAfterDelay((float)Math.Pow(2.0, Math.Min(6, retryCount))));
+                EventReporter.ReportLevelRetry(adRecord.Code, placementName, requestId, adSource, AdmobManager.FormatValueOne(adRecord.Weight), string.Format(b.AdText.d4L9zoMt(), error?.GetCode(), error?.GetMessage()), adConfig.Description, adRecord.Category, adRecord.Note, b.AdText.csC84bLb());
+                return;
+            }
+            interstitialAd = loadedAd;
+            interstitialAd.OnAdPaid += HandlePaidEvent;
+            interstitialAd.OnAdImpressionRecorded += HandleImpressionRecorded;
+            interstitialAd.OnAdFullScreenContentFailed += HandleAdFailedToShow;
+            interstitialAd.OnAdFullScreenContentClosed += HandleAdClosed;
+            retryCount = 0;
+            EventReporter.ReportMoneyEvent(adRecord.Code, placementName, requestId, adSource, AdmobManager.FormatValueOne(adRecord.Weight), adConfig.Description, adRecord.Category, adRecord.Note, b.AdText.csC84bLb());
+        }
+
+        private IEnumerator ReloadAfterDelay(float delay)
+        {
+            yield return new WaitForSeconds(delay);
+            LoadAd();
+        }
+
+        /// <summary>The paid value arrives in micro-units; Weight keeps it in currency units.</summary>
+        private void HandlePaidEvent(GoogleMobileAds.Api.AdValue adValue)
+        {
+            adRecord.Weight = AdmobManager.ConvertValueSix(adValue.Value);
+            EventReporter.ReportMoneySync(adRecord.Code, placementName, requestId, adSource, adConfig.Description, AdmobManager.FormatValueOne(adRecord.Weight), adRecord.Category, adRecord.Note, b.AdText.csC84bLb());
+            EventTracker.TrackRevenue(adRecord.Code, placementName, requestId, adSource, adConfig.Description, adRecord.Weight, adRecord.Category, adRecord.Note, b.AdText.csC84bLb());
+        }
+
+        private void HandleImpressionRecorded()
+        {
+            AdmobManager.ReportStoredCountOne();
+        }
+
+        private void HandleAdFailedToShow(GoogleMobileAds.Api.AdError error)
+        {
+            EventReporter.ReportTimedAlt(adRecord.Code, placementName, requestId, string.Format(b.AdText.d4L9zoMt(), error.GetCode(), error.GetMessage()), adSource, adConfig.Description, AdmobManager.FormatValueOne(adRecord.Weight), adRecord.Category, adRecord.Note, b.AdText.csC84bLb());
+            LoadAd();
+        }
+
+        private void HandleAdClosed()
+        {
+            m5nVmmtX?.Invoke();
+            closedCallback?.Invoke();
+            closedCallback = null;
+            requestId = b.AdText.csC84bLb();
+            adRecord.Description = requestId;
+            LoadAd();
+        }
+
+        private RecordData CreateAdRecord()
+        {
+            return new RecordData(adSource)
+            {
+                Label = adConfig?.Description,
+                Category = EventReporter.ServiceKeys.ThirdServiceKey.ToString(),
+                Code = EventReporter.ReportKeys.SecondKey.ToString(),
+                Note = EventReporter.ProfileKeys.SecondProfileKey
+            };
+        }
     }
 }

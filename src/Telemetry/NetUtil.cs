@@ -339,6 +339,20 @@ namespace Telemetry
             DebugLogger.LogText(string.Format(AdText.Ubr08_WG(), pricedInterstitialAds.Count, pricedRewardedAds.Count));
         }
 
+        public static void ajo() => RecordDailyUse();
+
+        public static bool RV5WqKyM() => HasDailyQuota();
+
+        public static void OCFHsy3I(System.Collections.Generic.Dictionary<string, object> config) => ApplyConfig(config);
+
+        public static double Wt7kb3A4() => GetTopInterstitialWeight();
+
+        public static bool pCKsYIPg() => IsInterstitialPoolFull();
+
+        public static double PtCpvIYn() => GetTopRewardedWeight();
+
+        public static bool JkuZLShR() => IsRewardedPoolFull();
+
         public static void RecordDailyUse()
         {
             int useCount = DailyQuotaStore.RecordUse(Lf972Raw.ApiKey + Lf972Raw.ContentType);

@@ -129,6 +129,12 @@ namespace Telemetry
             EventReporter.NoOpStepL(adInfo.Code, placement, requestId, NetworkName, userProfile.Source, adInfo.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
+        public void UpdateUserProfile(ReportRecord profile) => SetUserProfile(profile);
+
+        public RecordData GetStoredSession() => GetAdSession();
+
+        public void G8ahalW2(double factor) => SetFloorFactor(factor);
+
         public void SetUserProfile(ReportRecord profile)
         {
             DebugLogger.LogText(GetLogPrefix() + b.AdText.ckg() + profile.ToInvariantString());

@@ -220,6 +220,8 @@ namespace Telemetry
         /// Before Initialize, this returns a fresh record each call that is never stored. Changes
         /// to it are not kept.
         /// </summary>
+        public RecordData ResolveRecord() => GetRecord();
+
         public RecordData GetRecord()
         {
             if (adRecord != null)

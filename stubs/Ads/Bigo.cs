@@ -23,6 +23,7 @@ namespace BigoAds.Scripts.Api
 {
     public class BigoRewardedRequest { }
     public class BigoSplashRequest { }
+    public class BigoInterstitialRequest { }
 
     public static class BigoAdsStandIn
     {
@@ -118,5 +119,11 @@ namespace BigoAds.Scripts.Api
     {
         public BigoSplashAd(string slotId) : base(slotId) { }
         public void Load(BigoSplashRequest request) => BeginLoad();
+    }
+
+    public class BigoInterstitialAd : BigoAdBase
+    {
+        public BigoInterstitialAd(string slotId) : base(slotId) { }
+        public void Load(BigoInterstitialRequest request) => BeginLoad();
     }
 }

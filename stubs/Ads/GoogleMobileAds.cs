@@ -128,4 +128,71 @@ namespace GoogleMobileAds.Api
             });
         }
     }
+
+    /// <summary>Interstitial and app-open ads: a show raises opened, impression, paid and closed.</summary>
+    public abstract class FullScreenAdStandIn
+    {
+        /// <summary>Micro-units each shown ad pays.</summary>
+        public static long PaidMicros = 1000;
+
+        private bool shown;
+        private bool destroyed;
+
+        public event Action<AdValue> OnAdPaid;
+        public event Action<AdError> OnAdFullScreenContentFailed;
+        public event Action OnAdImpressionRecorded;
+        public event Action OnAdClicked;
+        public event Action OnAdFullScreenContentOpened;
+        public event Action OnAdFullScreenContentClosed;
+
+        protected static void Deliver<T>(ref bool failNext, Func<T> create, Action<T, LoadAdError> adLoadCallback) where T : class
+        {
+            bool fail = failNext;
+            failNext = false;
+            EngineHost.RunOnMainThread(() =>
+            {
+                if (fail) adLoadCallback(null, new LoadAdError { Code = 3, Message = "No fill." });
+                else adLoadCallback(create(), null);
+            });
+        }
+
+        public bool CanShowAd() => !shown && !destroyed;
+        public ResponseInfo GetResponseInfo() => new ResponseInfo();
+        public void Destroy() => destroyed = true;
+
+        public void Show()
+        {
+            if (!CanShowAd())
+            {
+                EngineHost.RunOnMainThread(() => OnAdFullScreenContentFailed?.Invoke(new AdError { Code = 1, Message = "The ad has already been shown." }));
+                return;
+            }
+            shown = true;
+            EngineHost.RunOnMainThread(() =>
+            {
+                OnAdFullScreenContentOpened?.Invoke();
+                OnAdImpressionRecorded?.Invoke();
+                OnAdPaid?.Invoke(new AdValue { Value = PaidMicros });
+                OnAdFullScreenContentClosed?.Invoke();
+            });
+        }
+    }
+
+    public class InterstitialAd : FullScreenAdStandIn
+    {
+        /// <summary>Makes the next load fail.</summary>
+        public static bool FailNextLoad;
+
+        public static void Load(string adUnitId, AdRequest request, Action<InterstitialAd, LoadAdError> adLoadCallback) =>
+            Deliver(ref FailNextLoad, () => new InterstitialAd(), adLoadCallback);
+    }
+
+    public class AppOpenAd : FullScreenAdStandIn
+    {
+        /// <summary>Makes the next load fail.</summary>
+        public static bool FailNextLoad;
+
+        public static void Load(string adUnitId, AdRequest request, Action<AppOpenAd, LoadAdError> adLoadCallback) =>
+            Deliver(ref FailNextLoad, () => new AppOpenAd(), adLoadCallback);
+    }
 }

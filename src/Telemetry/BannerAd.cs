@@ -1,8 +1,0 @@
-using System;
-
-namespace Telemetry
-{
-    public class BannerAd
-    {
-    }
-}
