@@ -42,7 +42,9 @@ namespace StandIn
                 foreach (var t in types)
                     foreach (var m in t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        var a = m.GetCustomAttribute<RuntimeInitializeOnLoadMethodAttribute>();
+                        RuntimeInitializeOnLoadMethodAttribute a;
+                        try { a = m.GetCustomAttribute<RuntimeInitializeOnLoadMethodAttribute>(); }
+                        catch (TypeLoadException) { continue; } // another assembly's attribute that does not load here
                         if (a != null) hooks.Add((a.loadType, m));
                     }
             }
