@@ -224,6 +224,8 @@ namespace Telemetry
             AdEventTracker.Track(data);
         }
 
+        public static void ApplyConfigAlt(Dictionary<string, System.Object> config) => ApplyRemoteConfig(config);
+
         public static void ApplyRemoteConfig(Dictionary<string, System.Object> config)
         {
             // Each key is applied only when present, so settings missing from this config keep
