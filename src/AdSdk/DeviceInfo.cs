@@ -7,6 +7,9 @@ using UnityEngine;
 using UnityEngine.Networking;
 using Newtonsoft.Json; 
 using OPS.Obfuscator.Attribute;
+using Placeholders = Telemetry.BundleInfo;
+using PlatformDefaults = Telemetry.FallbackIdProvider;
+using SdkLog = global::Logger;
 
 namespace AdSdk{
 	[NotObfuscatedCause("Namespace: Because of the global Namespace obfuscation settings.")]

@@ -418,6 +418,10 @@ namespace Telemetry
 
         public static string BundleId => BundleInfo.qxwna_FB();
 
+        public static string DeviceModel => FallbackIdProvider.aLA8G70x();
+        public static string SWDO5SpJ => DeviceModel;
+        public static string DeviceDetail => DeviceModel;
+
         public static bool IsBundleIdMismatch03()
         {
             // Same check as IsBundleIdMismatch01, against the same stored text.
