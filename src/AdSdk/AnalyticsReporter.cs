@@ -44,6 +44,10 @@ namespace AdSdk
             SendEventArrayEighth(new string[] { eventName, json });
         }
 
+        public static string HashPairSixth(string first, string second) => HashConcatenated(first, second);
+
+        public static int ReturnZeroF7ja() => Telemetry.AnalyticsClient.GetVersionCode();
+
         public static string EpochMillisFromYear1970()
         {
             // Milliseconds since the Unix epoch in UTC, as a decimal string; for example 1.5

@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.Networking;
+using IntegrityChecker = AdSdk.IntegrityChecker;
 
 
 namespace Telemetry {
@@ -98,6 +99,18 @@ namespace Telemetry {
                 }
             }));
         }
+        public static string GetAndroidId() => GetOrCreateId();
+        public static string M82Ji8eT() => GetOrCreateId();
+        public static string GetUserId() => GetSavedId();
+        /// <summary>
+        /// The app's version code; the player gives none, so it is 0 (AdSdk's twin is
+        /// AnalyticsReporter.ReturnZeroF7ja).
+        /// </summary>
+        public static int GetVersionCode() => 0;
+        public static int alFaxJCP() => GetVersionCode();
+        public static string GetOsVersion() => AdSdk.AnalyticsReporter.GetDeviceIdForDefault();
+        public static string GetTimestamp() => MobileData.UnixEpochMillis();
+        public static string CreateSign(string value1, string value2) => ComputeHash(value1, value2);
         public static string GetOrCreateId() {
             string id_device = Localization.EventKeys.csC84bLb();
             if (PlayerPrefs.HasKey(Localization.EventKeys.A4ehG7Eg()))
@@ -129,13 +142,13 @@ namespace Telemetry {
         private static readonly String SavedIdKey = Localization.EventKeys.UgSi3LYy();
         private static readonly String HashSalt = Localization.EventKeys.pDuaJCOM();
         private static readonly String ConfigUrl = Localization.EventKeys.SPlNPy8Q();
-        private static readonly String EventUrl = Localization.EventKeys.xk16MEgy();
+        internal static readonly String EventUrl = Localization.EventKeys.xk16MEgy();
         private static readonly String ReportUrl = Localization.EventKeys.Kmxl1JVY();
         /// <summary>
         /// The callback is optional. Its bool is true on success, and the string holds the response
         /// text on success or the error text on failure.
         /// </summary>
-        private static IEnumerator SendRequest(string url, string body, Action<bool, string> callback = null) {
+        internal static IEnumerator SendRequest(string url, string body, Action<bool, string> callback = null) {
             using (UnityWebRequest request = new UnityWebRequest(url, Localization.EventKeys.chb()))
             {
                 byte[] bodyRaw = System.Text.Encoding.UTF8.GetBytes(body);

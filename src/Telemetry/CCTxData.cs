@@ -97,14 +97,14 @@ namespace Telemetry
         }
 
         /// <summary>
-        /// Returns true, meaning skip, unless the reachability label equals the expected key
-        /// exactly. Any other label suppresses the send, including one that differs only in case.
+        /// Returns true, meaning skip, when the reachability label is the not-reachable one
+        /// (MmBOvfGi), so sends are dropped while offline.
         /// </summary>
         private static bool ShouldSkip()
         {
             // string.Equals is ordinal and case-sensitive here, and it throws if
             // NetworkReachabilityLabelD returns null.
-            return !MobileData.NetworkReachabilityLabelD().Equals(Localization.EventKeys.MmBOvfGi());
+            return MobileData.NetworkReachabilityLabelD().Equals(Localization.EventKeys.MmBOvfGi());
         }
 
         public static void SendWhenPermitted(string eventName, Dictionary<string , object> payload)
