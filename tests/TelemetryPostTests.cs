@@ -103,6 +103,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ReportStoreKeepsReportsInItsFileCacheAndGivesThemBack()
+        {
+            AdSdk.ReportStore.InitializeStore();
+            AdSdk.ReportStore.AddReport("load", "1");
+            AdSdk.ReportStore.AddAlert("fail", "2");
+
+            AdSdk.ReportStore.ResetStore();
+            var reports = AdSdk.ReportStore.GetReports();
+            Assert.Equal(new[] { "load=1", "fail=2" }, reports.Select(r => r.Name + "=" + r.Value));
+        }
+
+        [Fact]
         public void NoReachabilityDropsTheReportButNotTheRawPost()
         {
             _ = Backend;
