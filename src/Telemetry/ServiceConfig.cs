@@ -1,3 +1,7 @@
+// The network names under the names AdConfigManager, the ad managers and AdSdkManager call them.
+global using Lf972Raw = Telemetry.ServiceConfig;
+global using SdkConstants = Telemetry.ServiceConfig;
+
 namespace Telemetry
 {
     [OPS.Obfuscator.Attribute.NotObfuscatedCauseAttribute("Namespace: Because of the global Namespace obfuscation settings.")]
