@@ -20,9 +20,9 @@ namespace Telemetry
 		private const float RetryDelaySeconds = 10f;
 
 		/// <summary>
-		/// Hands the Bigo loader its callback and waits for the server config: each network entry
-		/// reaches its manager first, then ConfigReceived starts the managers (RefreshAds). A retry
-		/// of the config request schedules a later start (HandleLoadFailure).
+		/// Hands the Bigo loader and the Kwai price tiers their callbacks and waits for the server
+		/// config: each network entry reaches its manager first, then ConfigReceived starts the
+		/// managers (RefreshAds).
 		/// </summary>
 		public static void Init()
 		{
@@ -36,7 +36,6 @@ namespace Telemetry
 			};
 			AdConfigManager.SubscribeAdSource(source => NetUtil.LoadPricedAds(source, AdEventHandlers.Instance.AddRewardBatchSecond));
 			AdConfigManager.ConfigReceived += AdEventHandlers.Instance.ReloadAdsPending;
-			AdConfigManager.ProgressChanged += AdEventHandlers.Instance.HandleLoadFailure;
 		}
 
 		/// <summary>
