@@ -9,6 +9,8 @@ using System.Text;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using AdRecord = Telemetry.LY8GSipB.AdRecord;
+using HttpTransport = Telemetry.HttpDownloader;
 
 namespace Telemetry
 {
@@ -387,7 +389,7 @@ public partial class AdController {
 				},
 				Device = new ReportDeviceInfo
 				{
-					Info = new DeviceInfo
+					Info = new ReportPayload.DeviceInfo
 					{
 						BundleId = DeviceIdentityProvider.BundleId
 					},
@@ -481,7 +483,7 @@ public partial class AdController {
 				},
 				Device = new ReportDeviceInfo
 				{
-					Info = new DeviceInfo
+					Info = new ReportPayload.DeviceInfo
 					{
 						BundleId = DeviceIdentityProvider.BundleId
 					},
@@ -687,7 +689,7 @@ public partial class AdController {
 				},
 				Device = new ReportDeviceInfo
 				{
-					Info = new DeviceInfo
+					Info = new ReportPayload.DeviceInfo
 					{
 						BundleId = DeviceIdentityProvider.BundleId
 					},
@@ -808,6 +810,20 @@ public partial class AdController {
 				}
 			}
 		}
+
+		private void SortFilesByName(ref System.IO.FileInfo[] files)
+		{
+			Array.Sort(files, (first, second) => string.CompareOrdinal(first.Name, second.Name));
+		}
+
+		private string ResolveLink(string link) => DecodeTemplate(link);
+
+		private string GetTimestamp() => DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
+
+		private string GetPlacementId() => GetUserAgent();
+		private string GetCreativeId() => GetDeviceId();
+		private string GetCampaignId() => GetDeviceIdMd5();
+		private string GetAdvertiserId() => GetDeviceIdSha1();
 
 		private void SortByDate(ref System.IO.FileInfo[] files)
 		{

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Web;
 
 using UnityEngine;
+using AdRecord = Telemetry.LY8GSipB.AdRecord;
 
 namespace Telemetry
 {
@@ -174,24 +175,21 @@ namespace Telemetry
         }
 
         /// <summary>
-        /// Strips every scalar property at every depth and keeps only the object and array
-        /// structure. For {"a":1,"b":{"c":2,"d":[{"e":3}]}} the result is {"b":{"d":[{}]}}. The
-        /// input is changed in place.
+        /// Strips every null or empty-text property at every depth, so unset fields of a request
+        /// are not sent. For {"a":1,"b":{"c":null,"d":[{"e":""}]}} the result is
+        /// {"a":1,"b":{"d":[{}]}}. The input is changed in place.
         /// </summary>
         void RemoveFilteredProperties(JObject config)
         {
             // ToList takes a snapshot of the properties first. Removing properties from a JObject
             // while enumerating it directly would invalidate the enumerator.
-            foreach (var property in config.Properties().Where(
-                property => property.Value.Type != JTokenType.Object &&
-                property.Value.Type != JTokenType.Array).ToList())
+            foreach (var property in config.Properties().Where(CrashReporterDelegates.Instance.IsEmptyProperty).ToList())
             {
                 property.Remove();
             }
 
-            // After the first pass only object and array values are left, so every item here is
-            // either recursed into or holds an array. Arrays are scanned only for JObject
-            // elements, so nested arrays and scalars inside arrays stay as they are.
+            // Object values are recursed into. Arrays are scanned only for JObject elements, so
+            // nested arrays and scalars inside arrays stay as they are.
             foreach (var item in config)
             {
                 var objectValue = item.Value as JObject;
@@ -744,8 +742,12 @@ namespace Telemetry
 
         public bool GetIsReady() => isBusy && isCancelled;
 
+        /// <summary>
+        /// CompleteSession's step: requests the next ad.
+        /// </summary>
         public void ResetState()
         {
+            SendRequest();
         }
 
         public void RequestSyncOnce(Action<bool> O3nLHMae = null)
@@ -844,6 +846,16 @@ namespace Telemetry
             forceSync = true;
             CompleteWithFlag(true);
         }
+
+        String slyVscd3(String url) => DecodeUrlTemplate(url);
+
+        object hKO6_4_U() => GetBuildVersion();
+        String Z9yCAHCv() => GetUserAgent();
+        String yYVIAgzd() => GetDeviceId();
+        String CcsabZUV() => GetDeviceIdMd5();
+        String iylfNjTp() => GetDeviceIdSha1();
+
+        void Nep8LCYL(ref FileInfo[] files) => SortFilesByWriteTime(ref files);
 
         public double GetFallbackValue2()
         {

@@ -7,6 +7,7 @@ using System.Web;
 using UnityEngine;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using AdRecord = Telemetry.LY8GSipB.AdRecord;
 
 namespace Telemetry
 {
@@ -745,6 +746,11 @@ namespace Telemetry
             currentRecord = null;
             lastFilePath = null;
         }
+
+        private string ExpandPlaceholders3(string text) => ExpandPlaceholders2(text);
+
+        private string GetPrimaryUrl() => GetPrimaryUrl2();
+        private string GetPrimaryPageUrl() => GetPrimaryUrl2();
 
         private string ExpandTokensAlt(string text)
         {

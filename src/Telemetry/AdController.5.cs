@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using UnityEngine;
+using AdRecord = Telemetry.LY8GSipB.AdRecord;
 
 namespace Telemetry
 {
@@ -883,6 +884,13 @@ namespace Telemetry
                 }
             }
         }
+
+        private string PrepareUrl(string url) => ExpandTemplate(url);
+
+        private string GetFirstMacroValue() => GetUserAgent();
+        private string GetSecondMacroValue() => GetDeviceId();
+        private string GetThirdMacroValue() => GetDeviceIdMd5();
+        private string GetFourthMacroValue() => GetDeviceIdSha1();
 
         public void OnAdShownHook()
         {

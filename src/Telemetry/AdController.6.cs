@@ -6,14 +6,15 @@ using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
+using AdRecord = Telemetry.LY8GSipB.AdRecord;
 
 namespace Telemetry
 {
     public partial class AdController
     {
         /// <summary>
-        /// Completed is raised by FinishPlayback after the caller's callback. Started is declared
-        /// here but none of this code raises it.
+        /// Completed is raised by FinishAndClose after the caller's callback. Started is raised
+        /// when the player shows the ad (OnPlayerInitialized).
         /// </summary>
         public event Action Completed;
         public event Action Started;
@@ -222,7 +223,7 @@ namespace Telemetry
                 },
                 YYUxvyXB = new ReportDeviceInfo
                 {
-                    pwAHsSEe = new DeviceInfo
+                    pwAHsSEe = new ReportPayload.DeviceInfo
                     {
                         yCjxiJWs = DeviceIdentityProvider.BundleId,
                     },
@@ -256,7 +257,7 @@ namespace Telemetry
 
         public void RunWhenReady(Action callback)
         {
-            // The callback is stored in app, so FinishPlayback can run it later when the ad
+            // The callback is stored in app, so FinishAndClose can run it later when the ad
             // closes.
             app = callback;
             // When not ready, nothing is shown. The callback runs at once and the session is
@@ -529,7 +530,7 @@ namespace Telemetry
 
         private void EnableFallback()
         {
-            // The flag must be set before CompleteWithFlag, so that a later FinishPlayback does
+            // The flag must be set before CompleteWithFlag, so that a later FinishAndClose does
             // not complete a second time.
             forceSync = true;
             CompleteWithFlag(true);
@@ -758,6 +759,25 @@ namespace Telemetry
                 .Replace("{CUSTOM_LATITUDE}", "__CUSTOM_LATITUDE__");
             return url;
         }
+
+        private string ExpandTrackingUrl(string url) => DecodeUrlPlaceholders(url);
+
+        private string GetBuildVersion() => Application.version;
+
+        /// <summary>No user agent is known here, so {USER_AGENT} keeps its marker.</summary>
+        private string GetUserAgent() => null;
+
+        private string GetDeviceId() => DeviceIdentityProvider.DeviceUniqueId;
+
+        private string GetDeviceIdMd5() => AdSdk.IntegrityChecker.ComputeMd5Hex(GetDeviceId());
+
+        private string GetDeviceIdSha1() => Convert.ToHexString(System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(GetDeviceId()))).ToLowerInvariant();
+
+        private bool IsPrimaryEntry(CatalogEntry entry) => CrashReporterDelegates.Instance.IsCurrentEntry(entry);
+
+        private bool IsTimestampProperty(JProperty property) => property.Value.Type == JTokenType.Date;
+
+        private void SortFilesByWriteTime(ref FileInfo[] files) => SortFilesByDate(ref files);
 
         private string DecodeUrlTemplate2(string url)
         {

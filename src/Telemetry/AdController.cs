@@ -31,6 +31,11 @@ namespace Telemetry
         private bool forceSync;
         private bool isBusy;
         private bool isCancelled;
+        private Action app;
+
+        public event Action nMKuMonu;
+        public event Action Closed;
+        public event Action OnCompleted;
         public void Play(Action<bool> onComplete = null)
         {
             RequestSync(onComplete);
@@ -1010,6 +1015,200 @@ namespace Telemetry
 
         public void Refresh()
         {
+        }
+
+        private string BuildStatusUrl(string url) => ExpandPlaceholders(url);
+
+        // The token getters of the templates here and in .2, .3 and .5 hold, by their place in
+        // the twin templates, the values AdController.6 names ({BUILD_VERSION}, {USER_AGENT},
+        // {DEVICE_ID}, its MD5 and its SHA1).
+        private object GetFirstToken() => GetBuildVersion();
+        private string GetSecondToken() => GetUserAgent();
+        private string GetThirdToken() => GetDeviceId();
+        private string GetFourthToken() => GetDeviceIdMd5();
+        private string GetFifthToken() => GetDeviceIdSha1();
+
+        private void InitializeState()
+        {
+            LoadState();
+        }
+
+        /// <summary>
+        /// Sends the ad request; the files call it under these names too.
+        /// </summary>
+        private void SendRequest()
+        {
+            SendReport();
+        }
+
+        private void CancelCurrent() => SendRequest();
+        private void p6xnV5fm() => SendRequest();
+        private void FinishUpload() => SendRequest();
+
+        /// <summary>
+        /// The answer to an ad request. A good one is parsed, taken and cached (HandleResponse).
+        /// An empty or failed one reuses the oldest cached record, or with none cached reports
+        /// the failure through OnStatusChanged, on which the units retry later.
+        /// </summary>
+        private void OnRequestCompleted(bool success, string text, long code)
+        {
+            if (!success || string.IsNullOrEmpty(text))
+            {
+                if (recentRecords.Count > 0)
+                {
+                    PrepareRecord(recentRecords.Peek());
+                }
+                else
+                {
+                    OnStatusChanged?.Invoke(code, text);
+                }
+                return;
+            }
+            HandleResponse(text);
+        }
+
+        private void OnReportSent(bool success, string text, long code) => OnRequestCompleted(success, text, code);
+        private void aqu(bool success, string text, long code) => OnRequestCompleted(success, text, code);
+        private void OnReportResponse(bool success, string text, long code) => OnRequestCompleted(success, text, code);
+
+        /// <summary>
+        /// Takes an ad record: its first creative is the current ad and its markup the catalog.
+        /// The media is downloaded into the cache folder under the creative's id; the downloader
+        /// answers on its own thread, so the rest runs on the main thread: the page is loaded
+        /// into the player, and once it has loaded the ad is ready (TrackPlaybackFile). A failed
+        /// download ends the load and is reported like a failed request.
+        /// </summary>
+        private void PrepareRecord(LY8GSipB.AdRecord record)
+        {
+            currentRecord = record;
+            fileCatalog = JsonConvert.DeserializeObject<FileManifest>(record.Ads[0].Creatives[0].Details);
+            isBusy = true;
+            string folder = GetDataDirectory() + AdText.CacheFolder();
+            Directory.CreateDirectory(folder);
+            AdSdk.UnityMainThreadDispatcher mainThread = AdSdk.UnityMainThreadDispatcher.Instance;
+            currentLog.Initialize(GetContentUrl(), Path.Combine(folder, GetFirstAdId()), LoadMode.Start, LogSession,
+                () => mainThread.Enqueue(PlayDownloadedMedia), OnProgressChanged, error => mainThread.Enqueue(() => FailDownload(error)));
+        }
+
+        private void PlayDownloadedMedia()
+        {
+            adController.PlayVideoWithCallbackOverride(currentLog.Label2, callback: TrackPlaybackFile);
+        }
+
+        private void FailDownload(string error)
+        {
+            LogFileFailure(error);
+            CompleteWithFlag(false);
+            OnStatusChanged?.Invoke(0, error);
+        }
+
+        private void ApplyRecord(LY8GSipB.AdRecord record) => PrepareRecord(record);
+        private void wTNNX29p(LY8GSipB.AdRecord record) => PrepareRecord(record);
+        private void StartSession(LY8GSipB.AdRecord record) => PrepareRecord(record);
+        private void CacheRecord(LY8GSipB.AdRecord record) => PrepareRecord(record);
+
+        /// <summary>
+        /// The player's page events: loaded fires the visual trackers; shown (its ready event)
+        /// fires the impression trackers and Started; stopped fires the close trackers; and
+        /// completed closes the ad (RunCompletionCallbacks).
+        /// </summary>
+        private void OnPlayerLoaded() => ProcessSkippedFiles();
+
+        private void OnPlayerInitialized()
+        {
+            ProcessFailedFiles();
+            Started?.Invoke();
+        }
+
+        private void OnPlayerStopped() => ProcessCompletedFiles();
+
+        private void OnPlayerCompleted() => RunCompletionCallbacks();
+
+        private IEnumerator CloseRoutine() => RunFinishSequence();
+
+        /// <summary>
+        /// The close routine: it waits one frame, so the close callbacks have returned, then
+        /// hides the player and requests the next ad.
+        /// </summary>
+        private sealed class RoutineState : IEnumerator
+        {
+            public AdController Owner;
+            private int state;
+
+            public RoutineState(int state)
+            {
+                this.state = state;
+            }
+
+            public object Current => null;
+
+            public bool MoveNext()
+            {
+                if (state == 0)
+                {
+                    state = 1;
+                    return true;
+                }
+                if (state == 1)
+                {
+                    state = -1;
+                    Owner.adController.Hide();
+                    Owner.CompleteSession();
+                }
+                return false;
+            }
+
+            public void Reset()
+            {
+                state = 0;
+            }
+        }
+
+        /// <summary>
+        /// The player's callbacks: once its web view is ready an autoStart controller requests
+        /// its first ad; a page error is logged.
+        /// </summary>
+        public sealed class CrashReporterContext
+        {
+            public bool autoStart;
+            public AdController owner;
+
+            public void OnReady()
+            {
+                if (autoStart)
+                {
+                    owner.CompleteSession();
+                }
+            }
+
+            public void OnError(string error)
+            {
+                owner.LogWarning(error);
+            }
+        }
+
+        /// <summary>
+        /// The filters and comparisons the catalog, file and JSON helpers use, made once.
+        /// </summary>
+        public sealed class CrashReporterDelegates
+        {
+            public static readonly CrashReporterDelegates Instance = new CrashReporterDelegates();
+            public static Predicate<CatalogEntry> CurrentEntryFilter;
+            public static Comparison<FileInfo> DateComparison;
+            public static Comparison<FileInfo> FileDateComparison;
+            public static Func<Newtonsoft.Json.Linq.JProperty, bool> EmptyPropertyFilter;
+
+            public bool IsCurrentEntry(CatalogEntry entry) => !string.IsNullOrEmpty(entry.Script);
+
+            public int CompareByDate(FileInfo first, FileInfo second) => first.LastWriteTime.CompareTo(second.LastWriteTime);
+
+            /// <summary>Null and empty-text values, which the request leaves out.</summary>
+            public bool IsEmptyProperty(Newtonsoft.Json.Linq.JProperty property)
+            {
+                return property.Value.Type == Newtonsoft.Json.Linq.JTokenType.Null || (property.Value.Type == Newtonsoft.Json.Linq.JTokenType.String && string.IsNullOrEmpty(property.Value.ToString()));
+            }
+
+            public bool IsFilteredProperty(Newtonsoft.Json.Linq.JProperty property) => IsEmptyProperty(property);
         }
     }
 }

@@ -161,6 +161,8 @@ namespace Telemetry
 			StartCoroutine(routine);
 		}
 
+		public void ltmedN19(IEnumerator routine) => StartRoutine(routine);
+
 		public void BeginRoutine(IEnumerator routine)
 		{
 			StartCoroutine(routine);
