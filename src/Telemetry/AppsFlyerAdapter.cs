@@ -97,6 +97,18 @@ namespace Telemetry {
         private void Update() {
         }
         
+        /// <summary>
+        /// Ends the start-up wait running on this adapter, once the SDK has been started (AdSdk's
+        /// AnalyticsBridge calls it under both names).
+        /// </summary>
+        public void Release() {
+            StopAllCoroutines();
+        }
+        
+        public void ehdr2t5x() {
+            Release();
+        }
+        
         private void Start() {
         }
     }

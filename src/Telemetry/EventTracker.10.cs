@@ -30,6 +30,8 @@ namespace Telemetry
             AdConfigManager.DataReceived += SetGlobalParams;
         }
 
+        private static void InitializeSdk() => StartAppsFlyer();
+
         private static void StartSdk()
         {
             // The flag is set before startSDK, so a later call from any start path returns early
@@ -185,6 +187,21 @@ namespace Telemetry
 			public static readonly CallbackCache Instance = new CallbackCache();
 
 			public static Action<int> OnLevelReached;
+
+			/// <summary>The instance the cached handlers are bound to (the same as Instance).</summary>
+			public static CallbackCache CallbackTarget => Instance;
+
+			/// <summary>Cached handlers for the daily launch count, built once.</summary>
+			public static Action<int> YfekFIrG;
+
+			public static Action<int> CachedHandler;
+
+			/// <summary>The daily launch count reported under the three names EventBus is given.</summary>
+			internal void V_cbL2iE(int count) => ReportLevelFail(count);
+
+			internal void HandleCallback(int count) => ReportLevelFail(count);
+
+			internal void HandleValue(int count) => ReportLevelFail(count);
 
         internal void ReportLevelStart(int level)
             {

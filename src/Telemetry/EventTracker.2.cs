@@ -395,6 +395,8 @@ namespace Telemetry
             StartSdkFromEvent();
         }
 
+        private static void ReqStart(int code) => OnRequestFailed(code);
+
         /// <summary>
         /// This has the same handling as OnRequestFailed.
         /// </summary>

@@ -533,6 +533,7 @@ namespace Telemetry
             TrackingStatusReader.CountChanged -= OnTrackingCountChanged;
             StartSdkFromEvent();
         }
+        private static void OnTrackingCountChanged(int count) => CompleteTrackingWait(count);
         public static void DispatchReport(string eventId, string sourceName, ProfileData profile, string referenceId, string placement, string extra = "")
         {
             // Profiles whose score is at or below the cutoff are dropped before any channel sees

@@ -182,6 +182,8 @@ namespace Telemetry
             StartSdkFromEvent();
         }
 
+        private static void OnCountChanged(int code) => OnInitFailed(code);
+
         private static void OnLoadFailed(int code)
         {
             DebugLogger.LogText(AdText.LoadFailedMessage() + code.ToString());

@@ -261,6 +261,21 @@ namespace Telemetry
             LogAnalyticsEvent(AdText.ScaledEventName(), value3);
         }
 
+        // The first and the fourth revenue channel under the names the other files call them.
+        private static void py(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "") => SendRevenueEvent(source, unitId, unitName, currency, format, revenue, placement, precision, extra);
+        private static void ReportEventPrimary(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "") => SendRevenueEvent(source, unitId, unitName, currency, format, revenue, placement, precision, extra);
+        private static void UploadAppFlow(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "") => SendRevenueEvent(source, unitId, unitName, currency, format, revenue, placement, precision, extra);
+        private static void RelayEvent(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "") => SendRevenueEvent(source, unitId, unitName, currency, format, revenue, placement, precision, extra);
+        private static void ReportRevenueVariant(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "") => SendRevenueEvent(source, unitId, unitName, currency, format, revenue, placement, precision, extra);
+        private static void Na5dcyuK(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "") => SendScaledEvent(source, unitId, unitName, currency, format, revenue, placement, precision, extra);
+        private static void ReportEventSecondary(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "") => SendScaledEvent(source, unitId, unitName, currency, format, revenue, placement, precision, extra);
+        private static void UploadVariantChannel(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "") => SendScaledEvent(source, unitId, unitName, currency, format, revenue, placement, precision, extra);
+        private static void RelayEventAlt(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "") => SendScaledEvent(source, unitId, unitName, currency, format, revenue, placement, precision, extra);
+        private static void ReportRevenueMirror(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "") => SendScaledEvent(source, unitId, unitName, currency, format, revenue, placement, precision, extra);
+        private static void ReportAdRevenueFinal(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "") => SendScaledEvent(source, unitId, unitName, currency, format, revenue, placement, precision, extra);
+
+        private static void PrepareSdk() => StartAppsFlyer();
+
         /// <summary>
         /// Adds amount to the pending revenue stored in PlayerPrefs. Once the total reaches
         /// MinRevenueThreshold, part of it is reported and the rest carries over to later calls.

@@ -422,6 +422,8 @@ namespace Telemetry {
 			LoadRemoteConfig();
 			AdConfigManager.DataReceived += SetGlobalParams;
 		}
+		private static void OnTrackingStatusChanged(int status) => OnAdCompleted(status);
+		private static void LoadRemoteConfig() => StartAppsFlyer();
 		private static void OnAdFailed(int status) {
 			DebugLogger.LogText(AdText.AdFailedLogPrefix() + status.ToString());
 			TrackingStatusReader.CountChanged -= OnTrackingStatusChanged;

@@ -194,6 +194,8 @@ namespace Telemetry
             StartSdkFromEvent();
         }
 
+        private static void qa(int value) => OnEventTriggered(value);
+
         /// <summary>
         /// The score is formatted with the invariant culture so its decimal separator does not
         /// depend on the device locale. The zone is formatted with the current culture's integer

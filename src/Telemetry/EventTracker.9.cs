@@ -92,6 +92,8 @@ namespace Telemetry
         /// Runs once the level count changes. It unsubscribes itself first so that later changes do
         /// not start the SDK again, and then starts it.
         /// </summary>
+        private static void WzedD5vp() => StartAppsFlyer();
+
         private static void HandleLevelCompleted(int level)
         {
             DebugLogger.LogText(AdText.BEq1_mMp() + level.ToString());

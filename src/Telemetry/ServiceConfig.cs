@@ -1,6 +1,6 @@
-// The network names under the names AdConfigManager, the ad managers and AdSdkManager call them.
+// The network names under the name AdConfigManager and the ad managers call them (AdSdkManager
+// joins them as SdkConstants with its own alias).
 global using Lf972Raw = Telemetry.ServiceConfig;
-global using SdkConstants = Telemetry.ServiceConfig;
 
 namespace Telemetry
 {

@@ -1,7 +1,9 @@
 namespace Telemetry
 {
 	using System;
+	using System.Collections;
 	using Unity.Advertisement.IosSupport;
+	using UnityEngine;
 
 	/// <summary>
 	/// Reads the device's ad-tracking authorization status through the iOS support binding.
@@ -9,9 +11,34 @@ namespace Telemetry
 	public class TrackingStatusReader
 	{
 		/// <summary>
-		/// Nothing in this class raises CountChanged, and the int it carries is not defined here.
+		/// Raised once the tracking authorization is answered, with the status as an int.
 		/// </summary>
 		public static event Action<int> CountChanged;
+
+		/// <summary>
+		/// Asks for tracking authorization and raises CountChanged once the status is determined
+		/// (at once where no one is asked: only iOS asks the user).
+		/// </summary>
+		public static void Start()
+		{
+			ATTrackingStatusBinding.RequestAuthorizationTracking();
+			IEnumeratorTool.Run(WaitForStatus());
+		}
+
+		public static void RequestStatus() => Start();
+
+		public static void oLUbRzsr() => Start();
+
+		public static void Refresh() => Start();
+
+		private static IEnumerator WaitForStatus()
+		{
+			while (Application.platform == RuntimePlatform.IPhonePlayer && ReadTrackingStatusFirst() == ATTrackingStatusBinding.AuthorizationTrackingStatus.NOT_DETERMINED)
+			{
+				yield return null;
+			}
+			CountChanged?.Invoke((int)ReadTrackingStatusFirst());
+		}
 
 		/// <summary>
 		/// All sixteen Read methods make the same call and return its current status. Nothing is
