@@ -468,6 +468,17 @@ namespace AdSdk
             return value / 1000000d;
         }
 
+        /// <summary>
+        /// Revenue as invariant-culture text; the base value (SentinelValue, no paid event yet)
+        /// gives a fixed text instead.
+        /// </summary>
+        public static string FormatRevenue(double value)
+        {
+            return value.Equals(SentinelValue) ? b.AdText.Gg9heIRf() : value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        public static double GetBaseRevenue() { return SentinelDefault; }
+
         public static void ReportSplashDurationF(double value)
         {
             EncryptedDataStore.SetStringValue(LocalizedStrings.Messages.clb(), value.ToString());

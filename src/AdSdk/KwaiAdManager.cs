@@ -487,7 +487,7 @@ namespace AdSdk
                 foreach (KeyValuePair<string, float> entry in adData.Reward)
                 {
                     RewardedAdAdapter adapter = new RewardedAdAdapter();
-                    adapter.ApplyConfig(new AdEventReport { EventSource = entry.Key, EventDuration = entry.Value });
+                    adapter.ApplyConfig(new AdEventReport { wFapg97f = entry.Key, EventDuration = entry.Value });
                     adapter.Reset();
                     adapter.RevenueChanged += OnRewardedRevenueChanged;
                     adapter.ClosedHandler += () => ReportRecord(adapter.Snapshot());
@@ -675,7 +675,7 @@ namespace AdSdk
                             // Staggers the units by their position in the config list, e.g. 0, 10,
                             // 20 for indices 0, 1, 2. A skipped empty unit still uses up its
                             // index, so the next unit keeps its original delay.
-                            InterstitialSlotAd interstitialAd = new InterstitialSlotAd { RetryDelay = index * 10 };
+                            InterstitialSlotAd interstitialAd = new InterstitialSlotAd { LoadDelay = index * 10 };
                             interstitialAd.ApplyConfig(new AdEventReport { EventDetail = unitId });
                             interstitialAd.Reset();
                             // Only the first configured unit (index 0) drives reloads from its
@@ -683,10 +683,10 @@ namespace AdSdk
                             // their revenue never triggers a reload.
                             if (index == 0)
                             {
-                                interstitialAd.OnRevenueCallback += KwaiAdManager.OnKwaiInterstitialRevenue;
+                                interstitialAd.PriceLoadedCallback += KwaiAdManager.OnKwaiInterstitialRevenue;
                             }
 
-                            interstitialAd.OnClosedCallback += () => KwaiAdManager.ReportRecord(interstitialAd.Snapshot());
+                            interstitialAd.ClosedCallback += () => KwaiAdManager.ReportRecord(interstitialAd.Snapshot());
                             Interstitials.Add(interstitialAd);
                         }
                     }
@@ -699,7 +699,7 @@ namespace AdSdk
                             // Same staggering as interstitials: RetryDelay is index * 10, counted
                             // over the raw config list including skipped entries.
                             RewardedVideoAdController rewardedAd = new RewardedVideoAdController { RetryDelay = index * 10 };
-                            rewardedAd.ApplyConfig(new AdEventReport { EventSource = unitId });
+                            rewardedAd.ApplyConfig(new AdEventReport { wFapg97f = unitId });
                             rewardedAd.Reset();
                             if (index == 0)
                             {

@@ -36,8 +36,8 @@ namespace AdSdk {
 			AdLogger.Log(string.Format(LocalizedStrings.Messages.PaidEventFormat(), (object)adValue.Precision, (object)adValue.CurrencyCode, (object)adValue.Value));
 			adRecord.Amount = AdmobAdManager.ToMegaUnits(adValue.Value);
 			AdmobAdManager.ReportRewardedLoadTime(adRecord.Amount);
-			EventReporter.ReportRewardEvent(adRecord.Note, placementName, requestId, adSource, adConfig.EventDetail, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
-			AnalyticsBridge.TrackPurchase(adRecord.Note, placementName, requestId, adSource, adConfig.EventDetail, adRecord.Amount, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+			EventReporter.ReportRewardEvent(adRecord.Note, placementName, requestId, adSource, adConfig.AdUnitId, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+			AnalyticsBridge.TrackPurchase(adRecord.Note, placementName, requestId, adSource, adConfig.AdUnitId, adRecord.Amount, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
 		}
 		/// <summary>
 		/// Starts a new session: a new record with base revenue, then a new load. Any record taken
@@ -245,7 +245,7 @@ namespace AdSdk {
 			// The reset comes after OnAdLoaded, so listeners of that event still see the retry
 			// count of the attempt that just succeeded.
 			retryCount = 0;
-			EventReporter.ReportSessionEvent(adRecord.Note, placementName, requestId, adSource, AdmobAdManager.FormatRevenue(adRecord.Amount), adConfig.EventDetail, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+			EventReporter.ReportSessionEvent(adRecord.Note, placementName, requestId, adSource, AdmobAdManager.FormatRevenue(adRecord.Amount), adConfig.AdUnitId, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
 			EventReporter.ReportBandwidthMetrics(adRecord.Alias, loadStartTime, global::TimeSource.Now, adRecord.Note);
 		}
 		public void Reset() {
@@ -314,7 +314,7 @@ namespace AdSdk {
 			OnAdFailedToShow?.Invoke();
 			rewardCallback?.Invoke(false);
 			rewardCallback = null;
-			EventReporter.ReportSocialEvent(adRecord.Note, placementName, requestId, string.Format(LocalizedStrings.Messages.ErrorFormat(), (object)error), adSource, adConfig.EventDetail, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+			EventReporter.ReportSocialEvent(adRecord.Note, placementName, requestId, string.Format(LocalizedStrings.Messages.ErrorFormat(), (object)error), adSource, adConfig.AdUnitId, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
 			LoadRewardedAd();
 		}
 		/// <summary>
@@ -721,7 +721,7 @@ namespace AdSdk {
 		private void HandleAdClicked() {
 			AdLogger.Log(LocalizedStrings.Messages.AdClickedLog());
 			OnRewardClicked?.Invoke();
-			EventReporter.ReportCheckoutEvent(adRecord.Note, placementName, requestId, adSource, adConfig.EventDetail, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias);
+			EventReporter.ReportCheckoutEvent(adRecord.Note, placementName, requestId, adSource, adConfig.AdUnitId, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias);
 		}
 		public void OnAdEventThirteen(ReadingRecord record) {
 			AdLogger.Log(LocalizedStrings.Messages.RecordEventLogC());

@@ -1,6 +1,159 @@
-namespace AdSdk
-{
-    public class SplashAd
-    {
-    }
+namespace AdSdk {
+	/// <summary>
+	/// AdMob app-open (splash) unit, built like RewardedAdController3: ApplyConfig stores the config
+	/// (the unit id is its EventName), Reset builds the record and loads; a shown ad is replaced
+	/// when it closes.
+	/// </summary>
+	public class SplashAd : ICloseable, IClientBase {
+		public System.Action OnAdClosed;
+		private AdEventReport adConfig;
+		private System.Action closedCallback;
+		private GoogleMobileAds.Api.AppOpenAd appOpenAd;
+		private int retryCount;
+		private TextRecord adRecord;
+		private string placementName;
+		private string requestId;
+		private float loadStartTime;
+		private static readonly string adSource = LocalizedStrings.Messages.AdSourceName();
+
+		public void ApplyConfig(AdEventReport config) {
+			AdLogger.Log(LocalizedStrings.Messages.ConfigAppliedLog() + config.FormatReport());
+			adConfig = config;
+		}
+		public void Reset() {
+			AdLogger.Log(LocalizedStrings.Messages.ResetLog());
+			adRecord = CreateAdRecord();
+			LoadAd();
+		}
+		public bool IsReady() {
+			if ((object)appOpenAd == null) {
+				AdLogger.Log(LocalizedStrings.Messages.AdNotLoadedLog());
+				return false;
+			}
+			return appOpenAd.CanShowAd();
+		}
+		/// <summary>
+		/// Shows a loaded ad; onClosed runs when it closes. With none loaded a load starts and
+		/// onClosed runs at once, so a caller waiting on it is never left hanging.
+		/// </summary>
+		public void SubscribeClosed(System.Action onClosed) {
+			closedCallback = onClosed;
+			if (IsReady()) {
+				AdLogger.Log(LocalizedStrings.Messages.ShowingAdLog());
+				appOpenAd.Show();
+				return;
+			}
+			AdLogger.Log(LocalizedStrings.Messages.AdNotReadyLog());
+			LoadAd();
+			closedCallback?.Invoke();
+			closedCallback = null;
+			EventReporter.ReportShortEvent(adRecord.Note, placementName, requestId, LocalizedStrings.Messages.NotReadyReason());
+		}
+		public void SubscribeClosedWithReason(string placement, System.Action onClosed) {
+			placementName = placement;
+			SubscribeClosed(onClosed);
+		}
+		public void Close() {
+			SubscribeClosed(null);
+		}
+		public void LoadAd() {
+			if ((object)appOpenAd != null) {
+				appOpenAd.Destroy();
+				appOpenAd = null;
+			}
+			GoogleMobileAds.Api.AppOpenAd.Load(adConfig.EventName, new GoogleMobileAds.Api.AdRequest(), HandleAdLoaded);
+			requestId = RequestIdGenerator.NewId();
+			adRecord.Code = requestId;
+			EventReporter.ReportTutorialEvent(adRecord.Note, placementName, requestId, adRecord.Alias, adRecord.Suffix, adRecord.Remark, adRecord.Prefix, LocalizedStrings.Messages.DefaultTag());
+			loadStartTime = global::TimeSource.Now;
+		}
+		private void HandleAdLoaded(GoogleMobileAds.Api.AppOpenAd loadedAd, GoogleMobileAds.Api.LoadAdError error) {
+			// An error or a missing ad both count as a failed load: back off 2, 4 ... 64 s.
+			if ((object)error != null || (object)loadedAd == null) {
+				retryCount++;
+				IEnumeratorTool.Run(ReloadAfterDelay((float)System.Math.Pow(2D, (double)System.Math.Min(6, retryCount))));
+				AdLogger.Log(string.Format(LocalizedStrings.Messages.LoadFailedFormat(), (object)error));
+				EventReporter.ReportScoreEvent(adRecord.Note, placementName, requestId, adSource, AdmobAdManager.FormatRevenue(adRecord.Amount), string.Format(LocalizedStrings.Messages.ErrorFormat(), (object)error), adConfig.EventName, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+				return;
+			}
+			appOpenAd = loadedAd;
+			appOpenAd.OnAdPaid += HandlePaidEvent;
+			appOpenAd.OnAdImpressionRecorded += HandleImpressionRecorded;
+			appOpenAd.OnAdFullScreenContentFailed += HandleAdFailedToShow;
+			appOpenAd.OnAdFullScreenContentClosed += HandleAdClosed;
+			AdLogger.Log(LocalizedStrings.Messages.AdReadyLog());
+			retryCount = 0;
+			EventReporter.ReportSessionEvent(adRecord.Note, placementName, requestId, adSource, AdmobAdManager.FormatRevenue(adRecord.Amount), adConfig.EventName, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+			EventReporter.ReportBandwidthMetrics(adRecord.Alias, loadStartTime, global::TimeSource.Now, adRecord.Note);
+		}
+		private System.Collections.IEnumerator ReloadAfterDelay(float delaySeconds) {
+			yield return new UnityEngine.WaitForSeconds(delaySeconds);
+			LoadAd();
+		}
+		/// <summary>
+		/// The paid value arrives in micro-units; Amount keeps it in currency units.
+		/// </summary>
+		private void HandlePaidEvent(GoogleMobileAds.Api.AdValue adValue) {
+			AdLogger.Log(string.Format(LocalizedStrings.Messages.PaidEventFormat(), (object)adValue.Precision, (object)adValue.CurrencyCode, (object)adValue.Value));
+			adRecord.Amount = AdmobAdManager.ToMegaUnits(adValue.Value);
+			AdmobAdManager.ReportSplashLoadTime(adRecord.Amount);
+			EventReporter.ReportRewardEvent(adRecord.Note, placementName, requestId, adSource, adConfig.EventName, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+			AnalyticsBridge.TrackPurchase(adRecord.Note, placementName, requestId, adSource, adConfig.EventName, adRecord.Amount, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+		}
+		private void HandleImpressionRecorded() {
+			AdLogger.Log(LocalizedStrings.Messages.ImpressionLog());
+			AdmobAdManager.LogSplashCount();
+		}
+		private void HandleAdFailedToShow(GoogleMobileAds.Api.AdError error) {
+			AdLogger.Log(LocalizedStrings.Messages.ShowFailedLog());
+			EventReporter.ReportSocialEvent(adRecord.Note, placementName, requestId, string.Format(LocalizedStrings.Messages.ErrorFormat(), (object)error), adSource, adConfig.EventName, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+			LoadAd();
+		}
+		private void HandleAdClosed() {
+			AdLogger.Log(LocalizedStrings.Messages.AdClosedLog());
+			OnAdClosed?.Invoke();
+			closedCallback?.Invoke();
+			closedCallback = null;
+			requestId = LocalizedStrings.Messages.DefaultTag();
+			adRecord.Code = requestId;
+			LoadAd();
+		}
+		/// <summary>
+		/// 0 while the daily quota is used up or no ad is ready, else the last paid amount.
+		/// </summary>
+		public double ComputeRatio() {
+			if (!AdmobAdManager.IsQuotaReached()) {
+				AdLogger.Warn(GetLabel() + LocalizedStrings.Messages.RatioQuotaSuffix());
+				return 0D;
+			}
+			if (adRecord != null && IsReady()) {
+				return adRecord.Amount;
+			}
+			return 0D;
+		}
+		public void SetOptions(ReadingRecord record) {
+			AdLogger.Log(LocalizedStrings.Messages.RecordEventLogD());
+		}
+		public void RestoreOptions(ReadingRecord record) {
+			AdLogger.Log(LocalizedStrings.Messages.RecordEventLogC());
+		}
+		public string GetLabel() {
+			return LocalizedStrings.Messages.AdLabel();
+		}
+		public TextRecord Snapshot() {
+			if (adRecord != null) {
+				return adRecord;
+			}
+			return CreateAdRecord();
+		}
+		private TextRecord CreateAdRecord() {
+			return new TextRecord(adSource) {
+				Suffix = adConfig?.EventName,
+				Alias = ((object)EventReporter.CategoryKeys.ThirdCategory).ToString(),
+				Note = ((object)EventReporter.EventKeys.TertiaryKey).ToString(),
+				Amount = AdmobAdManager.GetBaseRevenue(),
+				Remark = EventReporter.SessionKeys.SessionStateKey
+			};
+		}
+	}
 }
