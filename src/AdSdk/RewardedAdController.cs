@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using SdkStatus = AdSdk.zbRVEZ5n;
 
 namespace AdSdk
 {
