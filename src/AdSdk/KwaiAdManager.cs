@@ -227,9 +227,9 @@ namespace AdSdk
                 AdLogger.Warn(Messages.CountryNotAllowed());
                 return;
             }
-            // On any platform other than the one this value matches, init stops here without
+            // Init goes on only on Android (as in StartKwaiSdk); elsewhere it stops here without
             // logging. The callback is never stored or invoked.
-            if ((int)UnityEngine.Application.platform != -7)
+            if (UnityEngine.Application.platform != UnityEngine.RuntimePlatform.Android)
             {
                 return;
             }
