@@ -2,13 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using AdSdk;
+using StandIn;
 using Xunit;
 using M = AdSdk.LocalizedStrings.Messages;
 
 namespace Tests
 {
     /// <summary>
-    /// TopOn bridge jobs: remote config, revenue JSON and stored rates. DailyLimiter and
+    /// TopOn bridge jobs: remote config, revenue JSON and stored rates; Vosaco manager jobs: start
+    /// flow delivering the units, settings from a map and the daily-cap checks. DailyLimiter and
     /// EncryptedDataStore load once per process, so each test starts them afresh, as a new process
     /// would.
     /// </summary>
@@ -32,6 +34,7 @@ namespace Tests
             var c = SDKConfig.Instance;
             (c.toponAppId, c.toponAppkey, c.toponVideoUnitId, c.toponInterUnitId) = (toponIds[0], toponIds[1], toponIds[2], toponIds[3]);
             TopOnAdBridge.SetEnabled(true);
+            AdSdkManager.LoadSettingsFromMap(new Dictionary<string, object> { [M.doe()] = M.dOq73_No(), [M.pd1L8EdE()] = "," });
             base.Dispose();
         }
 
@@ -92,6 +95,81 @@ namespace Tests
             Assert.Equal(1500, TopOnAdBridge.ReadLastRate());
             Assert.Equal("1.5", TopOnAdBridge.FormatRateText(TopOnAdBridge.ReadLastRate()));
             Assert.Equal(M.lkg94pwm(), TopOnAdBridge.FormatRateText(TopOnAdBridge.ReadCachedRate()));
+        }
+    
+        private static string VosacoLimitKey => AppStrings.SettingSeven + AppStrings.SettingEight;
+
+        /// <summary>The settings map a game hands over: ids, token, device id, cap, switch, regions.</summary>
+        private static Dictionary<string, object> VosacoSettings(string cap = "5", string enabled = null, string regions = ",") => new Dictionary<string, object>
+        {
+            [M.ZZbwnSPt()] = "app-1", [M.JEd4p_bW()] = "key-1", [M.Lnz5TV8P()] = "secret-1", [M.R9fQzGu5()] = "channel-1",
+            [M.x0YZT94x()] = "banner-unit", [M.n5VsWdWT()] = "inter-unit", [M.dod()] = cap, [M.doe()] = enabled ?? M.dOq73_No(), [M.pd1L8EdE()] = regions,
+        };
+
+        [Fact]
+        public void VosacoStartInitializesTheSdkAndDeliversBannerAndInterstitialThatLoadAndShow()
+        {
+            AdSdkManager.LoadSettingsFromMap(VosacoSettings());
+            z1_9QIOS banner = null;
+            AdSession interstitial = null;
+            AdSdkManager.TryStartAdFlow(b => banner = b, i => interstitial = i);
+            Assert.True(RunUntil(() => banner != null && interstitial != null && banner.IsReady() && interstitial.IsReady()));
+            Assert.Equal(new[] { "app-1", "key-1", "secret-1", "channel-1" }, AD.VosacoSDK.VosacoAdSDK.LastArguments);
+            Assert.Same(banner, AdSdkManager.ActiveAdInstance);
+            Assert.Same(interstitial, AdSdkManager.CurrentAdSession);
+            Assert.Equal(("banner-unit", "inter-unit"), (banner.DSmtwC_L().Suffix, interstitial.DSmtwC_L().Suffix));
+
+            bool closed = false, eventRaised = false;
+            interstitial.uyuIoYxA += () => eventRaised = true;
+            interstitial.Show("level_end", () => closed = true);
+            Assert.True(RunUntil(() => closed));
+            Assert.True(eventRaised);
+            Assert.Equal(1.2 / 1000, interstitial.DSmtwC_L().Amount, 9);
+            Assert.Equal(2, DailyLimiter.Increment3(VosacoLimitKey));
+        }
+
+        [Fact]
+        public void VosacoStartStopsWhenSwitchedOffRegionBlockedOrAKeyMissingAndInitFailureDeliversNothing()
+        {
+            string[] before = AD.VosacoSDK.VosacoAdSDK.LastArguments;
+            AdSdkManager.LoadSettingsFromMap(VosacoSettings(enabled: M.dOq73_No().ToLower()));
+            Assert.False(AdSdkManager.AdsEnabled);
+            AdSdkManager.TryStartAdFlow(null, null);
+            AdSdkManager.LoadSettingsFromMap(VosacoSettings(regions: "ZZ；QQ"));
+            AdSdkManager.TryStartAdFlow(null, null);
+            AdSdkManager.LoadSettingsFromMap(new Dictionary<string, object> { [M.pd1L8EdE()] = ",", [M.R9fQzGu5()] = "" });
+            AdSdkManager.TryStartAdFlow(null, null);
+            Assert.Same(before, AD.VosacoSDK.VosacoAdSDK.LastArguments);
+
+            AdSdkManager.LoadSettingsFromMap(VosacoSettings());
+            AD.VosacoSDK.VosacoAdSDK.FailNextInit = true;
+            bool delivered = false;
+            AdSdkManager.TryStartAdFlow(b => delivered = true, i => delivered = true);
+            EngineHost.RunFrames(5);
+            Assert.NotSame(before, AD.VosacoSDK.VosacoAdSDK.LastArguments);
+            Assert.False(delivered);
+        }
+
+        [Fact]
+        public void VosacoSettingsKeepEarlierValuesForMissingKeysAndABadCap()
+        {
+            AdSdkManager.LoadSettingsFromMap(VosacoSettings(cap: "1"));
+            AdSdkManager.LoadSettingsFromMap(new Dictionary<string, object> { [M.ZZbwnSPt()] = "app-2", [M.dod()] = "two" });
+            Assert.Equal(("app-2", "key-1", "secret-1", "channel-1", "banner-unit", "inter-unit"),
+                (AdSdkManager.AppId, AdSdkManager.AppKey, AdSdkManager.SecretKey, AdSdkManager.ChannelId, AdSdkManager.SessionToken, AdSdkManager.DeviceId));
+            AdSdkManager.ShowRemainingQuota();
+            Assert.False(AdSdkManager.HasLicenseA());
+        }
+
+        [Fact]
+        public void VosacoLimiterChecksAllowUntilTheCapThenRefuse()
+        {
+            AdSdkManager.LoadSettingsFromMap(VosacoSettings(cap: "2"));
+            Func<bool>[] checks = { AdSdkManager.HasLicenseA, AdSdkManager.CanShowBanner, AdSdkManager.CanShowInterstitial, AdSdkManager.CanLoadAds, AdSdkManager.CanOpenAd };
+            AdSdkManager.ShowRemainingQuota();
+            Assert.All(checks, check => Assert.True(check()));
+            AdSdkManager.ShowRemainingQuota();
+            Assert.All(checks, check => Assert.False(check()));
         }
     }
 }
