@@ -57,7 +57,7 @@ namespace Tests
         /// The helper's start: Init, each network's config entry, then RefreshAds (as ConfigReceived
         /// does), until every network delivered its loaded units.
         /// </summary>
-        private static void StartNetworks()
+        internal static void StartNetworks()
         {
             if (started) return;
             started = true;
