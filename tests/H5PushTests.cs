@@ -37,6 +37,90 @@ namespace Tests
 
         private static string Address(string path) => M.lrf7ndYH() + "//h5.test/" + path;
 
+        private static string AdList(params (string Path, float Weight)[] ads)
+        {
+            return "[" + string.Join(",", ads.Select(a => "{\"url\":\"" + Address(a.Path) + "\",\"type\":\"h5\",\"weight\":" + a.Weight + "}")) + "]";
+        }
+
+        // ---- H5 ads ----
+
+        [Fact]
+        public void EntryH5ShowsTheServersAdClosesItOnThePagesWordAndShowsAUrl()
+        {
+            Telemetry.EvleRexManager.SDK_H5 h5 = Telemetry.EvleRexManager.Instance.H5;
+            Serve(M.InterstitialEvent(), "{\"" + M.Sign() + "\":" + AdList(("a?u={uid}", 1)) + "}");
+            Telemetry.EvleRexManager.Instance.TrackH5("h5-1");
+            Assert.True(RunUntil(() => WebViewObject.Instances.Count == 1));
+            WebViewObject view = WebViewObject.Instances.Single();
+            Assert.False(view.Visible);
+            Assert.Equal(new[] { Address("a?u={uid}") }, view.LoadedUrls);
+
+            bool hidden = false, failed = false;
+            h5.ShowH5(() => hidden = true, () => failed = true);
+            Assert.True(view.Visible);
+            Assert.True(h5.IsShowH5());
+            view.SendMessageFromPage(M.vHRzkeoY());
+            Assert.True(hidden);
+            Assert.False(failed);
+            Assert.Empty(WebViewObject.Instances);
+
+            h5.ShowH5(new RectTransform());
+            view = WebViewObject.Instances.Single();
+            Assert.True(view.Visible);
+            h5.HideH5();
+            // Hiding ends this ad and preloads the next one, hidden.
+            Assert.DoesNotContain(view, WebViewObject.Instances);
+            Assert.False(WebViewObject.Instances.Single().Visible);
+
+            h5.LoadAndShowUrl(new RectTransform(), Address("rules"));
+            view = WebViewObject.Instances.Single();
+            Assert.Equal(new[] { Address("rules") }, view.LoadedUrls);
+            Assert.True(view.Visible);
+            h5.HideUrl(Address("rules"));
+            Assert.Empty(WebViewObject.Instances);
+        }
+
+        [Fact]
+        public void AdManagerShowsAParsedAdWithItsMacrosReplacedUntilThePageFinishes()
+        {
+            AdManager.ParseAdList(AdList(("x?u={uid}&c={country}", 2)));
+            int finished = 0;
+            WebViewTool.Instance.Finished += () => finished++;
+            AdManager.ShowWebViewAd(new Dictionary<string, string> { { "{uid}", "u42" }, { "{country}", "BR" } }, 0, 0, 0, 300);
+            WebViewObject view = WebViewObject.Instances.Single();
+            Assert.Equal(new[] { Address("x?u=u42&c=BR") }, view.LoadedUrls);
+            Assert.True(view.Visible);
+            Assert.Equal((0, 0, 0, 300), view.Margins);
+
+            view.SendMessageFromPage(M.vHRzkeoY());
+            Assert.Equal(1, finished);
+            Assert.Empty(WebViewObject.Instances);
+        }
+
+        [Fact]
+        public void ZeroWeightAdsAreNeverPickedAndEmptyBadOrFailedListsShowNothing()
+        {
+            AdManager.ParseAdList("[]");
+            Assert.Null(AdManager.PickAdByWeight());
+            bool failed = false;
+            Telemetry.EvleRexManager.Instance.H5.ShowH5(null, () => failed = true);
+            Assert.True(failed);
+            AdManager.ShowPopupAd();
+            Assert.Empty(WebViewObject.Instances);
+
+            AdManager.ParseAdList(AdList(("zero", 0), ("one", 1), ("zero-too", 0)));
+            Assert.Equal(new[] { Address("one") }, WebViewObject.Instances.Single().LoadedUrls);
+            for (int i = 0; i < 20; i++) Assert.Equal(Address("one"), AdManager.PickAdByWeight().url);
+
+            // A failed event answer keeps the list; a payload that does not parse clears it.
+            _ = Backend;
+            AdManager.LoadBannerAd();
+            Assert.True(RunUntil(() => { lock (log) return text.ToString().Contains(M.SignInfo() + M.RemoteDataTimeKey()); }));
+            Assert.Equal(Address("one"), AdManager.PickAdByWeight().url);
+            AdManager.ParseAdList("not json");
+            Assert.Null(AdManager.PickAdByWeight());
+        }
+
         // ---- web view tool ----
 
         [Fact]

@@ -11,7 +11,8 @@ namespace Telemetry
     /// <summary>
     /// Holds the downloaded revenue table, looks up the ARPU for the current country and network,
     /// and reports it to analytics on a timer outside the editor. The ad-control members have empty
-    /// bodies.
+    /// bodies, except the H5 ones the entry class's SDK_H5 calls, which go to AdSdk's AdManager and
+    /// WebViewTool.
     /// </summary>
     public class ArpuTracker
     {
@@ -115,7 +116,15 @@ namespace Telemetry
         }
 
         
-        public void ShowInterstitial(System.Action onSuccess = null, System.Action onFailure = null) { }
+        /// <summary>
+        /// Shows the preloaded H5 ad (else a new one); onFailure when the ad list is empty. The H5
+        /// calls that take a RectTransform do not turn it into margins: the page fills the screen.
+        /// </summary>
+        public void ShowInterstitial(System.Action onSuccess = null, System.Action onFailure = null)
+        {
+            if (AdSdk.AdManager.PickAdByWeight() == null) onFailure?.Invoke();
+            else AdSdk.AdManager.ShowAdWithFallback(onSuccess);
+        }
 
         
         public void LogBreadcrumb(string value) { }
@@ -140,7 +149,7 @@ namespace Telemetry
         public void ResetSession() { }
 
         
-        public void FlushQueue() { }
+        public void FlushQueue() => AdSdk.AdManager.ResetAds();
 
         
         public void SetUserProperty(string key, string value) { }
@@ -155,7 +164,7 @@ namespace Telemetry
         public void SetReadyListener(System.Action<bool> callback) { }
 
         
-        public void DetachBannerView(UnityEngine.RectTransform container, string placement) { }
+        public void DetachBannerView(UnityEngine.RectTransform container, string placement) => AdSdk.WebViewTool.Instance.LoadPageAt(placement);
 
         
         public void BeginTrackingSlow(List<RevenueReport> networkReports)
@@ -344,7 +353,7 @@ namespace Telemetry
         public void ResumeTracking() { }
 
         
-        public void DetachInsetView(UnityEngine.RectTransform container) { }
+        public void DetachInsetView(UnityEngine.RectTransform container) => AdSdk.AdManager.ShowWebViewAd();
 
         
         public bool IsEnabled()
@@ -398,7 +407,7 @@ namespace Telemetry
         public void ReloadNetworks() { }
 
         
-        public void SetSessionTag(string value) { }
+        public void SetSessionTag(string value) => AdSdk.WebViewTool.Instance.RaiseFinished();
 
         
         public void ListenForStatus(System.Action<bool> callback) { }

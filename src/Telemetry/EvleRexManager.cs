@@ -158,8 +158,13 @@ namespace Telemetry
 			EventTracker.SendTrackedEvent(evtName, evtValues);
 		}
 
+		/// <summary>
+		/// Sends the H5 (interstitial) ad event; the server's answer is the weighted ad list, which
+		/// preloads the next H5 ad. The ad id is not sent.
+		/// </summary>
 		public void TrackH5(string ad_Id)
 		{
+			AdSdk.AdManager.LoadInterstitialAd();
 		}
 
 		public void TrackLevelUp(int level)
