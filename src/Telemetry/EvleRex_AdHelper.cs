@@ -49,6 +49,10 @@ namespace Telemetry
 			TopOnAdapter.InitializeSdk(AdEventHandlers.Instance.AddRewardItem);
 		}
 
+		/// <summary>
+		/// Starts the managers again after a delay, unless ReloadCancellation is cancelled first
+		/// (the load-failure handlers cancel a pending one before they retry).
+		/// </summary>
 		public static void RetryLoad()
 		{
 			CancellationTokenSource cancellation = new CancellationTokenSource();
