@@ -157,7 +157,7 @@ namespace Tests
             Assert.True(submitted);
             Assert.Equal(7L, user["level"]);
             Assert.Equal("True:bound", bindAnswer);
-            var report = Backend.Requests.First(r => r.Path == "payment");
+            var report = Backend.Requests.Single(r => r.Path == "payment" && JObject.Parse(r.Body).ContainsKey(Messages.OriginalPrice()));
             Assert.Equal("POST", report.Method);
             Assert.Equal("0.99", (string)JObject.Parse(report.Body)[Messages.OriginalPrice()]);
             Assert.Contains(Backend.Requests, r => r.Path == "bind" && r.Body.Contains(MobileData.qa()));
