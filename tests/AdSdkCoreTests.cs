@@ -23,19 +23,7 @@ namespace Tests
         public AdSdkCoreTests()
         {
             lock (AppsFlyer.SentEvents) AppsFlyer.SentEvents.Clear();
-            // The encrypted store as a new process finds it, in this test's data folder.
-            EncryptedDataStore.StopAutoSave();
-            var store = typeof(EncryptedDataStore);
-            store.GetField("data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Dictionary<string, object>());
-            FreshStart(store, "isDirty", "isInitialized");
-        }
-
-        private static void FreshStart(Type type, params string[] flags)
-        {
-            foreach (string flag in flags)
-            {
-                type.GetField(flag, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            }
+            FreshEncryptedStore();
         }
 
         private static string Answer(object data) =>

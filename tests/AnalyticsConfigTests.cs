@@ -22,11 +22,11 @@ namespace Tests
 
         public AnalyticsConfigTests()
         {
-            FreshStart(typeof(EvleRexManager));
-            FreshStart(typeof(TrackingStatusReader));
-            FreshStart(typeof(EventTracker), ("minRevenueThreshold", 0.01f), ("extraParams", new Dictionary<string, object>()), ("sessionId", Localization.EventKeys.MmBOvfGi()));
-            FreshStart(typeof(AdConfigManager), ("config", new AdConfig()), ("Tu_Sr4_o", null), ("messageEventName", null), ("arpuTable", null));
-            ((Dictionary<string, object>)Field(typeof(AdConfigManager), "configValues").GetValue(null)).Clear();
+            FreshStatics(typeof(EvleRexManager));
+            FreshStatics(typeof(TrackingStatusReader));
+            FreshStatics(typeof(EventTracker), ("minRevenueThreshold", 0.01f), ("extraParams", new Dictionary<string, object>()), ("sessionId", Localization.EventKeys.MmBOvfGi()));
+            FreshStatics(typeof(AdConfigManager), ("config", new AdConfig()), ("Tu_Sr4_o", null), ("messageEventName", null), ("arpuTable", null));
+            ((Dictionary<string, object>)typeof(AdConfigManager).GetField("configValues", Statics).GetValue(null)).Clear();
             Timer.CancelAllRegisteredTimers();
             AppsFlyer.ConversionData = new Dictionary<string, object>();
             lock (AppsFlyer.SentEvents) AppsFlyer.SentEvents.Clear();
@@ -40,27 +40,6 @@ namespace Tests
         }
 
         private readonly string admobAppId = SDKConfig.AdmobAppId;
-
-        private static FieldInfo Field(Type type, string name) => type.GetField(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-
-        /// <summary>
-        /// Sets the flags, counters and handlers of a static class back as a new process finds them,
-        /// and the named fields to their first values.
-        /// </summary>
-        private static void FreshStart(Type type, params (string Name, object Value)[] values)
-        {
-            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-            {
-                if (!field.IsInitOnly && !field.IsLiteral && (field.FieldType.IsPrimitive || typeof(Delegate).IsAssignableFrom(field.FieldType)))
-                {
-                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-                }
-            }
-            foreach (var value in values)
-            {
-                Field(type, value.Name).SetValue(null, value.Value);
-            }
-        }
 
         private static string Envelope(object data) => JsonConvert.SerializeObject(new { code = 0, data });
 
@@ -100,7 +79,7 @@ namespace Tests
         private static void Init(string gameConfig = null, Action<bool, string> onGameConfig = null)
         {
             EvleRexManager.Instance.Init(ok => { }, gameConfig, onGameConfig);
-            Field(typeof(AdConfigManager), "ConfigReceived").SetValue(null, null);
+            typeof(AdConfigManager).GetField("ConfigReceived", Statics).SetValue(null, null);
         }
 
         [Fact]
@@ -279,8 +258,8 @@ namespace Tests
             Assert.True(RunUntil(() => AppsFlyer.Started && Sent("LevelFailFormat").Count > 0));
             Assert.Equal("LevelFailValue", Assert.Single(Sent("LevelFailFormat"))["LevelFailKey"]);
 
-            FreshStart(typeof(EvleRexManager));
-            FreshStart(typeof(EventTracker), ("minRevenueThreshold", 0.01f), ("extraParams", new Dictionary<string, object>()), ("sessionId", Localization.EventKeys.MmBOvfGi()));
+            FreshStatics(typeof(EvleRexManager));
+            FreshStatics(typeof(EventTracker), ("minRevenueThreshold", 0.01f), ("extraParams", new Dictionary<string, object>()), ("sessionId", Localization.EventKeys.MmBOvfGi()));
             Init();
             RunUntil(() => false, 20);
             Assert.Single(Sent("LevelFailFormat"));

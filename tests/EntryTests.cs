@@ -63,17 +63,9 @@ namespace Tests
         /// </summary>
         private static void NewProcess()
         {
-            const BindingFlags statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-            typeof(EvleRexManager).GetField("_isInit", statics).SetValue(null, false);
-            foreach (FieldInfo field in typeof(AdConfigManager).GetFields(statics))
-            {
-                if (!field.IsInitOnly && !field.IsLiteral && (field.FieldType.IsPrimitive || typeof(Delegate).IsAssignableFrom(field.FieldType) || field.Name == "Tu_Sr4_o"))
-                {
-                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-                }
-            }
-            typeof(AdConfigManager).GetField("config", statics).SetValue(null, new AdConfig());
-            ((Dictionary<string, object>)typeof(AdConfigManager).GetField("configValues", statics).GetValue(null)).Clear();
+            FreshStart(typeof(EvleRexManager), "_isInit");
+            FreshStatics(typeof(AdConfigManager), ("config", new AdConfig()), ("Tu_Sr4_o", null));
+            ((Dictionary<string, object>)typeof(AdConfigManager).GetField("configValues", Statics).GetValue(null)).Clear();
         }
 
         /// <summary>The ready state of each unit loaded now, to wait for their reloads after a show.</summary>

@@ -16,9 +16,6 @@ namespace Tests
     /// </summary>
     public class StorageTests : EngineTest
     {
-        private static void FreshStart(Type store, string loadedFlag) =>
-            store.GetField(loadedFlag, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-
         private static string Key(string name) => name + Guid.NewGuid().ToString("N");
 
         public static TheoryData<string> DailyStores => new TheoryData<string> { "AdSdk", "Telemetry" };
@@ -82,16 +79,6 @@ namespace Tests
             d.SetCap(closed, 0);
             Assert.False(d.Has(closed));
         }
-        /// <summary>As a new process finds the encrypted store: nothing loaded, no save loop.</summary>
-        private static void FreshEncryptedStore()
-        {
-            EncryptedDataStore.StopAutoSave();
-            var t = typeof(EncryptedDataStore);
-            t.GetField("data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Collections.Generic.Dictionary<string, object>());
-            t.GetField("isDirty", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            FreshStart(t, "isInitialized");
-        }
-
         private static string EncryptedFile => Path.Combine(Application.persistentDataPath, AdSdk.LocalizedStrings.Messages.JOcH_4L5());
 
         [Fact]

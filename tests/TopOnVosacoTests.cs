@@ -18,13 +18,10 @@ namespace Tests
     {
         public TopOnVosacoTests()
         {
-            var limiter = typeof(DailyLimiter);
-            limiter.GetField("_dailyData", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Activator.CreateInstance(limiter.GetField("_dailyData", BindingFlags.NonPublic | BindingFlags.Static).FieldType));
-            limiter.GetField("_isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            var store = typeof(EncryptedDataStore);
-            EncryptedDataStore.StopAutoSave();
-            store.GetField("data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Dictionary<string, object>());
-            store.GetField("isInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            var dailyData = typeof(DailyLimiter).GetField("_dailyData", Statics);
+            dailyData.SetValue(null, Activator.CreateInstance(dailyData.FieldType));
+            FreshStart(typeof(DailyLimiter), "_isLoaded");
+            FreshEncryptedStore();
         }
 
         private readonly string[] toponIds = { SDKConfig.ToponAppId, SDKConfig.ToponAppkey, SDKConfig.ToponVideoUnitId, SDKConfig.ToponInterUnitId };
