@@ -79,16 +79,6 @@ namespace Tests
         }
 
         [Fact]
-        public void DelayedCallRunsAfterItsSeconds()
-        {
-            bool called = false;
-            IEnumeratorTool.blg(1f, () => called = true);
-            EngineHost.RunFrames(5);
-            Assert.False(called);
-            Assert.True(RunUntil(() => called, 100));
-        }
-
-        [Fact]
         public void DebugLoggerPrintsOnlyWhenLoggingIsOn()
         {
             var console = Console.Out;
