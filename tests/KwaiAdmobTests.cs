@@ -39,10 +39,10 @@ namespace Tests
             base.Dispose();
         }
 
-        /// <summary>The ad unit ids of the revenue events AnalyticsBridge sent to AppsFlyer.</summary>
-        private static List<string> RevenueUnits()
+        /// <summary>One value (by default the ad unit id) of each revenue event AnalyticsBridge sent to AppsFlyer.</summary>
+        private static List<string> RevenueUnits(string key = null)
         {
-            lock (AppsFlyer.SentEvents) return AppsFlyer.SentEvents.Where(e => e.Name == Messages.EventNameA()).Select(e => e.Values[Messages.UnitIdKeyA()]).ToList();
+            lock (AppsFlyer.SentEvents) return AppsFlyer.SentEvents.Where(e => e.Name == Messages.EventNameA()).Select(e => e.Values[key ?? Messages.UnitIdKeyA()]).ToList();
         }
 
         private static string Tiers(string inter1, string inter2, string video1, string video2) =>
@@ -204,6 +204,8 @@ namespace Tests
             Assert.True(RunUntil(() => splashClosed && interClosed && videoClosed));
             Assert.True(rewarded);
             Assert.Equal(new[] { "splash-unit", "inter-unit", "video-unit" }, RevenueUnits());
+            // Each revenue carries the placement the game showed the ad at.
+            Assert.Equal(new[] { "launch", "level-end", "bonus" }, RevenueUnits(Messages.MediationKeyA()));
 
             // Three impressions spend the limit of 3: the reloaded ad is priced at zero until the
             // limit is raised, then at what the last one paid.

@@ -166,6 +166,7 @@ namespace AdSdk {
 		/// HandleAdClosed can reach them once the ad shows.
 		/// </summary>
 		public void ConnectWithCallbacks(string placement, System.Action<bool> onReward, System.Action onClosed) {
+			placementName = placement;
 			rewardCallback = onReward;
 			closedCallback = onClosed;
 			if (IsReady()) {
