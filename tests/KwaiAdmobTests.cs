@@ -169,6 +169,32 @@ namespace Tests
         }
 
         [Fact]
+        public void BigoShowsCountAgainstBigosDailyCapAndLeaveKwaisAlone()
+        {
+            string bigo = AppStrings.SettingTwo + AppStrings.SettingEight, kwai = AppStrings.SettingThree + AppStrings.SettingEight;
+            DailyLimiter.SetLimit1(bigo, 2);
+            DailyLimiter.ResetCount1(bigo);
+            DailyLimiter.SetLimit1(kwai, 3);
+            DailyLimiter.ResetCount1(kwai);
+            var video = new RewardedAdController();
+            video.ApplyConfig(new AdEventReport { SlotId = "bigo-video", EventDuration = 1500f });
+            video.Reset();
+            for (int shown = 0; shown <= 2; shown++)
+            {
+                video.ReloadAfterDelay();
+                Assert.True(RunUntil(() => video.IsReady()));
+                if (shown == 2) break;
+                Assert.Equal(1.5, video.ComputeRatio());
+                bool closed = false;
+                video.ConnectWithCallbacks("bonus", null, () => closed = true);
+                Assert.True(RunUntil(() => closed));
+            }
+            // Two shows spend Bigo's cap of 2: its loaded ad is priced at zero.
+            Assert.Equal(0d, video.ComputeRatio());
+            Assert.Equal(3, DailyLimiter.GetRemaining1(kwai));
+        }
+
+        [Fact]
         public void AdmobStartsUnderItsRemoteConfigAndItsUnitsShowCloseRewardReportRevenueAndSpendTheDailyQuota()
         {
             DailyLimiter.ResetCount1(AppStrings.SettingOne + AppStrings.SettingEight);
