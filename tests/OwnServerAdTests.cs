@@ -55,6 +55,36 @@ namespace Tests
         }
 
         [Fact]
+        public void TheOwnNetworksEntryHandsItsUnitsOnceToTheHelperAndTheEntrysShowPlaysIt()
+        {
+            Serve(RequestPath, Answer("c0", 9e6f));
+            typeof(NativeBridge).GetField("startupArgs", Statics).SetValue(null, null);
+            int behaviours = EvleRex_AdHelper.Behaviours.Count, controllers = EvleRex_AdHelper.Controllers.Count;
+            try
+            {
+                NativeBridge.DispatchStartupArgs(new System.Collections.Generic.Dictionary<string, object>());
+                NativeBridge.DispatchStartupArgs(new System.Collections.Generic.Dictionary<string, object>());
+                MatchClient client = Assert.IsType<MatchClient>(Assert.Single(EvleRex_AdHelper.Controllers.Skip(controllers)));
+                SessionController session = Assert.IsType<SessionController>(Assert.Single(EvleRex_AdHelper.Behaviours.Skip(behaviours)));
+                Assert.True(RunUntil(() => client.IsReady() && session.IsReady(), 5000));
+
+                bool? rewarded = null;
+                EvleRexManager.Instance.ShowRewardVideo("entry", r => rewarded = r, null);
+                foreach (string message in new[] { AdText.ReadyEvent(), AdText.SeekEvent(), AdText.CloseEvent(), AdText.CompleteEvent() })
+                {
+                    Page.SendMessageFromPage(message);
+                }
+                Assert.True(rewarded);
+                Assert.False(client.IsReady());
+            }
+            finally
+            {
+                EvleRex_AdHelper.Behaviours.RemoveRange(behaviours, EvleRex_AdHelper.Behaviours.Count - behaviours);
+                EvleRex_AdHelper.Controllers.RemoveRange(controllers, EvleRex_AdHelper.Controllers.Count - controllers);
+            }
+        }
+
+        [Fact]
         public void AdRequestCarriesAppDeviceAndUserInfo()
         {
             LoadRewarded(Answer("c1"));
