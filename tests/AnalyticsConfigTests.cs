@@ -254,6 +254,7 @@ namespace Tests
         [Fact]
         public void DailyLaunchIsReportedOnceADay()
         {
+            FreshEncryptedStore();
             Start(new { }, AbAnswer());
             Assert.True(RunUntil(() => AppsFlyer.Started && Sent("LevelFailFormat").Count > 0));
             Assert.Equal("LevelFailValue", Assert.Single(Sent("LevelFailFormat"))["LevelFailKey"]);

@@ -33,11 +33,6 @@ namespace AdSdk
             SendTrackedEvent(eventName, eventValues);
         }
 
-        public static void RL881_bB(string eventName, Dictionary<string, string> eventValues = null)
-        {
-            LogEvent(eventName, eventValues);
-        }
-
         private static void SendEventCore(string eventName, Dictionary<string, string> eventValues)
         {
             SendEventWithGlobalProperties(eventName, eventValues);

@@ -237,13 +237,6 @@ public class AdEventPayload
 		/// </summary>
 		[JsonProperty("dwguidd5")]
 		public string UserID;
-		/// <summary>
-		/// Country code in the bid request's user slot (AdController); the reports leave it out.
-		/// </summary>
-		[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
-		public string BundleId;
-		[JsonIgnore]
-		public string yCjxiJWs { get => BundleId; set => BundleId = value; }
 	}
 	[Serializable]
 	public class EventFields
