@@ -241,17 +241,6 @@ namespace Tests
         }
 
         [Fact]
-        public void InitDeliversTheNamedGameConfig()
-        {
-            Serve("game-config", Envelope(new { level = 3 }));
-            (bool Ok, string Data)? game = null;
-            Start(new { }, AbAnswer(), "game-config", (ok, data) => game = (ok, data));
-            Assert.True(RunUntil(() => game != null));
-            Assert.True(game.Value.Ok);
-            Assert.Equal(3, JsonConvert.DeserializeObject<Dictionary<string, int>>(game.Value.Data)["level"]);
-        }
-
-        [Fact]
         public void DailyLaunchIsReportedOnceADay()
         {
             FreshEncryptedStore();

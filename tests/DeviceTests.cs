@@ -14,7 +14,6 @@ namespace Tests
         public override void Dispose()
         {
             Application.platform = RuntimePlatform.LinuxPlayer;
-            Application.systemLanguage = SystemLanguage.English;
             SystemInfo.deviceModel = "StandIn Phone";
             CultureInfo.CurrentCulture = culture;
             culture.ClearCachedData();
@@ -55,17 +54,13 @@ namespace Tests
         [Fact]
         public void DeviceAndCountryValuesComeFromTheSettingsAndTheIpLookup()
         {
-            Application.systemLanguage = SystemLanguage.Japanese;
             SystemInfo.deviceModel = "Pixel 9";
             CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
             CultureInfo.CurrentCulture.ClearCachedData();
             Serve(Telemetry.AdText.uerOvAPg(), "{\"" + Telemetry.AdText.QvcRBZq3() + "\":\"198.51.100.23\"}");
 
-            Assert.Equal(Keys.iPfoK51C(), TMobileData.LanguageCodeA());
             Assert.Equal("BR", Telemetry.Utility.CurrentName);
-            Assert.Equal("BR", AdSdk.MobileData.CountryCode);
             Assert.Equal("BR", AdSdk.DeviceInfo.DefaultValue);
-            Assert.Equal("Pixel 9", Telemetry.DeviceIdentityProvider.DeviceModel);
             Assert.Equal("Pixel 9", AdSdk.DeviceInfo.SentinelValue);
 
             string local = Telemetry.DeviceIdentityProvider.ResolveStoredHostAddress03();

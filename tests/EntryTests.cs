@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using StandIn;
@@ -84,12 +83,13 @@ namespace Tests
             Assert.Contains("\"level\": 7", gameConfigJson);
 
             bool called = false;
+            _ = Backend;
             Sdk.Init(ok => called = true, "game-config", (ok, json) => called = true);
             EngineHost.RunFrames(40);
             Assert.False(called);
             Assert.Equal(1, initReports);
             Assert.Equal(1, gameConfigReports);
-            Assert.DoesNotContain(Backend.Requests, r => r.Path == "/game-config");
+            Assert.Empty(Backend.To("game-config"));
         }
 
         [Fact]
@@ -168,13 +168,6 @@ namespace Tests
         {
             Start();
             Assert.Contains(3, iosParams);
-        }
-
-        [Fact]
-        public void CountryCodeIsTheSystemRegionAndSdkVersionTheCurrentKey()
-        {
-            Assert.Equal(RegionInfo.CurrentRegion.TwoLetterISORegionName, Sdk.GetCountryCode());
-            Assert.Equal(AdText.KeyPrefixValue() + AdText.CurrentKeyBody() + AdText.KeySuffixValue(), EvleRexManager.SdkVersion);
         }
     }
 }

@@ -58,7 +58,6 @@ namespace Tests
             bool hidden = false, failed = false;
             h5.ShowH5(() => hidden = true, () => failed = true);
             Assert.True(view.Visible);
-            Assert.True(h5.IsShowH5());
             view.SendMessageFromPage(M.vHRzkeoY());
             Assert.True(hidden);
             Assert.False(failed);

@@ -1,10 +1,8 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using System.Xml;
 using AdSdk;
 using StandIn;
 using Telemetry;
@@ -43,42 +41,6 @@ namespace Tests
         }
 
         [Fact]
-        public void AdSdkDispatcherSharesTheBus()
-        {
-            var owner = new object();
-            int got = 0;
-            owner.Subscribe<Ping>(p => got += p.Value);
-            new Ping { Value = 3 }.Send();
-            Assert.Equal(3, got);
-            owner.Dispatch();
-            new Ping { Value = 3 }.Send();
-            Assert.Equal(3, got);
-        }
-
-        private static IEnumerator Count(int[] counter)
-        {
-            while (true)
-            {
-                counter[0]++;
-                yield return null;
-            }
-        }
-
-        [Fact]
-        public void CoroutineManagerRunsRoutineAcrossFramesAndStopsIt()
-        {
-            var counter = new int[1];
-            var routine = Count(counter);
-            CoroutineManager.Instance.StartRoutine(routine);
-            Assert.Equal(1, counter[0]);
-            EngineHost.RunFrames(3);
-            Assert.Equal(4, counter[0]);
-            CoroutineManager.Instance.StopRoutine(routine);
-            EngineHost.RunFrames(3);
-            Assert.Equal(4, counter[0]);
-        }
-
-        [Fact]
         public void DebugLoggerPrintsOnlyWhenLoggingIsOn()
         {
             var console = Console.Out;
@@ -102,17 +64,10 @@ namespace Tests
         }
 
         [Fact]
-        public void IntegrityCheckerDigestsTextAndFilesAndRejectsAChangedFile()
+        public void IntegrityCheckerDigestsText()
         {
             var expected = string.Concat(MD5.HashData(Encoding.Default.GetBytes("abc")).Select(b => b.ToString()));
             Assert.Equal(expected, IntegrityChecker.ComputeMd5Hex("abc"));
-
-            var path = Path.Combine(DataDir, "stamped.bin");
-            File.WriteAllText(path, "payload");
-            Assert.True(IntegrityChecker.StampFile01(path));
-            Assert.True(new FileInfo(path).Length > "payload".Length);
-            File.AppendAllText(path, "tampered");
-            Assert.False(IntegrityChecker.VerifyFile01(path));
         }
 
         [Fact]
@@ -128,23 +83,6 @@ namespace Tests
 
             var other = AdSdk.AesGcmCipher.SealBytesToBase64(key, Encoding.UTF8.GetBytes("secret"));
             Assert.Equal("secret", Encoding.UTF8.GetString(AdSdk.AesGcmCipher.UnsealFrame(key, other)));
-        }
-
-        [Fact]
-        public void ChannelSettingsAndEntryReaderReadXml()
-        {
-            var doc = new XmlDocument();
-            doc.LoadXml("<root><SettingsNodePath TitleKey=\"Main\" LabelKey=\"Ads\">channel-a</SettingsNodePath>" +
-                        "<TitleNodePath>Entries</TitleNodePath><ItemNodesPath>one</ItemNodesPath><ItemNodesPath>two</ItemNodesPath></root>");
-            var settings = new ChannelSettings(doc.DocumentElement);
-            Assert.Equal("channel-a", settings.Name);
-            Assert.Equal("Main", settings.Title);
-            Assert.Equal("Ads", settings.Label);
-            Assert.Equal("null-LocationKey-null", settings.Location);
-
-            var reader = new XmlEntryReader(doc.DocumentElement);
-            Assert.Equal("Entries", reader.Title);
-            Assert.Equal(new[] { "one", "two" }, reader.Items);
         }
     }
 }

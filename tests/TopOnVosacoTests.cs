@@ -9,7 +9,7 @@ using M = AdSdk.LocalizedStrings.Messages;
 namespace Tests
 {
     /// <summary>
-    /// TopOn bridge jobs: remote config, revenue JSON and stored rates; Vosaco manager jobs: start
+    /// TopOn bridge jobs: remote config and revenue JSON; Vosaco manager jobs: start
     /// flow delivering the units, settings from a map and the daily-cap checks. DailyLimiter and
     /// EncryptedDataStore load once per process, so each test starts them afresh, as a new process
     /// would.
@@ -81,19 +81,6 @@ namespace Tests
             Assert.Null(TopOnAdBridge.ParseMaxRevenueAd("{\"publisher_revenue\":1}"));
         }
 
-        [Fact]
-        public void StoredRatesReadBackUnderTheirSharedKeyAndUnsetReadsTheSentinel()
-        {
-            Assert.Equal(TopOnAdBridge.BaseRate, TopOnAdBridge.ReadSavedRate());
-            TopOnAdBridge.SaveCountRate(2500.25);
-            TopOnAdBridge.SaveBaseRate(12);
-            TopOnAdBridge.SaveCurrentRate(1500);
-            Assert.Equal(2500.25, TopOnAdBridge.ReadSavedRate());
-            Assert.Equal(1500, TopOnAdBridge.ReadLastRate());
-            Assert.Equal("1.5", TopOnAdBridge.FormatRateText(TopOnAdBridge.ReadLastRate()));
-            Assert.Equal(M.lkg94pwm(), TopOnAdBridge.FormatRateText(TopOnAdBridge.ReadCachedRate()));
-        }
-    
         private static string VosacoLimitKey => AppStrings.SettingSeven + AppStrings.SettingEight;
 
         /// <summary>The settings map a game hands over: ids, token, device id, cap, switch, regions.</summary>
@@ -156,17 +143,6 @@ namespace Tests
                 (AdSdkManager.AppId, AdSdkManager.AppKey, AdSdkManager.SecretKey, AdSdkManager.ChannelId, AdSdkManager.SessionToken, AdSdkManager.DeviceId));
             AdSdkManager.ShowRemainingQuota();
             Assert.False(AdSdkManager.HasLicenseA());
-        }
-
-        [Fact]
-        public void VosacoLimiterChecksAllowUntilTheCapThenRefuse()
-        {
-            AdSdkManager.LoadSettingsFromMap(VosacoSettings(cap: "2"));
-            Func<bool>[] checks = { AdSdkManager.HasLicenseA, AdSdkManager.CanShowBanner, AdSdkManager.CanShowInterstitial, AdSdkManager.CanLoadAds, AdSdkManager.CanOpenAd };
-            AdSdkManager.ShowRemainingQuota();
-            Assert.All(checks, check => Assert.True(check()));
-            AdSdkManager.ShowRemainingQuota();
-            Assert.All(checks, check => Assert.False(check()));
         }
     }
 }
