@@ -13,8 +13,9 @@ namespace Telemetry
     public partial class AdController
     {
         /// <summary>
-        /// Completed is raised by FinishAndClose after the caller's callback. Started is raised
-        /// when the player shows the ad (OnPlayerInitialized).
+        /// Completed is raised only by FinishAndClose, after the caller's callback, and nothing
+        /// calls FinishAndClose, so it is never raised. Started is raised when the player shows
+        /// the ad (OnPlayerInitialized).
         /// </summary>
         public event Action Completed;
         public event Action Started;

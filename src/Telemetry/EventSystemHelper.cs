@@ -31,8 +31,6 @@ namespace Telemetry
         /// <summary>
         /// 初始化helper
         /// </summary>
-        public static void EnsureCreated() => EnsureInstance();
-
         public static void EnsureInstance()
         {
             if (instance != null)
@@ -44,5 +42,7 @@ namespace Telemetry
             // Kept across scene loads so queued events keep draining after a scene change.
             DontDestroyOnLoad(eventHelperGO);
         }
+
+        public static void EnsureCreated() => EnsureInstance();
     }
 }

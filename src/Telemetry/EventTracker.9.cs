@@ -92,8 +92,6 @@ namespace Telemetry
         /// Runs once the level count changes. It unsubscribes itself first so that later changes do
         /// not start the SDK again, and then starts it.
         /// </summary>
-        private static void WzedD5vp() => StartAppsFlyer();
-
         private static void HandleLevelCompleted(int level)
         {
             DebugLogger.LogText(AdText.BEq1_mMp() + level.ToString());
@@ -102,6 +100,8 @@ namespace Telemetry
             TrackingStatusReader.CountChanged -= qa;
             StartSdkFromEvent();
         }
+
+        private static void WzedD5vp() => StartAppsFlyer();
 
         /// <summary>
         /// Starts the AppsFlyer SDK at most once per process. The flag is set before any other

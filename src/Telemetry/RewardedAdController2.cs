@@ -220,8 +220,6 @@ namespace Telemetry
         /// Before Initialize, this returns a fresh record each call that is never stored. Changes
         /// to it are not kept.
         /// </summary>
-        public RecordData ResolveRecord() => GetRecord();
-
         public RecordData GetRecord()
         {
             if (adRecord != null)
@@ -231,6 +229,8 @@ namespace Telemetry
 
             return CreateRecord();
         }
+
+        public RecordData ResolveRecord() => GetRecord();
 
         /// <summary>
         /// The callback is stored before showing so OnReward or OnShowFailed can resolve it later.
