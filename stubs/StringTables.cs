@@ -82,7 +82,6 @@ namespace AdSdk
             public static string AppleAppIdMissing() => nameof(AppleAppIdMissing);
             public static string AppleAppIdPattern() => nameof(AppleAppIdPattern);
             public static string AudioScript() => nameof(AudioScript);
-            public static string AutoConfigKey() => nameof(AutoConfigKey);
             public static string AwqT7eZA() => nameof(AwqT7eZA);
             public static string Azgtgu2N() => nameof(Azgtgu2N);
             public static string B6aYhAFE() => nameof(B6aYhAFE);
@@ -97,7 +96,6 @@ namespace AdSdk
             public static string B_RWlNPb() => nameof(B_RWlNPb);
             public static string BannerEvent() => nameof(BannerEvent);
             public static string BannerLog() => nameof(BannerLog);
-            public static string BbieT9DM() => nameof(BbieT9DM);
             public static string BgZBfOAV() => nameof(BgZBfOAV);
             public static string BhBiGFGH() => nameof(BhBiGFGH);
             public static string BidLossFormat() => nameof(BidLossFormat);
@@ -114,16 +112,12 @@ namespace AdSdk
             public static string CD5xpUGo() => nameof(CD5xpUGo);
             public static string CFb6a8zC() => nameof(CFb6a8zC);
             public static string CJ0S35xK() => nameof(CJ0S35xK);
-            public static string CTMKyvQs() => nameof(CTMKyvQs);
             public static string CV6E78Hv() => nameof(CV6E78Hv);
             public static string CacheBundleInterstitialCount() => nameof(CacheBundleInterstitialCount);
             public static string CacheBundleNetwork() => nameof(CacheBundleNetwork);
             public static string CacheBundleRewardCount() => nameof(CacheBundleRewardCount);
             public static string CacheBundleStart() => nameof(CacheBundleStart);
             public static string CacheBundleTotals() => nameof(CacheBundleTotals);
-            public static string CacheDirectoryName() => nameof(CacheDirectoryName);
-            public static string CacheEventLog() => nameof(CacheEventLog);
-            public static string CacheEventType() => nameof(CacheEventType);
             public static string CacheName() => nameof(CacheName);
             public static string CachedValueError() => nameof(CachedValueError);
             public static string CachedValueErrorSeparator() => nameof(CachedValueErrorSeparator);
@@ -163,12 +157,9 @@ namespace AdSdk
             public static string ComposedTextKey() => nameof(ComposedTextKey);
             public static string ConfigAppliedLog() => nameof(ConfigAppliedLog);
             public static string ConfigAppliedText() => nameof(ConfigAppliedText);
-            public static string ConfigFailedEvent() => nameof(ConfigFailedEvent);
             public static string ConfigFetchFailed() => nameof(ConfigFetchFailed);
-            public static string ConfigKey() => nameof(ConfigKey);
             public static string ConfigLog() => nameof(ConfigLog);
             public static string ConfigMessage() => nameof(ConfigMessage);
-            public static string ConfigReceivedEvent() => nameof(ConfigReceivedEvent);
             public static string ConfigSetLog() => nameof(ConfigSetLog);
             public static string ConfigTimeKey() => nameof(ConfigTimeKey);
             public static string ContentDetailKey() => nameof(ContentDetailKey);
@@ -191,9 +182,6 @@ namespace AdSdk
             public static string CountryListEmpty() => nameof(CountryListEmpty);
             public static string CountryNotAllowed() => nameof(CountryNotAllowed);
             public static string CountryPrefix() => nameof(CountryPrefix);
-            public static string Cq6F5NiH() => nameof(Cq6F5NiH);
-            public static string CrashEventLog() => nameof(CrashEventLog);
-            public static string CrashEventType() => nameof(CrashEventType);
             public static string CurrencyCode() => nameof(CurrencyCode);
             public static string CurrencyCode2() => nameof(CurrencyCode2);
             public static string CurrencyKey() => nameof(CurrencyKey);
@@ -220,10 +208,8 @@ namespace AdSdk
             public static string DeawauwF() => nameof(DeawauwF);
             public static string DefaultAdCoroutine() => nameof(DefaultAdCoroutine);
             public static string DefaultAppKey() => nameof(DefaultAppKey);
-            public static string DefaultError() => nameof(DefaultError);
             public static string DefaultEventType() => nameof(DefaultEventType);
             public static string DefaultOptionValue() => nameof(DefaultOptionValue);
-            public static string DefaultResponse() => nameof(DefaultResponse);
             public static string DefaultTag() => nameof(DefaultTag);
             public static string DeferredAdCoroutine() => nameof(DeferredAdCoroutine);
             public static string DeferredAdMissing() => nameof(DeferredAdMissing);
@@ -233,9 +219,6 @@ namespace AdSdk
             public static string DependencyStatusPrefix() => nameof(DependencyStatusPrefix);
             public static string DevKeyMissing() => nameof(DevKeyMissing);
             public static string DeviceIdKey() => nameof(DeviceIdKey);
-            public static string DeviceLogGeneration() => nameof(DeviceLogGeneration);
-            public static string DeviceLogPrefix() => nameof(DeviceLogPrefix);
-            public static string DeviceLogUser() => nameof(DeviceLogUser);
             public static string DeviceStateEventName() => nameof(DeviceStateEventName);
             public static string DfXWKPDr() => nameof(DfXWKPDr);
             public static string DhpstGCd() => nameof(DhpstGCd);
@@ -282,9 +265,7 @@ namespace AdSdk
             public static string EntryFormat() => nameof(EntryFormat);
             public static string EpeTm3j2() => nameof(EpeTm3j2);
             public static string ErrorFormat() => nameof(ErrorFormat);
-            public static string ErrorLogPrefix() => nameof(ErrorLogPrefix);
             public static string ErrorSeparator() => nameof(ErrorSeparator);
-            public static string EsmBZ_iI() => nameof(EsmBZ_iI);
             public static string EtZ0OWO9() => nameof(EtZ0OWO9);
             public static string EuJcYRLC() => nameof(EuJcYRLC);
             public static string EvLdRzzC() => nameof(EvLdRzzC);
@@ -312,12 +293,7 @@ namespace AdSdk
             public static string FUFNrP_d() => nameof(FUFNrP_d);
             public static string FVLBObB3() => nameof(FVLBObB3);
             public static string FXV7zZ8l() => nameof(FXV7zZ8l);
-            public static string FallbackReportLog() => nameof(FallbackReportLog);
             public static string Fb_ktMj_() => nameof(Fb_ktMj_);
-            public static string FeedbackClickTracked() => nameof(FeedbackClickTracked);
-            public static string FeedbackExtraClickTracked() => nameof(FeedbackExtraClickTracked);
-            public static string FeedbackLinkOpening() => nameof(FeedbackLinkOpening);
-            public static string FeedbackLinkStateFormat() => nameof(FeedbackLinkStateFormat);
             public static string FetchBundleInterstitialCount() => nameof(FetchBundleInterstitialCount);
             public static string FetchBundleNetwork() => nameof(FetchBundleNetwork);
             public static string FetchBundleRewardCount() => nameof(FetchBundleRewardCount);
@@ -329,8 +305,6 @@ namespace AdSdk
             public static string FetchMethod() => nameof(FetchMethod);
             public static string Fgd8QlBu() => nameof(Fgd8QlBu);
             public static string FirstOptionKey() => nameof(FirstOptionKey);
-            public static string FlaggedEventLog() => nameof(FlaggedEventLog);
-            public static string FlaggedEventType() => nameof(FlaggedEventType);
             public static string FloatingAdCoroutine() => nameof(FloatingAdCoroutine);
             public static string FloatingAdMissing() => nameof(FloatingAdMissing);
             public static string FloatingAdOpening() => nameof(FloatingAdOpening);
@@ -491,10 +465,6 @@ namespace AdSdk
             public static string IsDebugModeValueKey() => nameof(IsDebugModeValueKey);
             public static string IsDebugModeValueKey2() => nameof(IsDebugModeValueKey2);
             public static string Ish9JbhQ() => nameof(Ish9JbhQ);
-            public static string ItemKeywordFirst() => nameof(ItemKeywordFirst);
-            public static string ItemKeywordSecond() => nameof(ItemKeywordSecond);
-            public static string ItemKeywordThird() => nameof(ItemKeywordThird);
-            public static string ItemTag() => nameof(ItemTag);
             public static string Itvqqu7S() => nameof(Itvqqu7S);
             public static string IyI26VEs() => nameof(IyI26VEs);
             public static string J0m9Viph() => nameof(J0m9Viph);
@@ -503,7 +473,6 @@ namespace AdSdk
             public static string JBoSn1i_() => nameof(JBoSn1i_);
             public static string JDG7wc9L() => nameof(JDG7wc9L);
             public static string JEd4p_bW() => nameof(JEd4p_bW);
-            public static string JGf6Jamv() => nameof(JGf6Jamv);
             public static string JISzeNru() => nameof(JISzeNru);
             public static string JIVZLqk9() => nameof(JIVZLqk9);
             public static string JJenafJL() => nameof(JJenafJL);
@@ -530,8 +499,6 @@ namespace AdSdk
             public static string KOiQE5TP() => nameof(KOiQE5TP);
             public static string KRHzU_Bp() => nameof(KRHzU_Bp);
             public static string KWgBZe5w() => nameof(KWgBZe5w);
-            public static string K_xB3xHv() => nameof(K_xB3xHv);
-            public static string KaMip3QQ() => nameof(KaMip3QQ);
             public static string Key() => nameof(Key);
             public static string Key2() => nameof(Key2);
             public static string KeyValueSeparator() => nameof(KeyValueSeparator);
@@ -542,14 +509,12 @@ namespace AdSdk
             public static string KindValueC() => nameof(KindValueC);
             public static string KindValueD() => nameof(KindValueD);
             public static string KkKEZEoZ() => nameof(KkKEZEoZ);
-            public static string KuLsHYv5() => nameof(KuLsHYv5);
             public static string KwaiInitResultFormat() => nameof(KwaiInitResultFormat);
             public static string KxN4vtUC() => nameof(KxN4vtUC);
             public static string KztZJiCf() => nameof(KztZJiCf);
             public static string L128LlS3() => nameof(L128LlS3);
             public static string L5th8nPE() => nameof(L5th8nPE);
             public static string LEti8mJB() => nameof(LEti8mJB);
-            public static string LLn2sk3O() => nameof(LLn2sk3O);
             public static string La3sqMki() => nameof(La3sqMki);
             public static string LaDmVdeQ() => nameof(LaDmVdeQ);
             public static string LegacyAppVersionKey() => nameof(LegacyAppVersionKey);
@@ -572,7 +537,6 @@ namespace AdSdk
             public static string LifecycleErrorLabel() => nameof(LifecycleErrorLabel);
             public static string LkqmBQQQ() => nameof(LkqmBQQQ);
             public static string LlpbhJUw() => nameof(LlpbhJUw);
-            public static string LnYtfhYi() => nameof(LnYtfhYi);
             public static string Ln_iWo4T() => nameof(Ln_iWo4T);
             public static string Lnz5TV8P() => nameof(Lnz5TV8P);
             public static string LoadBundleInterstitialCount() => nameof(LoadBundleInterstitialCount);
@@ -581,7 +545,6 @@ namespace AdSdk
             public static string LoadBundleStart() => nameof(LoadBundleStart);
             public static string LoadBundleTotals() => nameof(LoadBundleTotals);
             public static string LoadCommand() => nameof(LoadCommand);
-            public static string LoadFactorLogFormat() => nameof(LoadFactorLogFormat);
             public static string LoadFailedFormat() => nameof(LoadFailedFormat);
             public static string LoadFailedMessage() => nameof(LoadFailedMessage);
             public static string LoadFailedReason() => nameof(LoadFailedReason);
@@ -605,12 +568,8 @@ namespace AdSdk
             public static string LoadedFormat() => nameof(LoadedFormat);
             public static string LoadedMessage() => nameof(LoadedMessage);
             public static string LoadedResponsePrefix() => nameof(LoadedResponsePrefix);
-            public static string LogEventLog() => nameof(LogEventLog);
-            public static string LogEventType() => nameof(LogEventType);
-            public static string LogFileName() => nameof(LogFileName);
             public static string LogPrefix() => nameof(LogPrefix);
             public static string LossNotifiedText() => nameof(LossNotifiedText);
-            public static string Lsv1YMLe() => nameof(Lsv1YMLe);
             public static string LzzSJkSe() => nameof(LzzSJkSe);
             public static string M1bpPi0W() => nameof(M1bpPi0W);
             public static string M4aGUSCI() => nameof(M4aGUSCI);
@@ -620,7 +579,6 @@ namespace AdSdk
             public static string MMEcuNAF() => nameof(MMEcuNAF);
             public static string MPdz9okO() => nameof(MPdz9okO);
             public static string MRjrRxMi() => nameof(MRjrRxMi);
-            public static string MSTD0sL7() => nameof(MSTD0sL7);
             public static string MZK4MmF9() => nameof(MZK4MmF9);
             public static string Mc0GRJ2n() => nameof(Mc0GRJ2n);
             public static string MccAjEKd() => nameof(MccAjEKd);
@@ -657,7 +615,6 @@ namespace AdSdk
             public static string N2ukIv1X() => nameof(N2ukIv1X);
             public static string N7gJvfXW() => nameof(N7gJvfXW);
             public static string NAIrOO2F() => nameof(NAIrOO2F);
-            public static string NAavfCbu() => nameof(NAavfCbu);
             public static string NEXNhrtA() => nameof(NEXNhrtA);
             public static string NFGLbeg0() => nameof(NFGLbeg0);
             public static string NGO_eyso() => nameof(NGO_eyso);
@@ -667,7 +624,6 @@ namespace AdSdk
             public static string NLBPJ8mw() => nameof(NLBPJ8mw);
             public static string NMo0CKeS() => nameof(NMo0CKeS);
             public static string N_eZ3D1I() => nameof(N_eZ3D1I);
-            public static string Naqbq_MD() => nameof(Naqbq_MD);
             public static string NativeAltEvent() => nameof(NativeAltEvent);
             public static string NativeAltLog() => nameof(NativeAltLog);
             public static string NativeEvent() => nameof(NativeEvent);
@@ -677,10 +633,8 @@ namespace AdSdk
             public static string NetworkKeyC() => nameof(NetworkKeyC);
             public static string NetworkKeyD() => nameof(NetworkKeyD);
             public static string NetworkName() => nameof(NetworkName);
-            public static string NewConfigKey() => nameof(NewConfigKey);
             public static string NewTokenPrefix() => nameof(NewTokenPrefix);
             public static string Nguz5iU8() => nameof(Nguz5iU8);
-            public static string Nm9T71D6() => nameof(Nm9T71D6);
             public static string NoAdData() => nameof(NoAdData);
             public static string NoBidFormat() => nameof(NoBidFormat);
             public static string NoChannel() => nameof(NoChannel);
@@ -696,7 +650,6 @@ namespace AdSdk
             public static string NsGVioEO() => nameof(NsGVioEO);
             public static string Ny5xNcYv() => nameof(Ny5xNcYv);
             public static string O0Qi0RtC() => nameof(O0Qi0RtC);
-            public static string O0wDyP9l() => nameof(O0wDyP9l);
             public static string O2b6sMol() => nameof(O2b6sMol);
             public static string O3Fnlu2w() => nameof(O3Fnlu2w);
             public static string O7pEN0N6() => nameof(O7pEN0N6);
@@ -712,8 +665,6 @@ namespace AdSdk
             public static string Og0duIdD() => nameof(Og0duIdD);
             public static string OhqNBOHM() => nameof(OhqNBOHM);
             public static string OiUbmhhI() => nameof(OiUbmhhI);
-            public static string OinVaZuv() => nameof(OinVaZuv);
-            public static string Ol8hOB2R() => nameof(Ol8hOB2R);
             public static string OmxlWBDM() => nameof(OmxlWBDM);
             public static string OptionsPrefix() => nameof(OptionsPrefix);
             public static string OriginalAppIdLabel() => nameof(OriginalAppIdLabel);
@@ -724,7 +675,6 @@ namespace AdSdk
             public static string OverlayAdMissing() => nameof(OverlayAdMissing);
             public static string OverlayAdOpening() => nameof(OverlayAdOpening);
             public static string P5FcFmg7() => nameof(P5FcFmg7);
-            public static string P8z_Acvo() => nameof(P8z_Acvo);
             public static string PAKGYd2L() => nameof(PAKGYd2L);
             public static string PFRdKUhq() => nameof(PFRdKUhq);
             public static string PNtW7Zhh() => nameof(PNtW7Zhh);
@@ -741,14 +691,10 @@ namespace AdSdk
             public static string PauseLog4() => nameof(PauseLog4);
             public static string PayloadDataSeparator() => nameof(PayloadDataSeparator);
             public static string PayloadFromPrefix() => nameof(PayloadFromPrefix);
-            public static string PayloadLogPrefix() => nameof(PayloadLogPrefix);
             public static string PaymentCountry() => nameof(PaymentCountry);
             public static string PaymentCountry2() => nameof(PaymentCountry2);
             public static string PaymentType() => nameof(PaymentType);
             public static string PaymentType2() => nameof(PaymentType2);
-            public static string PendingEventLog() => nameof(PendingEventLog);
-            public static string PendingEventType() => nameof(PendingEventType);
-            public static string PendingUploadLog() => nameof(PendingUploadLog);
             public static string PfZjEqoG() => nameof(PfZjEqoG);
             public static string PlacementCallback() => nameof(PlacementCallback);
             public static string PlacementKeyA() => nameof(PlacementKeyA);
@@ -764,7 +710,6 @@ namespace AdSdk
             public static string PlatformKeyA() => nameof(PlatformKeyA);
             public static string PlatformKeyC() => nameof(PlatformKeyC);
             public static string PlatformKeyD() => nameof(PlatformKeyD);
-            public static string PlatformName() => nameof(PlatformName);
             public static string PlayCommand() => nameof(PlayCommand);
             public static string PlayCommand2() => nameof(PlayCommand2);
             public static string PlayEvent() => nameof(PlayEvent);
@@ -799,7 +744,6 @@ namespace AdSdk
             public static string PrimaryCurrencyPrice() => nameof(PrimaryCurrencyPrice);
             public static string PrimaryCurrencyPrice2() => nameof(PrimaryCurrencyPrice2);
             public static string ProbeMethod() => nameof(ProbeMethod);
-            public static string ProgressLogFormat() => nameof(ProgressLogFormat);
             public static string PullBundleInterstitialCount() => nameof(PullBundleInterstitialCount);
             public static string PullBundleNetwork() => nameof(PullBundleNetwork);
             public static string PullBundleRewardCount() => nameof(PullBundleRewardCount);
@@ -816,7 +760,6 @@ namespace AdSdk
             public static string QMluCZsW() => nameof(QMluCZsW);
             public static string QPe8dBE0() => nameof(QPe8dBE0);
             public static string QQ_Kc65d() => nameof(QQ_Kc65d);
-            public static string QTKY8aSb() => nameof(QTKY8aSb);
             public static string QXuo2M81() => nameof(QXuo2M81);
             public static string QY_Ey9R_() => nameof(QY_Ey9R_);
             public static string QZJr4MbN() => nameof(QZJr4MbN);
@@ -834,7 +777,6 @@ namespace AdSdk
             public static string QuotaSuffixC() => nameof(QuotaSuffixC);
             public static string R2kIWI4u() => nameof(R2kIWI4u);
             public static string R9fQzGu5() => nameof(R9fQzGu5);
-            public static string RHZjIqTI() => nameof(RHZjIqTI);
             public static string RPcBWNsT() => nameof(RPcBWNsT);
             public static string RWHuOJCX() => nameof(RWHuOJCX);
             public static string RXdxzXbM() => nameof(RXdxzXbM);
@@ -876,13 +818,10 @@ namespace AdSdk
             public static string ReloadTag() => nameof(ReloadTag);
             public static string RemoteDataTimeKey() => nameof(RemoteDataTimeKey);
             public static string RenewLog() => nameof(RenewLog);
-            public static string ReportDetailLog() => nameof(ReportDetailLog);
-            public static string ReportParseError() => nameof(ReportParseError);
             public static string ReportsKey() => nameof(ReportsKey);
             public static string RequestIdKey() => nameof(RequestIdKey);
             public static string ResetLog() => nameof(ResetLog);
             public static string ResetMessage() => nameof(ResetMessage);
-            public static string ResponseLogPrefix() => nameof(ResponseLogPrefix);
             public static string RestoreOptionsMessage() => nameof(RestoreOptionsMessage);
             public static string ResumeLog() => nameof(ResumeLog);
             public static string RetryLog() => nameof(RetryLog);
@@ -915,7 +854,6 @@ namespace AdSdk
             public static string S9tKlo9P() => nameof(S9tKlo9P);
             public static string SAkdEMnN() => nameof(SAkdEMnN);
             public static string SGgk6vE9() => nameof(SGgk6vE9);
-            public static string SJPYw3qO() => nameof(SJPYw3qO);
             public static string SRVOPaaK() => nameof(SRVOPaaK);
             public static string SSKxd8yT() => nameof(SSKxd8yT);
             public static string SVEl5oRg() => nameof(SVEl5oRg);
@@ -923,7 +861,6 @@ namespace AdSdk
             public static string SY2x4oVa() => nameof(SY2x4oVa);
             public static string SZYQGF79() => nameof(SZYQGF79);
             public static string SZyALD2U() => nameof(SZyALD2U);
-            public static string SavedReportParseError() => nameof(SavedReportParseError);
             public static string SbedSLTY() => nameof(SbedSLTY);
             public static string SecondBidder() => nameof(SecondBidder);
             public static string SecondOptionKey() => nameof(SecondOptionKey);
@@ -936,7 +873,6 @@ namespace AdSdk
             public static string SeekLog2() => nameof(SeekLog2);
             public static string SeekLog3() => nameof(SeekLog3);
             public static string SeekLog4() => nameof(SeekLog4);
-            public static string SendBusyWarning() => nameof(SendBusyWarning);
             public static string SendEventLabel() => nameof(SendEventLabel);
             public static string SessionDurationEventName() => nameof(SessionDurationEventName);
             public static string SessionDurationKey() => nameof(SessionDurationKey);
@@ -959,7 +895,6 @@ namespace AdSdk
             public static string ShowingText() => nameof(ShowingText);
             public static string ShownText() => nameof(ShownText);
             public static string ShuVhU8S() => nameof(ShuVhU8S);
-            public static string SiKVnEVQ() => nameof(SiKVnEVQ);
             public static string Sign() => nameof(Sign);
             public static string Sign2() => nameof(Sign2);
             public static string SignDataErr() => nameof(SignDataErr);
@@ -984,7 +919,6 @@ namespace AdSdk
             public static string StartSdkLog() => nameof(StartSdkLog);
             public static string StartSdkNoticeLog() => nameof(StartSdkNoticeLog);
             public static string StateKey() => nameof(StateKey);
-            public static string StatusKey() => nameof(StatusKey);
             public static string StopEvent() => nameof(StopEvent);
             public static string StopEvent1() => nameof(StopEvent1);
             public static string StopEvent2() => nameof(StopEvent2);
@@ -997,17 +931,11 @@ namespace AdSdk
             public static string StoredCountFormat() => nameof(StoredCountFormat);
             public static string StoredEntriesFormat() => nameof(StoredEntriesFormat);
             public static string StoredItemsFormat() => nameof(StoredItemsFormat);
-            public static string StoredReportParseError() => nameof(StoredReportParseError);
             public static string StoredRevenueFormat() => "";
-            public static string SubmitResultFormat() => nameof(SubmitResultFormat);
             public static string SubscriptionEventName() => nameof(SubscriptionEventName);
             public static string SubscriptionKey() => nameof(SubscriptionKey);
             public static string SubscriptionValue() => nameof(SubscriptionValue);
             public static string SuffixKey() => nameof(SuffixKey);
-            public static string SupportClickTracked() => nameof(SupportClickTracked);
-            public static string SupportExtraClickTracked() => nameof(SupportExtraClickTracked);
-            public static string SupportLinkOpening() => nameof(SupportLinkOpening);
-            public static string SupportLinkStateFormat() => nameof(SupportLinkStateFormat);
             public static string Sv4Zz_qZ() => nameof(Sv4Zz_qZ);
             public static string SzcQlxqQ() => nameof(SzcQlxqQ);
             public static string T4KAKwJ9() => nameof(T4KAKwJ9);
@@ -1017,7 +945,6 @@ namespace AdSdk
             public static string TQta2rWf() => nameof(TQta2rWf);
             public static string TWvcTgW5() => nameof(TWvcTgW5);
             public static string TYhvbZuz() => nameof(TYhvbZuz);
-            public static string TZvje9Ws() => nameof(TZvje9Ws);
             public static string TdTMm0PR() => nameof(TdTMm0PR);
             public static string TemplatePlaceholder() => nameof(TemplatePlaceholder);
             public static string Th6a779L() => nameof(Th6a779L);
@@ -1041,8 +968,6 @@ namespace AdSdk
             public static string ToXHYwcK() => nameof(ToXHYwcK);
             public static string TokenPrefix() => nameof(TokenPrefix);
             public static string Tquv2X6S() => nameof(Tquv2X6S);
-            public static string TraceEventLog() => nameof(TraceEventLog);
-            public static string TraceEventType() => nameof(TraceEventType);
             public static string TutorialCompleteEventName() => nameof(TutorialCompleteEventName);
             public static string Tvtxq8ne() => nameof(Tvtxq8ne);
             public static string TypeAttribute() => nameof(TypeAttribute);
@@ -1063,13 +988,10 @@ namespace AdSdk
             public static string UnitIdKeyC() => nameof(UnitIdKeyC);
             public static string UnitIdKeyD() => nameof(UnitIdKeyD);
             public static string UpcGX8iy() => nameof(UpcGX8iy);
-            public static string UploadFinishedPrefix() => nameof(UploadFinishedPrefix);
-            public static string UploadFinishedSeparator() => nameof(UploadFinishedSeparator);
             public static string UserIdKey() => nameof(UserIdKey);
             public static string UuK9Ws4t() => nameof(UuK9Ws4t);
             public static string UwEsiw68() => nameof(UwEsiw68);
             public static string Uxh1B3vP() => nameof(Uxh1B3vP);
-            public static string V09AxP2m() => nameof(V09AxP2m);
             public static string V2HLPX6J() => nameof(V2HLPX6J);
             public static string V2IjYLfM() => nameof(V2IjYLfM);
             public static string V4NEO6iB() => nameof(V4NEO6iB);
@@ -1080,7 +1002,6 @@ namespace AdSdk
             public static string VBAzZWBa() => nameof(VBAzZWBa);
             public static string VDu6f7kY() => nameof(VDu6f7kY);
             public static string ValuesLabel() => nameof(ValuesLabel);
-            public static string VbsY7sRO() => nameof(VbsY7sRO);
             public static string VideoTemplate() => nameof(VideoTemplate);
             public static string VideoUnitKeyFirst() => nameof(VideoUnitKeyFirst);
             public static string VideoUnitKeySecond() => nameof(VideoUnitKeySecond);
@@ -1137,7 +1058,6 @@ namespace AdSdk
             public static string Xrb5om3j() => nameof(Xrb5om3j);
             public static string XrqIzcyr() => nameof(XrqIzcyr);
             public static string XyIjuR4n() => nameof(XyIjuR4n);
-            public static string Y2h_GapW() => nameof(Y2h_GapW);
             public static string Y6eJG0oF() => nameof(Y6eJG0oF);
             public static string YCLuO65p() => nameof(YCLuO65p);
             public static string YGXWxeAe() => nameof(YGXWxeAe);
@@ -1186,7 +1106,6 @@ namespace AdSdk
             public static string a6gQbpR0() => nameof(a6gQbpR0);
             public static string a6qTJMyb() => nameof(a6qTJMyb);
             public static string a76FZjKT() => nameof(a76FZjKT);
-            public static string aDhPKylK() => nameof(aDhPKylK);
             public static string aKBDWzh3() => nameof(aKBDWzh3);
             public static string aLUISvdZ() => nameof(aLUISvdZ);
             public static string aO9RBy8D() => nameof(aO9RBy8D);
@@ -1197,13 +1116,10 @@ namespace AdSdk
             public static string aUgVr59U() => nameof(aUgVr59U);
             public static string aeE_RWlM() => nameof(aeE_RWlM);
             public static string alSKK_3h() => nameof(alSKK_3h);
-            public static string amzbsltk() => nameof(amzbsltk);
             public static string aq8NO0sa() => nameof(aq8NO0sa);
             public static string aqRBjHN0() => nameof(aqRBjHN0);
-            public static string asbyW5ue() => nameof(asbyW5ue);
             public static string auvZUpHN() => nameof(auvZUpHN);
             public static string axKBAcOv() => nameof(axKBAcOv);
-            public static string b3L2UBww() => nameof(b3L2UBww);
             public static string b7kQJFTm() => nameof(b7kQJFTm);
             public static string bHuV8_gT() => nameof(bHuV8_gT);
             public static string bI6nG1Yt() => nameof(bI6nG1Yt);
@@ -1218,9 +1134,7 @@ namespace AdSdk
             public static string bWVagwJC() => nameof(bWVagwJC);
             public static string b_DLA22W() => nameof(b_DLA22W);
             public static string badPu4EN() => nameof(badPu4EN);
-            public static string bcplgb2w() => nameof(bcplgb2w);
             public static string bjgS93rf() => nameof(bjgS93rf);
-            public static string bnTLO060() => nameof(bnTLO060);
             public static string bpro0hVc() => nameof(bpro0hVc);
             public static string bq1yLS6r() => nameof(bq1yLS6r);
             public static string brnLVigc() => nameof(brnLVigc);
@@ -1229,7 +1143,6 @@ namespace AdSdk
             public static string bz542ixx() => nameof(bz542ixx);
             public static string c2dybC39() => nameof(c2dybC39);
             public static string cCPCMgng() => nameof(cCPCMgng);
-            public static string cErt1kKZ() => nameof(cErt1kKZ);
             public static string cJPm8rFn() => nameof(cJPm8rFn);
             public static string cOHSVNOV() => nameof(cOHSVNOV);
             public static string cPq4APfR() => nameof(cPq4APfR);
@@ -1408,23 +1321,6 @@ namespace AdSdk
             public static string ddu() => nameof(ddu);
             public static string deA3OdaZ() => nameof(deA3OdaZ);
             public static string dec() => nameof(dec);
-            public static string dfn() => nameof(dfn);
-            public static string dfo() => nameof(dfo);
-            public static string dfp() => nameof(dfp);
-            public static string dfy() => nameof(dfy);
-            public static string dfz() => nameof(dfz);
-            public static string dga() => nameof(dga);
-            public static string dgb() => nameof(dgb);
-            public static string dgc() => nameof(dgc);
-            public static string dgd() => nameof(dgd);
-            public static string dge() => nameof(dge);
-            public static string dgf() => nameof(dgf);
-            public static string dgh() => nameof(dgh);
-            public static string dgi() => nameof(dgi);
-            public static string dgj() => nameof(dgj);
-            public static string dgl() => nameof(dgl);
-            public static string dgm() => nameof(dgm);
-            public static string dgp() => nameof(dgp);
             public static string dhpKAb10() => nameof(dhpKAb10);
             public static string diwT0VNM() => nameof(diwT0VNM);
             public static string dk_S5401() => nameof(dk_S5401);
@@ -1455,7 +1351,6 @@ namespace AdSdk
             public static string dom() => nameof(dom);
             public static string don() => nameof(don);
             public static string doo() => nameof(doo);
-            public static string duhA0FSz() => nameof(duhA0FSz);
             public static string dw3Sd9pB() => nameof(dw3Sd9pB);
             public static string dxg37HzO() => nameof(dxg37HzO);
             public static string e2wYHCeW() => nameof(e2wYHCeW);
@@ -1463,8 +1358,6 @@ namespace AdSdk
             public static string e6RMW7KN() => "";
             public static string e8eGM80j() => nameof(e8eGM80j);
             public static string e9j7mMIw() => nameof(e9j7mMIw);
-            public static string eAgKVaKS() => nameof(eAgKVaKS);
-            public static string eBIZIS9l() => nameof(eBIZIS9l);
             public static string eBRfuXc7() => nameof(eBRfuXc7);
             public static string eBxUJz8C() => nameof(eBxUJz8C);
             public static string eBxgMRBw() => nameof(eBxgMRBw);
@@ -1510,9 +1403,7 @@ namespace AdSdk
             public static string gLOGEPZd() => nameof(gLOGEPZd);
             public static string gO4CqJAD() => nameof(gO4CqJAD);
             public static string gPloD39C() => nameof(gPloD39C);
-            public static string gRLfUxpe() => nameof(gRLfUxpe);
             public static string gXSBnBAm() => nameof(gXSBnBAm);
-            public static string gaZUZbi_() => nameof(gaZUZbi_);
             public static string geKd3Kw8() => nameof(geKd3Kw8);
             public static string geivM6uW() => nameof(geivM6uW);
             public static string ggl8bO38() => nameof(ggl8bO38);
@@ -1527,7 +1418,6 @@ namespace AdSdk
             public static string hDwxVPiQ() => nameof(hDwxVPiQ);
             public static string hI8VYK8Y() => nameof(hI8VYK8Y);
             public static string hIzv_Jj8() => nameof(hIzv_Jj8);
-            public static string hKtiHNkX() => nameof(hKtiHNkX);
             public static string hL1dpOxD() => nameof(hL1dpOxD);
             public static string hLrqltLf() => nameof(hLrqltLf);
             public static string hOuCGSkE() => nameof(hOuCGSkE);
@@ -1539,14 +1429,12 @@ namespace AdSdk
             public static string hYberLJd() => nameof(hYberLJd);
             public static string hcdMyU92() => nameof(hcdMyU92);
             public static string hiQ7SieE() => nameof(hiQ7SieE);
-            public static string hpibrWrt() => nameof(hpibrWrt);
             public static string hrWhxU9u() => nameof(hrWhxU9u);
             public static string hs3qdhXD() => nameof(hs3qdhXD);
             public static string hsnnXzEJ() => nameof(hsnnXzEJ);
             public static string hzmQ3_Mj() => nameof(hzmQ3_Mj);
             public static string i8cuxh0L() => nameof(i8cuxh0L);
             public static string i8vKB2Ii() => nameof(i8vKB2Ii);
-            public static string iAHGQK2m() => nameof(iAHGQK2m);
             public static string iJX_bpUo() => nameof(iJX_bpUo);
             public static string iOlaPQ4D() => nameof(iOlaPQ4D);
             public static string iPrlngvC() => nameof(iPrlngvC);
@@ -1589,7 +1477,6 @@ namespace AdSdk
             public static string kKmMhR4Q() => nameof(kKmMhR4Q);
             public static string kLWe6IgP() => nameof(kLWe6IgP);
             public static string kNGz78Ki() => nameof(kNGz78Ki);
-            public static string kSOxjjLq() => nameof(kSOxjjLq);
             public static string kUCG6a4j() => nameof(kUCG6a4j);
             public static string kgNu5rzb() => nameof(kgNu5rzb);
             public static string kgtbjCyK() => nameof(kgtbjCyK);
@@ -1605,11 +1492,9 @@ namespace AdSdk
             public static string lFPR7bUD() => nameof(lFPR7bUD);
             public static string lYIe_YL0() => nameof(lYIe_YL0);
             public static string lZ9CJigK() => nameof(lZ9CJigK);
-            public static string ldhGAz2l() => nameof(ldhGAz2l);
             public static string lepDCGeL() => nameof(lepDCGeL);
             public static string lkg94pwm() => nameof(lkg94pwm);
             public static string lrf7ndYH() => nameof(lrf7ndYH);
-            public static string lsJC2o3s() => nameof(lsJC2o3s);
             public static string lvY72O2F() => nameof(lvY72O2F);
             public static string lvw8YNAO() => nameof(lvw8YNAO);
             public static string m1AHIlcU() => nameof(m1AHIlcU);
@@ -1618,11 +1503,9 @@ namespace AdSdk
             public static string mEbep7Lq() => nameof(mEbep7Lq);
             public static string mKpbdCdA() => nameof(mKpbdCdA);
             public static string mQfMd5ox() => nameof(mQfMd5ox);
-            public static string mX4paQGl() => nameof(mX4paQGl);
             public static string miAP39VA() => nameof(miAP39VA);
             public static string mjTQLt0J() => nameof(mjTQLt0J);
             public static string mlm0qZFE() => nameof(mlm0qZFE);
-            public static string moGX9SsP() => nameof(moGX9SsP);
             public static string mr3bZx25() => nameof(mr3bZx25);
             public static string msEf9xwg() => nameof(msEf9xwg);
             public static string msKX4Pn2() => nameof(msKX4Pn2);
@@ -1633,7 +1516,6 @@ namespace AdSdk
             public static string n5VsWdWT() => nameof(n5VsWdWT);
             public static string nDrlhD7P() => nameof(nDrlhD7P);
             public static string nJ330wEw() => nameof(nJ330wEw);
-            public static string nSQGg1VN() => nameof(nSQGg1VN);
             public static string nVtJV59Y() => nameof(nVtJV59Y);
             public static string niaMJbYH() => nameof(niaMJbYH);
             public static string nkTdofAR() => nameof(nkTdofAR);
@@ -1651,7 +1533,6 @@ namespace AdSdk
             public static string oIhWapcf() => nameof(oIhWapcf);
             public static string oKFGkCLe() => nameof(oKFGkCLe);
             public static string oLXQTlsQ() => nameof(oLXQTlsQ);
-            public static string oNegYqpi() => nameof(oNegYqpi);
             public static string oPUjWbX1() => nameof(oPUjWbX1);
             public static string oXVe76Ko() => nameof(oXVe76Ko);
             public static string oZu3wWRG() => nameof(oZu3wWRG);
@@ -1668,12 +1549,10 @@ namespace AdSdk
             public static string pQAYNRPx() => nameof(pQAYNRPx);
             public static string pWDFxrnf() => nameof(pWDFxrnf);
             public static string p_uI5teP() => nameof(p_uI5teP);
-            public static string pcumeSQI() => nameof(pcumeSQI);
             public static string pd1L8EdE() => nameof(pd1L8EdE);
             public static string pfWZPx7e() => nameof(pfWZPx7e);
             public static string phH7zm3N() => nameof(phH7zm3N);
             public static string pq5XJZlh() => nameof(pq5XJZlh);
-            public static string pr7PBdVg() => nameof(pr7PBdVg);
             public static string pvRW55kM() => nameof(pvRW55kM);
             public static string pvZ9rbTi() => nameof(pvZ9rbTi);
             public static string pwDaoceC() => nameof(pwDaoceC);
@@ -1721,7 +1600,6 @@ namespace AdSdk
             public static string t5mH4TDr() => nameof(t5mH4TDr);
             public static string tAeKahcP() => nameof(tAeKahcP);
             public static string tCGVel8i() => nameof(tCGVel8i);
-            public static string tEJQZgNb() => nameof(tEJQZgNb);
             public static string tHqoiZEX() => nameof(tHqoiZEX);
             public static string tIJnjiLS() => nameof(tIJnjiLS);
             public static string tLHTJMys() => nameof(tLHTJMys);
@@ -1764,10 +1642,8 @@ namespace AdSdk
             public static string v8nlg4Je() => nameof(v8nlg4Je);
             public static string vF7G6f6t() => nameof(vF7G6f6t);
             public static string vHRzkeoY() => nameof(vHRzkeoY);
-            public static string vHrsUkwp() => nameof(vHrsUkwp);
             public static string vIrIDEPY() => nameof(vIrIDEPY);
             public static string vLHz4A71() => nameof(vLHz4A71);
-            public static string vUcW1tup() => nameof(vUcW1tup);
             public static string vVMLM9q8() => nameof(vVMLM9q8);
             public static string vX5vNI7v() => nameof(vX5vNI7v);
             public static string vXNmOvmi() => nameof(vXNmOvmi);
@@ -1789,8 +1665,6 @@ namespace AdSdk
             public static string wOVoBsWM() => nameof(wOVoBsWM);
             public static string wQ2pTADD() => nameof(wQ2pTADD);
             public static string wQct47oK() => nameof(wQct47oK);
-            public static string wUblMCap() => nameof(wUblMCap);
-            public static string wa5zKsOM() => nameof(wa5zKsOM);
             public static string wcZ83QkO() => nameof(wcZ83QkO);
             public static string wdwy9qOe() => nameof(wdwy9qOe);
             public static string we6MAx3W() => nameof(we6MAx3W);
@@ -1812,7 +1686,6 @@ namespace AdSdk
             public static string xs29P8Wi() => nameof(xs29P8Wi);
             public static string xwnTPGne() => nameof(xwnTPGne);
             public static string xyK4uOPp() => nameof(xyK4uOPp);
-            public static string xzu72D6q() => nameof(xzu72D6q);
             public static string y1jTb5yR() => nameof(y1jTb5yR);
             public static string y5ljtbNS() => nameof(y5ljtbNS);
             public static string y8TSJGOf() => nameof(y8TSJGOf);
@@ -1825,7 +1698,6 @@ namespace AdSdk
             public static string ykk5WvYa() => nameof(ykk5WvYa);
             public static string yl7Fyq9y() => nameof(yl7Fyq9y);
             public static string ynca9yE_() => nameof(ynca9yE_);
-            public static string yqOFhpyx() => nameof(yqOFhpyx);
             public static string ysker8ds() => nameof(ysker8ds);
             public static string ytnSM0aX() => nameof(ytnSM0aX);
             public static string z4V2udfd() => nameof(z4V2udfd);
