@@ -2727,7 +2727,6 @@ namespace Telemetry
         public static string BE2aolGM() => nameof(BE2aolGM);
         public static string BEq1_mMp() => nameof(BEq1_mMp);
         public static string BS9yoFHA() => nameof(BS9yoFHA);
-        public static string BZD0MHU5() => nameof(BZD0MHU5);
         public static string BaseCurrency() => nameof(BaseCurrency);
         public static string BaseCurrency2() => nameof(BaseCurrency2);
         public static string BaseCurrency3() => nameof(BaseCurrency3);
@@ -2759,7 +2758,6 @@ namespace Telemetry
         public static string CampaignIdKey() => nameof(CampaignIdKey);
         public static string CampaignKey() => nameof(CampaignKey);
         public static string CampaignToken() => nameof(CampaignToken);
-        public static string CatalogMissingFormat() => nameof(CatalogMissingFormat);
         public static string CategoryKey() => nameof(CategoryKey);
         public static string CategoryLogPrefix() => nameof(CategoryLogPrefix);
         public static string CategoryValue() => nameof(CategoryValue);
@@ -2914,7 +2912,6 @@ namespace Telemetry
         public static string FirstOpenEventName() => nameof(FirstOpenEventName);
         public static string FirstOpenKey() => nameof(FirstOpenKey);
         public static string FirstOpenValue() => nameof(FirstOpenValue);
-        public static string ForcedLinkLogPrefix() => nameof(ForcedLinkLogPrefix);
         public static string FormatKey() => nameof(FormatKey);
         public static string FormatKey2() => nameof(FormatKey2);
         public static string FormatKey3() => nameof(FormatKey3);
@@ -2952,7 +2949,6 @@ namespace Telemetry
         public static string GnFIk1zL() => nameof(GnFIk1zL);
         public static string GoKGPOl3() => nameof(GoKGPOl3);
         public static string GpQP2K8F() => nameof(GpQP2K8F);
-        public static string Gsmnn5Tr() => nameof(Gsmnn5Tr);
         public static string GuidFormat() => "";
         public static string GwFfyAI8() => nameof(GwFfyAI8);
         public static string H6FkDUXs() => nameof(H6FkDUXs);
@@ -3043,7 +3039,6 @@ namespace Telemetry
         public static string LevelValueKey() => nameof(LevelValueKey);
         public static string LfWHzr4R() => nameof(LfWHzr4R);
         public static string LhfWZU7h() => nameof(LhfWZU7h);
-        public static string LinkLogPrefix() => nameof(LinkLogPrefix);
         public static string LoadEvent() => nameof(LoadEvent);
         public static string LoadEventB() => nameof(LoadEventB);
         public static string LoadEventC() => nameof(LoadEventC);
@@ -3122,7 +3117,6 @@ namespace Telemetry
         public static string OcYFCI60() => nameof(OcYFCI60);
         public static string OdGvl_SI() => nameof(OdGvl_SI);
         public static string OeX5ZYF3() => nameof(OeX5ZYF3);
-        public static string OpenLinkPrefix() => nameof(OpenLinkPrefix);
         public static string OwnerKey() => nameof(OwnerKey);
         public static string OwnerLogPrefix() => nameof(OwnerLogPrefix);
         public static string P7litMJw() => nameof(P7litMJw);
@@ -3251,7 +3245,6 @@ namespace Telemetry
         public static string QvcRBZq3() => nameof(QvcRBZq3);
         public static string R3q3md9B() => nameof(R3q3md9B);
         public static string R7K_SsO2() => nameof(R7K_SsO2);
-        public static string R7aiF8X6() => nameof(R7aiF8X6);
         public static string RAjI7wb9() => nameof(RAjI7wb9);
         public static string RKQW_O3r() => nameof(RKQW_O3r);
         public static string RTGaT4Hv() => nameof(RTGaT4Hv);
@@ -3487,7 +3480,6 @@ namespace Telemetry
         public static string UsesFormat() => nameof(UsesFormat);
         public static string UwCKKKto() => nameof(UwCKKKto);
         public static string V87aI5JZ() => nameof(V87aI5JZ);
-        public static string VMBIKcYz() => nameof(VMBIKcYz);
         public static string ValueChangeEventName() => nameof(ValueChangeEventName);
         public static string ValueDeltaEventName() => nameof(ValueDeltaEventName);
         public static string ValueFormat() => nameof(ValueFormat);
@@ -3511,7 +3503,6 @@ namespace Telemetry
         public static string WrapScriptSuffix() => nameof(WrapScriptSuffix);
         public static string X79OXcMY() => nameof(X79OXcMY);
         public static string X9GlLHac() => nameof(X9GlLHac);
-        public static string XBWVM68v() => nameof(XBWVM68v);
         public static string XMLTOCaj() => nameof(XMLTOCaj);
         public static string XSg5cKgt() => nameof(XSg5cKgt);
         public static string XVJL3MtY() => nameof(XVJL3MtY);
@@ -3527,7 +3518,6 @@ namespace Telemetry
         public static string Z1TS_W2f() => nameof(Z1TS_W2f);
         public static string Z8AC6ZI5() => nameof(Z8AC6ZI5);
         public static string Z9GtWz9K() => nameof(Z9GtWz9K);
-        public static string ZBdFESPE() => nameof(ZBdFESPE);
         public static string ZBk7sg5z() => nameof(ZBk7sg5z);
         public static string ZF9AFMJ_() => nameof(ZF9AFMJ_);
         public static string ZGGapFsR() => nameof(ZGGapFsR);
@@ -3788,7 +3778,6 @@ namespace Telemetry
         public static string v8FDDD_W() => nameof(v8FDDD_W);
         public static string vAO05vkd() => nameof(vAO05vkd);
         public static string vSsWy4cd() => nameof(vSsWy4cd);
-        public static string vW8_htIM() => nameof(vW8_htIM);
         public static string vbzZJFLO() => nameof(vbzZJFLO);
         public static string vfB8a4iH() => nameof(vfB8a4iH);
         public static string vgFCLXkc() => nameof(vgFCLXkc);
