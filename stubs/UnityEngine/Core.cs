@@ -36,17 +36,11 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
-            transform = new Transform { gameObject = this };
             StandIn.EngineHost.Register(this);
         }
-        public Transform transform { get; }
-        public GameObject gameObject => this;
-        public bool activeSelf { get; private set; } = true;
-        public void SetActive(bool value) => activeSelf = value;
 
         public T AddComponent<T>() where T : Component
         {
@@ -57,25 +51,15 @@ namespace UnityEngine
             StandIn.EngineHost.Attach(component);
             return component;
         }
-        public T GetComponent<T>() where T : class
-        {
-            foreach (var c in components)
-                if (c is T t && !c.destroyed) return t;
-            return null;
-        }
     }
 
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
-        public Transform transform => gameObject?.transform;
-        public T GetComponent<T>() where T : class => gameObject?.GetComponent<T>();
     }
 
     public class Transform : Component
     {
-        public Transform parent { get; set; }
-        public void SetParent(Transform p) => parent = p;
     }
 
     public class RectTransform : Transform
@@ -84,7 +68,6 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled { get; set; } = true;
     }
 
     public class MonoBehaviour : Behaviour
@@ -105,11 +88,6 @@ namespace UnityEngine
             foreach (var r in routines)
                 if (ReferenceEquals(r.Root, routine)) r.Stopped = true;
         }
-        public void StopCoroutine(Coroutine routine)
-        {
-            foreach (var r in routines)
-                if (ReferenceEquals(r.Handle, routine)) r.Stopped = true;
-        }
         public void StopAllCoroutines()
         {
             foreach (var r in routines) r.Stopped = true;
@@ -129,24 +107,13 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForSecondsRealtime : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSecondsRealtime(float time) { seconds = time; }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-
     public class AsyncOperation : YieldInstruction
     {
         internal volatile bool done;
         public bool isDone => done;
-        public float progress => done ? 1f : 0f;
-        public event Action<AsyncOperation> completed;
         internal void Complete()
         {
             done = true;
-            completed?.Invoke(this);
         }
     }
 
@@ -170,15 +137,13 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class HeaderAttribute : Attribute
     {
-        public readonly string header;
-        public HeaderAttribute(string header) { this.header = header; }
+        public HeaderAttribute(string header) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class TooltipAttribute : Attribute
     {
-        public readonly string tooltip;
-        public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
+        public TooltipAttribute(string tooltip) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -187,9 +152,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 }
 
 namespace UnityEngine.UI

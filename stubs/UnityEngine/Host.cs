@@ -22,18 +22,15 @@ namespace StandIn
         private static readonly List<Component> components = new List<Component>();
         private static readonly List<Component> pendingStart = new List<Component>();
         private static readonly Queue<Action> mainThreadQueue = new Queue<Action>();
-        private static int mainThreadId = Thread.CurrentThread.ManagedThreadId;
         internal static int pendingRequests;
 
         public static float Clock { get; private set; }
-        public static int FrameCount { get; private set; }
         public static event Action FrameUpdate;
 
         /// <summary>Runs the [RuntimeInitializeOnLoadMethod] methods of the loaded assemblies,
         /// the AfterAssembliesLoaded ones first.</summary>
         public static void Boot()
         {
-            mainThreadId = Thread.CurrentThread.ManagedThreadId;
             var hooks = new List<(RuntimeInitializeLoadType, MethodInfo)>();
             foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
             {
@@ -92,15 +89,12 @@ namespace StandIn
             lock (gate) mainThreadQueue.Enqueue(action);
         }
 
-        public static bool IsMainThread => Thread.CurrentThread.ManagedThreadId == mainThreadId;
-
         private static void Frame()
         {
             // While a web request is in flight the frames keep pace with real time, so the engine
             // clock and the network agree; otherwise a frame costs a millisecond.
             Thread.Sleep(Volatile.Read(ref pendingRequests) > 0 ? (int)(FrameStep * 1000) : 1);
             Clock += FrameStep;
-            FrameCount++;
             Action[] queued;
             lock (gate) { queued = mainThreadQueue.ToArray(); mainThreadQueue.Clear(); }
             foreach (var a in queued) a();
@@ -241,10 +235,6 @@ namespace StandIn
                         waitUntil = EngineHost.Clock + w.seconds;
                         waitingOn = w;
                         return;
-                    case WaitForSecondsRealtime w:
-                        waitUntil = EngineHost.Clock + w.seconds;
-                        waitingOn = w;
-                        return;
                     case Coroutine c:
                         waitingOn = c;
                         return;
@@ -262,7 +252,6 @@ namespace StandIn
             {
                 case null: return true;
                 case WaitForSeconds _:
-                case WaitForSecondsRealtime _:
                     return EngineHost.Clock >= waitUntil;
                 case AsyncOperation op: return op.isDone;
                 case Coroutine c: return c.routine == null || c.routine.Finished || c.routine.Stopped;

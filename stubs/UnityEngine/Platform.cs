@@ -38,8 +38,6 @@ namespace UnityEngine
         public static bool isEditor { get; set; }
         public static string version { get; set; } = "1.0.0";
         public static string identifier { get; set; } = "com.example.game";
-        public static string productName { get; set; } = "Game";
-        public static string unityVersion { get; set; } = "2022.3.0f1";
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
@@ -109,12 +107,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float realtimeSinceStartup => StandIn.EngineHost.Clock;
-        public static float time => StandIn.EngineHost.Clock;
-        public static float unscaledTime => StandIn.EngineHost.Clock;
         public static float deltaTime => StandIn.EngineHost.FrameStep;
-        public static float unscaledDeltaTime => StandIn.EngineHost.FrameStep;
         public static float timeScale { get; set; } = 1f;
-        public static int frameCount => StandIn.EngineHost.FrameCount;
     }
 
     public interface ILogger
@@ -130,13 +124,11 @@ namespace UnityEngine
         }
 
         public static ILogger unityLogger { get; } = new ConsoleLogger();
-        public static bool isDebugBuild => true;
 
         public static void Log(object message) => Write(LogType.Log, message);
         public static void LogWarning(object message) => Write(LogType.Warning, message);
         public static void LogError(object message) => Write(LogType.Error, message);
         public static void LogException(Exception exception) => Write(LogType.Exception, exception);
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
 
         private static void Write(LogType type, object message)
         {
@@ -181,7 +173,6 @@ namespace UnityEngine
         public static void DeleteAll() { lock (gate) Values.Clear(); }
         public static void SetString(string key, string value) { lock (gate) Values[key] = value; }
         public static void SetInt(string key, int value) { lock (gate) Values[key] = (long)value; }
-        public static void SetFloat(string key, float value) { lock (gate) Values[key] = (double)value; }
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue)
         {
@@ -191,11 +182,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue)
         {
             lock (gate) return Values.TryGetValue(key, out var v) && v is long l ? (int)l : defaultValue;
-        }
-        public static float GetFloat(string key) => GetFloat(key, 0f);
-        public static float GetFloat(string key, float defaultValue)
-        {
-            lock (gate) return Values.TryGetValue(key, out var v) && v is double d ? (float)d : defaultValue;
         }
         public static void Save()
         {
@@ -241,20 +227,11 @@ namespace UnityEngine
         private static readonly System.Random rng = new System.Random();
         public static int Range(int minInclusive, int maxExclusive) { lock (rng) return maxExclusive <= minInclusive ? minInclusive : rng.Next(minInclusive, maxExclusive); }
         public static float Range(float minInclusive, float maxInclusive) { lock (rng) return minInclusive + (float)rng.NextDouble() * (maxInclusive - minInclusive); }
-        public static float value { get { lock (rng) return (float)rng.NextDouble(); } }
     }
 
     public static class Mathf
     {
         public static int Min(int a, int b) => Math.Min(a, b);
-        public static float Min(float a, float b) => Math.Min(a, b);
-        public static int Max(int a, int b) => Math.Max(a, b);
-        public static float Max(float a, float b) => Math.Max(a, b);
-        public static float Clamp(float v, float min, float max) => Math.Clamp(v, min, max);
-        public static int Clamp(int v, int min, int max) => Math.Clamp(v, min, max);
-        public static float Clamp01(float v) => Math.Clamp(v, 0f, 1f);
-        public static float Abs(float v) => Math.Abs(v);
-        public static int RoundToInt(float v) => (int)Math.Round(v);
     }
 
     /// <summary>No JVM here: calls are recorded and return default values.</summary>
@@ -294,7 +271,5 @@ namespace UnityEngine.iOS
     {
         public static DeviceGeneration generation { get; set; } = DeviceGeneration.Unknown;
         public static string advertisingIdentifier { get; set; } = "00000000-0000-0000-0000-000000000000";
-        public static string systemVersion { get; set; } = "17.0";
-        public static string vendorIdentifier { get; set; } = "stand-in-vendor";
     }
 }
