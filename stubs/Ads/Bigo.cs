@@ -10,7 +10,6 @@ namespace BigoAds.Api
 {
     public static class BigoAdSdk
     {
-        public static bool IsInitialized() => true;
     }
 }
 

@@ -9,7 +9,6 @@ namespace GoogleMobileAds.Common
 {
     public static class MobileAdsEventExecutor
     {
-        public static void ExecuteInUpdate(Action action) => EngineHost.RunOnMainThread(action);
     }
 }
 
@@ -42,7 +41,6 @@ namespace GoogleMobileAds.Api
 
     public class AdRequest
     {
-        public List<string> Keywords = new List<string>();
     }
 
     public class AdError

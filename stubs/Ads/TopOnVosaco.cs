@@ -16,9 +16,8 @@ namespace AnyThinkAds.Api
         /// <summary>Makes the next init fail.</summary>
         public static bool FailNextInit;
         public static string AppId { get; private set; }
-        public static bool LogDebug { get; private set; }
 
-        public static void setLogDebug(bool isDebug) => LogDebug = isDebug;
+        public static void setLogDebug(bool isDebug) { }
 
         public static void initSDK(string appId, string appKey, ATSDKInitListener listener)
         {
@@ -41,7 +40,6 @@ namespace AnyThinkAds.Api
         /// <summary>Revenue of the shown ad, in dollars.</summary>
         public double publisher_revenue;
         public string adunit_id;
-        public string getOriginJSONString() => Newtonsoft.Json.JsonConvert.SerializeObject(this);
     }
 
     public class ATAdEventArgs : EventArgs
@@ -183,10 +181,9 @@ namespace AD.VosacoSDK
         /// <summary>Price (per thousand) the loaded ads carry.</summary>
         public static double Price = 1.2;
 
-        public readonly string UnitId;
         private bool ready;
 
-        protected VosacoAd(string unitId) { UnitId = unitId; }
+        protected VosacoAd(string unitId) { }
 
         public event Action OnLoaded;
         public event Action<int, string> OnLoadFailed;

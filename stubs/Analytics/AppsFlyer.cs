@@ -24,16 +24,12 @@ namespace AppsFlyerSDK
         public static Dictionary<string, object> ConversionData;
         public static readonly List<(string Name, Dictionary<string, string> Values)> SentEvents = new List<(string, Dictionary<string, string>)>();
         public static string DevKey { get; private set; }
-        public static string AppId { get; private set; }
-        public static bool IsDebug { get; private set; }
         public static bool Started { get; private set; }
-        public static int AttTimeout { get; private set; }
         private static MonoBehaviour listener;
 
         public static void initSDK(string devKey, string appId, MonoBehaviour gameObject)
         {
             DevKey = devKey;
-            AppId = appId;
             listener = gameObject;
         }
 
@@ -50,8 +46,8 @@ namespace AppsFlyerSDK
             });
         }
 
-        public static void setIsDebug(bool shouldEnable) => IsDebug = shouldEnable;
-        public static void waitForATTUserAuthorizationWithTimeoutInterval(int timeoutInterval) => AttTimeout = timeoutInterval;
+        public static void setIsDebug(bool shouldEnable) { }
+        public static void waitForATTUserAuthorizationWithTimeoutInterval(int timeoutInterval) { }
 
         public static void sendEvent(string eventName, Dictionary<string, string> eventValues)
         {

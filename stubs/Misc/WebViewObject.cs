@@ -16,7 +16,7 @@ namespace WebViewLib
 
 public class WebViewObject : MonoBehaviour
 {
-    private Action<string> onMessage, onError, onHttpError, onLoaded, onStarted, onHooked, onCookies;
+    private Action<string> onMessage, onError, onLoaded, onStarted;
     private bool initialized;
 
     public readonly List<string> LoadedUrls = new List<string>();
@@ -43,14 +43,13 @@ public class WebViewObject : MonoBehaviour
         bool zoom = true, string ua = "", int radius = 0, int androidForceDarkMode = 0, bool enableWKWebView = true,
         int wkContentMode = 0, bool wkAllowsLinkPreview = true, bool wkAllowsBackForwardNavigationGestures = true, bool separated = false)
     {
-        onMessage = cb; onError = err; onHttpError = httpErr; onLoaded = ld; onStarted = started; onHooked = hooked; onCookies = cookies;
+        onMessage = cb; onError = err; onLoaded = ld; onStarted = started;
         initialized = true;
     }
 
     public bool IsInitialized() => initialized;
     public void SetMargins(int left, int top, int right, int bottom, bool relative = false) => Margins = (left, top, right, bottom);
     public void SetVisibility(bool v) => Visible = v;
-    public bool GetVisibility() => Visible;
 
     public void LoadURL(string url)
     {
