@@ -15,7 +15,7 @@ namespace BigoAds.Api
 
 namespace BigoAds.Scripts.Api.Constant
 {
-    public enum BGAdLossReason { InternalError = 1, Timeout = 2, LowerThanFloorPrice = 100, LowerThanHighestPrice = 101 }
+    public enum BGAdLossReason { LowerThanHighestPrice = 101 }
 }
 
 namespace BigoAds.Scripts.Api

@@ -14,7 +14,7 @@ namespace GoogleMobileAds.Common
 
 namespace GoogleMobileAds.Api
 {
-    public enum AdapterState { NotReady = 0, Ready = 1 }
+    public enum AdapterState { Ready = 1 }
 
     public class AdapterStatus
     {
@@ -64,7 +64,7 @@ namespace GoogleMobileAds.Api
 
     public class AdValue
     {
-        public enum PrecisionType { Unknown = 0, Estimated = 1, PublisherProvided = 2, Precise = 3 }
+        public enum PrecisionType { Precise = 3 }
         public long Value;
         public string CurrencyCode = "USD";
         public int Precision = (int)PrecisionType.Precise;

@@ -7,7 +7,7 @@ using StandIn;
 
 public class MaxSdkBase
 {
-    public enum BannerPosition { TopLeft, TopCenter, TopRight, Centered, CenterLeft, CenterRight, BottomLeft, BottomCenter, BottomRight }
+    public enum BannerPosition { BottomCenter = 7 }
 
     public class SdkConfiguration
     {

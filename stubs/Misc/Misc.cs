@@ -89,7 +89,7 @@ namespace Unity.Advertisement.IosSupport
 {
     public static class ATTrackingStatusBinding
     {
-        public enum AuthorizationTrackingStatus { NOT_DETERMINED = 0, RESTRICTED, DENIED, AUTHORIZED }
+        public enum AuthorizationTrackingStatus { NOT_DETERMINED = 0, DENIED = 2, AUTHORIZED }
 
         /// <summary>What the device reports.</summary>
         public static AuthorizationTrackingStatus Status = AuthorizationTrackingStatus.NOT_DETERMINED;

@@ -13,24 +13,23 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11,
-        LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17
+        IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
     }
 
     public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
 
     public enum SystemLanguage
     {
-        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian,
-        Faroese, Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian, Japanese, Korean,
+        Afrikaans, Arabic, Basque, Bulgarian = 4, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian,
+        Finnish = 13, French, German, Greek, Hebrew, Indonesian = 20, Italian, Japanese, Korean,
         Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian,
         Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown,
         Hindi = 43, Hungarian = 18
     }
 
-    public enum DeviceType { Unknown, Handheld, Console, Desktop }
-    public enum NPOTSupport { None, Restricted, Full }
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum DeviceType { Handheld = 1 }
+    public enum NPOTSupport { Full = 2 }
+    public enum LogType { Error, Warning = 2, Log, Exception }
 
     public static class Application
     {
@@ -260,12 +259,12 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-    public enum GraphicsDeviceType { OpenGLES2 = 8, OpenGLES3 = 11, Metal = 16, Vulkan = 21, Null = 4 }
+    public enum GraphicsDeviceType { Vulkan = 21 }
 }
 
 namespace UnityEngine.iOS
 {
-    public enum DeviceGeneration { Unknown = 0, iPhone8 = 39, iPhoneX = 41, iPhone13 = 56 }
+    public enum DeviceGeneration { Unknown = 0 }
 
     public static class Device
     {
