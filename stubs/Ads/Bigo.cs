@@ -1,8 +1,7 @@
 // Stand-in for the Bigo Ads SDK (not the SDK): a load reports OnLoad (or OnLoadFailed after
 // FailNextLoad is set) with a bid; a show raises shown, the reward (rewarded) and dismissed on the
-// next frame. Bid wins and losses are recorded.
+// next frame.
 using System;
-using System.Collections.Generic;
 using BigoAds.Scripts.Api.Constant;
 using StandIn;
 
@@ -30,8 +29,6 @@ namespace BigoAds.Scripts.Api
         public static bool FailNextLoad;
         /// <summary>Price (per thousand) the next bids carry.</summary>
         public static double Price = 1500;
-        /// <summary>"win price" / "loss price reason" notes, in order.</summary>
-        public static readonly List<string> BidNotes = new List<string>();
 
         internal static bool TakeFailure()
         {
@@ -98,14 +95,8 @@ namespace BigoAds.Scripts.Api
             private readonly double price;
             internal BigoAdBid(double price) { this.price = price; }
             public double getPrice() => price;
-            public void notifyWin(double secPrice, string secBidder)
-            {
-                lock (BigoAdsStandIn.BidNotes) BigoAdsStandIn.BidNotes.Add("win " + secPrice + " " + secBidder);
-            }
-            public void notifyLoss(double firstPrice, string firstBidder, BGAdLossReason lossReason)
-            {
-                lock (BigoAdsStandIn.BidNotes) BigoAdsStandIn.BidNotes.Add("loss " + firstPrice + " " + firstBidder + " " + lossReason);
-            }
+            public void notifyWin(double secPrice, string secBidder) { }
+            public void notifyLoss(double firstPrice, string firstBidder, BGAdLossReason lossReason) { }
         }
 
         public BigoRewardedAd(string slotId) : base(slotId) { }

@@ -1,8 +1,7 @@
 // Stand-in for the Kwai Ads SDK (not the SDK; global namespace as the code names it): Init reports
 // success; a load calls OnLoaded with a price (or OnLoadFailed after FailNextLoad is set); a show
-// calls OnShow, OnReward (video) and OnClosed on the next frame. Bid notices are recorded.
+// calls OnShow, OnReward (video) and OnClosed on the next frame.
 using System;
-using System.Collections.Generic;
 using StandIn;
 
 namespace KwaiAds.Api
@@ -31,8 +30,6 @@ public static class KwaiAdsMgr
     /// <summary>Price string the next loads report.</summary>
     public static string Price = "1.5";
     public static string AppId { get; private set; }
-    /// <summary>"win price" / "loss price" notes, in order.</summary>
-    public static readonly List<string> BidNotes = new List<string>();
 
     public static void Init(string appId, string token, bool debug, Action<bool, int, string> callback)
     {
@@ -90,15 +87,9 @@ public abstract class KwaiAdBase
         });
     }
 
-    public void NotifyWin(string price)
-    {
-        lock (KwaiAdsMgr.BidNotes) KwaiAdsMgr.BidNotes.Add("win " + price);
-    }
+    public void NotifyWin(string price) { }
 
-    public void NotifyLoss(string price)
-    {
-        lock (KwaiAdsMgr.BidNotes) KwaiAdsMgr.BidNotes.Add("loss " + price);
-    }
+    public void NotifyLoss(string price) { }
 }
 
 public class KwaiInterAd : KwaiAdBase

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's static services the SDK reads: Application, SystemInfo, Screen,
 // Time, Debug, PlayerPrefs (a JSON file under persistentDataPath), JsonUtility (fields only),
-// Random, Mathf, the Android bridge (records calls; no JVM) and UnityEngine.iOS.Device.
+// Random, Mathf, the Android bridge (no JVM) and UnityEngine.iOS.Device.
 // Values that the engine fixes per device are settable here.
 using System;
 using System.Collections.Generic;
@@ -233,21 +233,12 @@ namespace UnityEngine
         public static int Min(int a, int b) => Math.Min(a, b);
     }
 
-    /// <summary>No JVM here: calls are recorded and return default values.</summary>
+    /// <summary>No JVM here: calls return default values.</summary>
     public class AndroidJavaObject : IDisposable
     {
-        public static readonly List<string> calls = new List<string>();
-        protected readonly string className;
-        public AndroidJavaObject(string className, params object[] args) { this.className = className; }
-        public FieldType GetStatic<FieldType>(string fieldName) { Record(fieldName, null); return default; }
-        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { Record(methodName, args); return default; }
-        public void CallStatic(string methodName, params object[] args) => Record(methodName, args);
-        public ReturnType Call<ReturnType>(string methodName, params object[] args) { Record(methodName, args); return default; }
-        public void Call(string methodName, params object[] args) => Record(methodName, args);
-        private void Record(string member, object[] args)
-        {
-            lock (calls) calls.Add(className + "." + member + (args == null ? "" : "(" + string.Join(", ", args) + ")"));
-        }
+        public AndroidJavaObject(string className, params object[] args) { }
+        public FieldType GetStatic<FieldType>(string fieldName) => default;
+        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) => default;
         public void Dispose() { }
     }
 
