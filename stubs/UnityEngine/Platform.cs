@@ -187,8 +187,7 @@ namespace UnityEngine
             lock (gate)
             {
                 var path = FilePath;
-                File.WriteAllText(path + ".tmp", JsonConvert.SerializeObject(Values, Formatting.Indented));
-                File.Move(path + ".tmp", path, true);
+                File.WriteAllText(path, JsonConvert.SerializeObject(Values, Formatting.Indented));
             }
         }
     }
