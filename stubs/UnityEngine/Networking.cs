@@ -86,7 +86,7 @@ namespace UnityEngine.Networking
         {
             if (Uri.TryCreate(url, UriKind.Absolute, out var abs) && (abs.Scheme == "http" || abs.Scheme == "https" || abs.Scheme == "file")) return url;
             var baseUrl = Environment.GetEnvironmentVariable("SDK_BACKEND_URL");
-            if (string.IsNullOrEmpty(baseUrl)) baseUrl = "http://127.0.0.1:8765/";
+            if (string.IsNullOrEmpty(baseUrl)) return url;
             if (!baseUrl.EndsWith("/")) baseUrl += "/";
             return baseUrl + Uri.EscapeDataString(url ?? "").Replace("%2F", "/").Replace("%3F", "?").Replace("%3D", "=").Replace("%26", "&");
         }
