@@ -14,13 +14,9 @@ namespace GoogleMobileAds.Common
 
 namespace GoogleMobileAds.Api
 {
-    public enum AdapterState { Ready = 1 }
-
     public class AdapterStatus
     {
-        public AdapterState InitializationState = AdapterState.Ready;
         public string Description = "ready";
-        public int Latency;
     }
 
     public class InitializationStatus
@@ -58,8 +54,6 @@ namespace GoogleMobileAds.Api
 
     public class ResponseInfo
     {
-        public string ResponseId = Guid.NewGuid().ToString();
-        public override string ToString() => "ResponseInfo " + ResponseId;
     }
 
     public class AdValue
