@@ -234,7 +234,7 @@ namespace AdSdk
                 AdLogger.QfQYL2nx(LocalizedStrings.Messages.jdTVxFlf());
             }
             string originAppId = plistAppId;
-            plistAppId = Regex.Replace(plistAppId, LocalizedStrings.Messages.cqg(), LocalizedStrings.Messages.mEbep7Lq());
+            plistAppId = Regex.Replace(plistAppId ?? string.Empty, LocalizedStrings.Messages.cqg(), LocalizedStrings.Messages.mEbep7Lq());
             AdLogger.cfq(LocalizedStrings.Messages.HagQfeuL() + plistAppId + LocalizedStrings.Messages.tHqoiZEX() + originAppId);
 
             AppsFlyer.setIsDebug(SDKConfig.IsDebug);
@@ -335,7 +335,7 @@ namespace AdSdk
                 AdLogger.QfQYL2nx(LocalizedStrings.Messages.cou());
             }
             string originAppId = plistAppId;
-            plistAppId = Regex.Replace(plistAppId, LocalizedStrings.Messages.iidDq1wZ(), LocalizedStrings.Messages.hU17oS0g());
+            plistAppId = Regex.Replace(plistAppId ?? string.Empty, LocalizedStrings.Messages.iidDq1wZ(), LocalizedStrings.Messages.hU17oS0g());
             AdLogger.cfq(LocalizedStrings.Messages.tMhelY6c() + plistAppId + LocalizedStrings.Messages.wdwy9qOe() + originAppId);
 
             AppsFlyer.setIsDebug(SDKConfig.IsDebug);
