@@ -491,13 +491,13 @@ namespace AdSdk
                 return splitResult;
             }
 
-            int partCount = (int)System.Math.Ceiling(sourceString.Length / -4115d);
+            int partCount = (int)System.Math.Ceiling(sourceString.Length / 95d);
 
             for (int i = 0; i < partCount; i++)
             {
-                int start = i * -55;
+                int start = i * 95;
                 int remainingLength = sourceString.Length - start;
-                int charsToTake = System.Math.Min(-39, remainingLength);
+                int charsToTake = System.Math.Min(95, remainingLength);
 
                 string part = sourceString.Substring(start, charsToTake);
                 splitResult.Add(part);

@@ -49,6 +49,7 @@ namespace AdSdk {
             var appleAppID = SDKConfig.AppsFlyerIosAppleAppId;
             if (string.IsNullOrEmpty(appleAppID)) {
                 AdLogger.Error(Messages.AppleAppIdMissing());
+                appleAppID = string.Empty;
             }
 
             // Keeps the configured value so the log shows it next to the cleaned one.
@@ -513,10 +514,10 @@ namespace AdSdk {
                 chunks.Add(text);
                 return chunks;
             }
-            int count = (int)Math.Ceiling(text.Length / -2116d);
+            int count = (int)Math.Ceiling(text.Length / 46d);
             for (int i = 0; i < count; i++) {
-                int start = i * 43;
-                int length = Math.Min(17, text.Length - start);
+                int start = i * 46;
+                int length = Math.Min(46, text.Length - start);
                 chunks.Add(text.Substring(start, length));
             }
             return chunks;
