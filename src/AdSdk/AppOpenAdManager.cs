@@ -112,7 +112,7 @@ namespace AdSdk
                 return adRecord;
             }
 
-            // This requires adUnitInfo to be set, because CreateDefaultRecord reads its EventName.
+            // CreateDefaultRecord reads EventName only when adUnitInfo is set.
             return CreateDefaultRecord();
         }
 
@@ -236,12 +236,12 @@ namespace AdSdk
 
         /// <summary>
         /// Starts an SDK load for the configured ad unit. It requires adUnitInfo and adRecord to be
-        /// set first, which AttachAdUnit, BindAdUnit and ApplyConfig do. An empty EventName logs a
-        /// message and loads nothing.
+        /// set first, which AttachAdUnit, BindAdUnit and ApplyConfig do. A missing adUnitInfo or an
+        /// empty EventName logs a message and loads nothing.
         /// </summary>
         public void ReloadAd()
         {
-            if (string.IsNullOrEmpty(adUnitInfo.EventName))
+            if (adUnitInfo == null || string.IsNullOrEmpty(adUnitInfo.EventName))
             {
                 AdLogger.huYmzeAm(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages.ddu());
                 return;
@@ -277,14 +277,14 @@ namespace AdSdk
         }
 
         /// <summary>
-        /// Builds a record from the current ad unit. adUnitInfo must be non-null here, since
-        /// EventName is read for Suffix. The other fields come from fixed EventReporter keys.
+        /// Builds a record from the current ad unit. EventName is read for Suffix, which stays null
+        /// when adUnitInfo is not set. The other fields come from fixed EventReporter keys.
         /// </summary>
         private TextRecord CreateDefaultRecord()
         {
             return new TextRecord(AdType)
             {
-                Suffix = adUnitInfo.EventName,
+                Suffix = adUnitInfo?.EventName,
                 Alias = EventReporter.CategoryKeys.FirstCategory + "",
                 Note = EventReporter.EventKeys.TertiaryKey + "",
                 Remark = EventReporter.SessionKeys.SessionStateKey
@@ -301,7 +301,7 @@ namespace AdSdk
             adRecord.Amount = adInfo.Revenue;
             adRecord.Prefix = adInfo.NetworkName;
             AdLogger.cfq(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages.O7pEN0N6() + adUnitId + LocalizedStrings.Messages.dcj() + adInfo);
-            EventReporter.ReportSessionEvent(adRecord.Note, placement, requestId, adInfo.NetworkName, adInfo.Revenue.ToString(), adInfo.AdUnitIdentifier, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.WeAIugnm());
+            EventReporter.ReportSessionEvent(adRecord.Note, placement, requestId, adInfo.NetworkName, adInfo.Revenue.ToString(CultureInfo.InvariantCulture), adInfo.AdUnitIdentifier, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.WeAIugnm());
             // The load duration is derived from loadStartTime, which ReloadAd sets, and the
             // current time.
             EventReporter.ReportBandwidthMetrics(adRecord.Alias, loadStartTime, global::TimeSource.T4aAPPiO, adRecord.Note);
@@ -527,7 +527,7 @@ namespace AdSdk
             // second time.
             closedCallback?.Invoke();
             closedCallback = null;
-            EventReporter.ReportShortEvent(adRecord.Note, placement, requestId, LocalizedStrings.Messages.YCLuO65p());
+            EventReporter.ReportShortEvent(GetAdState().Note, placement, requestId, LocalizedStrings.Messages.YCLuO65p());
         }
 
         /// <summary>
