@@ -54,10 +54,14 @@ namespace AdSdk
 
         /// <summary>
         /// The SDK callbacks are static and shared across all banners. This handler runs for any
-        /// banner's load, and adUnitId is not compared with _config.EventSource.
+        /// banner's load and returns early unless adUnitId matches _config.EventSource.
         /// </summary>
         private void HandleAdLoaded(string adUnitId, global::MaxSdkBase.AdInfo adInfo)
         {
+            if (adUnitId != _config.EventSource)
+            {
+                return;
+            }
             // The flag is set before OnLoaded so that subscribers querying readiness inside the
             // event see true.
             _isLoaded = true;
@@ -242,14 +246,15 @@ namespace AdSdk
         }
 
         /// <summary>
-        /// Destroys the native banner and clears the loaded flag. _isCreated and _requestId are
-        /// left as they are. The event subscriptions stay in place, so a later callback for this
+        /// Destroys the native banner and clears the loaded and created flags. _requestId is
+        /// left as it is. The event subscriptions stay in place, so a later callback for this
         /// unit can set _isLoaded again.
         /// </summary>
         public void ClearBanner()
         {
             AdBridge.DestroyBanner2(_config.EventSource);
             _isLoaded = false;
+            _isCreated = false;
             AdLogger.cfq(LocalizedStrings.Messages.mQfMd5ox() + _config.EventSource);
         }
 
@@ -381,10 +386,14 @@ namespace AdSdk
 
         /// <summary>
         /// Clears the flag before OnLoadFailed, so handlers see not-loaded. Like the load handler,
-        /// it does not filter by adUnitId.
+        /// it ignores callbacks for other ad unit ids.
         /// </summary>
         private void HandleAdLoadFailed(string adUnitId, global::MaxSdkBase.ErrorInfo errorInfo)
         {
+            if (adUnitId != _config.EventSource)
+            {
+                return;
+            }
             _isLoaded = false;
             OnLoadFailed?.Invoke();
             AdLogger.cfq(LocalizedStrings.Messages.kFgPfeyT() + adUnitId + LocalizedStrings.Messages.dcj() + errorInfo.ToString());
@@ -635,6 +644,7 @@ namespace AdSdk
         {
             AdBridge.DestroyBanner2(_config.EventSource);
             _isLoaded = false;
+            _isCreated = false;
             AdLogger.cfq(LocalizedStrings.Messages.MMEcuNAF() + _config.EventSource);
         }
 
@@ -889,6 +899,7 @@ namespace AdSdk
         {
             AdBridge.DestroyBanner2(_config.EventSource);
             _isLoaded = false;
+            _isCreated = false;
             AdLogger.cfq(LocalizedStrings.Messages.MMEcuNAF() + _config.EventSource);
         }
 
@@ -896,6 +907,7 @@ namespace AdSdk
         {
             AdBridge.DestroyBanner2(_config.EventSource);
             _isLoaded = false;
+            _isCreated = false;
             AdLogger.cfq(LocalizedStrings.Messages.mQfMd5ox() + _config.EventSource);
         }
 
