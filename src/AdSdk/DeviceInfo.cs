@@ -191,7 +191,7 @@ namespace AdSdk{
 			return parts[0];
 		}
 		/// <summary>
-		/// The first entry whose family is AddressFamily.Ccitt wins. Otherwise the
+		/// The first entry whose family is AddressFamily.InterNetworkV6 wins. Otherwise the
 		/// GetDefaultAddressA value is returned, and errors are logged, not thrown.
 		/// </summary>
 		public static string GetIpV6Address()
@@ -201,7 +201,7 @@ namespace AdSdk{
 			{
 				foreach (IPAddress address in Dns.GetHostEntry(Dns.GetHostName()).AddressList)
 				{
-					if (address.AddressFamily == AddressFamily.Ccitt)
+					if (address.AddressFamily == AddressFamily.InterNetworkV6)
 					{
 						net32Address = address.ToString();
 						break;
