@@ -201,13 +201,13 @@ namespace AdSdk
                         if (isDirty)
                             try
                             {
-                                // isDirty is cleared only after a successful write. A failed write
-                                // is swallowed and leaves the flag set, so the next tick tries
-                                // again.
-                                await StartWriteAsync().ConfigureAwait(false);
+                                // isDirty is cleared before the snapshot, so a change made during
+                                // the write stays pending. A failed write is swallowed and sets the
+                                // flag again, so the next tick tries again.
                                 isDirty = false;
+                                await StartWriteAsync().ConfigureAwait(false);
                             }
-                            catch { }
+                            catch { isDirty = true; }
                     }
                 },
                 token);
@@ -227,6 +227,7 @@ namespace AdSdk
             dataLock.EnterWriteLock();
             try { data.Clear(); }
             finally { dataLock.ExitWriteLock(); }
+            isDirty = true;
         }
 
         /// <summary>
@@ -336,6 +337,7 @@ namespace AdSdk
             {
                 dataLock.ExitWriteLock();
             }
+            isDirty = true;
         }
 
         public static bool GetFlagValue(string key, bool defaultValue = false)
@@ -501,11 +503,16 @@ namespace AdSdk
 
         /// <summary>
         /// Writes only if something was set since the last successful dirty-flag save, and clears
-        /// the flag afterwards. If the write throws, the flag stays set.
+        /// the flag before taking the snapshot. If the write throws, the flag is set again.
         /// </summary>
         public static async Task StartRefreshAsync()
         {
-            if (isDirty) { await StartWriteAsync().ConfigureAwait(false); isDirty = false; }
+            if (isDirty)
+            {
+                isDirty = false;
+                try { await StartWriteAsync().ConfigureAwait(false); }
+                catch { isDirty = true; throw; }
+            }
         }
 
         /// <summary>
@@ -578,10 +585,10 @@ namespace AdSdk
                         if (isDirty)
                             try
                             {
-                                await StartWriteAsync().ConfigureAwait(false);
                                 isDirty = false;
+                                await StartWriteAsync().ConfigureAwait(false);
                             }
-                            catch { }
+                            catch { isDirty = true; }
                     }
                 },
                 token);
@@ -606,7 +613,7 @@ namespace AdSdk
 
         public static async Task StartBackgroundFlushAsync()
         {
-            if (isDirty) { await StartWriteAsync().ConfigureAwait(false); isDirty = false; }
+            if (isDirty) { isDirty = false; try { await StartWriteAsync().ConfigureAwait(false); } catch { isDirty = true; throw; } }
         }
 
         /// <summary>
@@ -1231,10 +1238,10 @@ namespace AdSdk
                         if (isDirty)
                             try
                             {
-                                await StartWriteAsync().ConfigureAwait(false);
                                 isDirty = false;
+                                await StartWriteAsync().ConfigureAwait(false);
                             }
-                            catch { }
+                            catch { isDirty = true; }
                     }
                 },
                 token);
@@ -1320,7 +1327,7 @@ namespace AdSdk
 
         public static async Task StartCompactAsync()
         {
-            if (isDirty) { await StartWriteAsync().ConfigureAwait(false); isDirty = false; }
+            if (isDirty) { isDirty = false; try { await StartWriteAsync().ConfigureAwait(false); } catch { isDirty = true; throw; } }
         }
 
         /// <summary>
@@ -1381,10 +1388,10 @@ namespace AdSdk
                         if (isDirty)
                             try
                             {
-                                await StartWriteAsync().ConfigureAwait(false);
                                 isDirty = false;
+                                await StartWriteAsync().ConfigureAwait(false);
                             }
-                            catch { }
+                            catch { isDirty = true; }
                     }
                 },
                 token);
@@ -1429,10 +1436,10 @@ namespace AdSdk
                         if (isDirty)
                             try
                             {
-                                await StartWriteAsync().ConfigureAwait(false);
                                 isDirty = false;
+                                await StartWriteAsync().ConfigureAwait(false);
                             }
-                            catch { }
+                            catch { isDirty = true; }
                     }
                 },
                 token);
@@ -1493,10 +1500,10 @@ namespace AdSdk
                         if (isDirty)
                             try
                             {
-                                await StartWriteAsync().ConfigureAwait(false);
                                 isDirty = false;
+                                await StartWriteAsync().ConfigureAwait(false);
                             }
-                            catch { }
+                            catch { isDirty = true; }
                     }
                 },
                 token);
@@ -1521,10 +1528,10 @@ namespace AdSdk
                         if (isDirty)
                             try
                             {
-                                await StartWriteAsync().ConfigureAwait(false);
                                 isDirty = false;
+                                await StartWriteAsync().ConfigureAwait(false);
                             }
-                            catch { }
+                            catch { isDirty = true; }
                     }
                 },
                 token);
@@ -1564,10 +1571,10 @@ namespace AdSdk
                         if (isDirty)
                             try
                             {
-                                await StartWriteAsync().ConfigureAwait(false);
                                 isDirty = false;
+                                await StartWriteAsync().ConfigureAwait(false);
                             }
-                            catch { }
+                            catch { isDirty = true; }
                     }
                 },
                 token);
@@ -1761,10 +1768,10 @@ namespace AdSdk
                         if (isDirty)
                             try
                             {
-                                await StartWriteAsync().ConfigureAwait(false);
                                 isDirty = false;
+                                await StartWriteAsync().ConfigureAwait(false);
                             }
-                            catch { }
+                            catch { isDirty = true; }
                     }
                 },
                 token);
@@ -1915,10 +1922,10 @@ namespace AdSdk
                         if (isDirty)
                             try
                             {
-                                await StartWriteAsync().ConfigureAwait(false);
                                 isDirty = false;
+                                await StartWriteAsync().ConfigureAwait(false);
                             }
-                            catch { }
+                            catch { isDirty = true; }
                     }
                 },
                 token);
@@ -1978,10 +1985,10 @@ namespace AdSdk
                         if (isDirty)
                             try
                             {
-                                await StartWriteAsync().ConfigureAwait(false);
                                 isDirty = false;
+                                await StartWriteAsync().ConfigureAwait(false);
                             }
-                            catch { }
+                            catch { isDirty = true; }
                     }
                 },
                 token);
