@@ -265,7 +265,7 @@ namespace AdSdk
         /// <summary>
         /// Marks the upload finished and remembers its Title as a path. Up to MaxQueueSize paths
         /// are kept. Once the queue is full, the oldest path is removed from the queue and its file
-        /// deleted, and the new path is not enqueued on that call.
+        /// deleted, and the new path is then enqueued.
         /// </summary>
         private void FinishUpload()
         {
@@ -285,6 +285,7 @@ namespace AdSdk
             {
                 File.Delete(oldestPath);
             }
+            pendingDeletions.Enqueue(currentUrl);
         }
 
         public void SubscribeFinished(Action handler)
@@ -382,6 +383,7 @@ namespace AdSdk
             {
                 File.Delete(oldestPath);
             }
+            pendingDeletions.Enqueue(currentUrl);
         }
 
         public void ResetCache() {

@@ -359,8 +359,7 @@ namespace AdSdk
             // The file's Title, not its Url, is what later gets deleted from disk as a path.
             this.currentUrl = this.currentFile.Title;
             // The queue holds at most MaxQueueSize (5) paths. When it is full, the oldest path is
-            // deleted from disk and the current one is never enqueued, so it is not tracked for
-            // later deletion.
+            // deleted from disk before the current one is enqueued.
             if (this.pendingDeletions.Count < MaxQueueSize)
             {
                 this.pendingDeletions.Enqueue(this.currentUrl);
@@ -374,6 +373,7 @@ namespace AdSdk
                 {
                     File.Delete(oldestPath);
                 }
+                this.pendingDeletions.Enqueue(this.currentUrl);
             }
         }
 

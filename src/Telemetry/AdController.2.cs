@@ -626,7 +626,8 @@ public partial class AdController {
 			// Record the path just rotated so it can be tracked for later deletion.
 			lastFilePath = currentLog.Label2;
 			// While fewer than MaxCachedCount paths are pending, the new path is only queued. Once
-			// the queue is full, the oldest pending path is deleted from disk if it still exists.
+			// the queue is full, the oldest pending path is deleted from disk if it still exists,
+			// and the new path is queued.
 			if (pendingDeletes.Count < MaxCachedCount)
 			{
 				pendingDeletes.Enqueue(lastFilePath);
@@ -637,6 +638,7 @@ public partial class AdController {
 			{
 				File.Delete(oldestPath);
 			}
+			pendingDeletes.Enqueue(lastFilePath);
 		}
 
 		public void SubmitBug()

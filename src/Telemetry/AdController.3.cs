@@ -628,8 +628,8 @@ namespace Telemetry
             lastFilePath = currentLog.Label2;
 
             // pendingDeletes holds at most MaxCachedCount paths. Once it is full, the oldest path
-            // is removed from the queue and its file is deleted if it still exists. The new
-            // lastFilePath is not enqueued on that call.
+            // is removed from the queue and its file is deleted if it still exists, and the new
+            // lastFilePath is enqueued.
             if (pendingDeletes.Count < MaxCachedCount)
             {
                 pendingDeletes.Enqueue(lastFilePath);
@@ -641,6 +641,7 @@ namespace Telemetry
                 {
                     File.Delete(filePath);
                 }
+                pendingDeletes.Enqueue(lastFilePath);
             }
         }
 

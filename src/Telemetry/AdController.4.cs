@@ -503,6 +503,7 @@ namespace Telemetry
                 {
                     File.Delete(path);
                 }
+                pendingDeletes.Enqueue(lastFilePath);
             }
         }
 

@@ -572,8 +572,7 @@ namespace Telemetry
             Logger.Log(AdText.RecordLogPrefix() + currentLog.Name + AdText.RecordLogSeparator() + currentLog.Label2);
             lastFilePath = currentLog.Label2;
             // Paths are held back until MaxCachedCount of them are queued. From then on, each new
-            // call deletes the oldest queued file instead of queueing the current one, so deletion
-            // runs one limit behind.
+            // call deletes the oldest queued file and queues the current one.
             if (pendingDeletes.Count < MaxCachedCount)
             {
                 pendingDeletes.Enqueue(lastFilePath);
@@ -586,6 +585,7 @@ namespace Telemetry
             {
                 File.Delete(file);
             }
+            pendingDeletes.Enqueue(lastFilePath);
         }
 
         private void RotateLogFiles()
@@ -595,8 +595,7 @@ namespace Telemetry
             isCancelled = true;
             OnStarted?.Invoke();
             Logger.Log(AdText.RotationLogPrefix() + currentLog.Name + AdText.RotationLogSeparator() + currentLog.Label2);
-            // The last path is kept even when the queue is full and nothing is enqueued.
-            // CompleteWithResult and CompleteWithFlag clear it.
+            // CompleteWithResult and CompleteWithFlag clear the last path.
             lastFilePath = currentLog.Label2;
             if (pendingDeletes.Count < MaxCachedCount)
             {
@@ -608,6 +607,7 @@ namespace Telemetry
             {
                 File.Delete(file);
             }
+            pendingDeletes.Enqueue(lastFilePath);
         }
 
         /// <summary>

@@ -361,7 +361,7 @@ namespace Telemetry
             Logger.Log("ad title:" + currentLog.Name + " title url:" + currentLog.Label2);
             lastFilePath = currentLog.Label2;
             // The queue holds at most MaxCachedCount paths. When it is full, the oldest path is
-            // removed and its file deleted, and the new path is not added in that branch.
+            // removed and its file deleted before the new path is added.
             if (pendingDeletes.Count < MaxCachedCount)
             {
                 pendingDeletes.Enqueue(lastFilePath);
@@ -375,6 +375,7 @@ namespace Telemetry
                 {
                     File.Delete(key);
                 }
+                pendingDeletes.Enqueue(lastFilePath);
             }
         }
 
@@ -426,6 +427,7 @@ namespace Telemetry
                 {
                     File.Delete(key);
                 }
+                pendingDeletes.Enqueue(lastFilePath);
             }
         }
 
