@@ -33,6 +33,7 @@ namespace AdSdk
         // Asynchronous operation support
         private readonly Queue<Action> _taskQueue = new Queue<Action>();
         private bool _isProcessingQueue = false;
+        private readonly object _manifestLock = new object();
 
         // Event definitions
         public event UnityAction<string> OnLoaded;
@@ -423,22 +424,28 @@ namespace AdSdk
 
         private void AddKeyToManifest(string key)
         {
-            List<string> savedData = LoadManifestData();
-            // Keys are kept unique, which LoadAll relies on when it adds results to a dictionary.
-            if (!savedData.Contains(key))
+            lock (_manifestLock)
             {
-                savedData.Add(key);
-                SaveManifestData(savedData);
+                List<string> savedData = LoadManifestData();
+                // Keys are kept unique, which LoadAll relies on when it adds results to a dictionary.
+                if (!savedData.Contains(key))
+                {
+                    savedData.Add(key);
+                    SaveManifestData(savedData);
+                }
             }
         }
 
         private void RemoveKeyFromManifest(string key)
         {
-            List<string> savedData = LoadManifestData();
-            // The manifest is rewritten only when the key was actually present.
-            if (savedData.Remove(key))
+            lock (_manifestLock)
             {
-                SaveManifestData(savedData);
+                List<string> savedData = LoadManifestData();
+                // The manifest is rewritten only when the key was actually present.
+                if (savedData.Remove(key))
+                {
+                    SaveManifestData(savedData);
+                }
             }
         }
         #endregion
@@ -525,19 +532,22 @@ namespace AdSdk
         {
             try
             {
-                List<string> keys = LoadManifestData();
-                foreach (string key in keys)
+                lock (_manifestLock)
                 {
-                    string filePath = GetFilePath(key);
-                    if (File.Exists(filePath))
+                    List<string> keys = LoadManifestData();
+                    foreach (string key in keys)
                     {
-                        File.Delete(filePath);
+                        string filePath = GetFilePath(key);
+                        if (File.Exists(filePath))
+                        {
+                            File.Delete(filePath);
+                        }
                     }
+                    string manifestPath = Path.Combine(_storageDirectory, LocalizedStrings.Messages.cmn());
+                    // Deleting a manifest that does not exist does not throw, so clearing an empty
+                    // cache still returns true.
+                    File.Delete(manifestPath);
                 }
-                string manifestPath = Path.Combine(_storageDirectory, LocalizedStrings.Messages.cmn());
-                // Deleting a manifest that does not exist does not throw, so clearing an empty
-                // cache still returns true.
-                File.Delete(manifestPath);
                 UnityEngine.Debug.Log(LocalizedStrings.Messages.cmo());
                 return true;
             }
