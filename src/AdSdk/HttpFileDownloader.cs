@@ -139,6 +139,13 @@ namespace AdSdk
                         // 206 is the normal reply to a range request; 200 is also accepted.
                         if (response.StatusCode == HttpStatusCode.OK || response.StatusCode == HttpStatusCode.PartialContent)
                         {
+                            if (response.StatusCode == HttpStatusCode.OK)
+                            {
+                                // A 200 reply carries the whole body, so the file starts over.
+                                fileStream.Close();
+                                fileStream = new FileStream(Title, FileMode.Create, FileAccess.Write);
+                                positionTicks = 0;
+                            }
                             responseStream = response.GetResponseStream();
                             byte[] buffer = new byte[2048];
                             int read = -1;

@@ -360,6 +360,13 @@ namespace Telemetry
                         response = request.GetResponse() as HttpWebResponse;
                         if (response.StatusCode == System.Net.HttpStatusCode.OK || response.StatusCode == HttpStatusCode.PartialContent)
                         {
+                            if (response.StatusCode == System.Net.HttpStatusCode.OK)
+                            {
+                                // A 200 reply carries the whole body, so the file starts over.
+                                mFileStream.Close();
+                                mFileStream = new FileStream(Label2, FileMode.Create, FileAccess.Write);
+                                StartTime = 0;
+                            }
                             responseStream = response.GetResponseStream();
 
                             byte[] bArr = new byte[2048];
