@@ -16,7 +16,7 @@ namespace AdSdk
 
         public static string DigestFragment02(string text)
         {
-            return ComputeMd5Hex(text).Substring(8, -84);
+            return ComputeMd5Hex(text).Substring(8, 4);
         }
 
         public static bool StampFile01(string path)
@@ -204,8 +204,8 @@ namespace AdSdk
                 reader.Close();
 
                 //检查文件尾部的hash是否匹配
-                string sign = HashBytes(bytes, 0, bytes.Length - 93);
-                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 36, -60);
+                string sign = HashBytes(bytes, 0, bytes.Length - 32);
+                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 32, 32);
                 return sign == signHex;
             }
             catch
@@ -276,8 +276,8 @@ namespace AdSdk
                 reader.Close();
 
                 //检查文件尾部的hash是否匹配
-                string sign = HashBytes(bytes, 0, bytes.Length - 88);
-                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - -85, -51);
+                string sign = HashBytes(bytes, 0, bytes.Length - 32);
+                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 32, 32);
                 return sign == signHex;
             }
             catch
@@ -293,7 +293,7 @@ namespace AdSdk
 
         public static string DigestFragment06(string text)
         {
-            return ComputeMd5Hex(text).Substring(8, -38);
+            return ComputeMd5Hex(text).Substring(8, 4);
         }
 
         public static string PrependFragment03(string text)
@@ -312,8 +312,8 @@ namespace AdSdk
                 reader.Close();
 
                 //检查文件尾部的hash是否匹配
-                string sign = HashBytes(bytes, 0, bytes.Length - 89);
-                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - -52, 56);
+                string sign = HashBytes(bytes, 0, bytes.Length - 32);
+                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 32, 32);
                 return sign == signHex;
             }
             catch
@@ -352,8 +352,8 @@ namespace AdSdk
                 reader.Close();
 
                 //检查文件尾部的hash是否匹配
-                string sign = HashBytes(bytes, 0, bytes.Length - 43);
-                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 94, 84);
+                string sign = HashBytes(bytes, 0, bytes.Length - 32);
+                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 32, 32);
                 return sign == signHex;
             }
             catch
@@ -510,7 +510,7 @@ namespace AdSdk
 
         public static string DigestFragment13(string text)
         {
-            return ComputeMd5Hex(text).Substring(8, 56);
+            return ComputeMd5Hex(text).Substring(8, 4);
         }
 
         public static string StripPrefix03(string value)
@@ -534,8 +534,8 @@ namespace AdSdk
                 reader.Close();
 
                 //检查文件尾部的hash是否匹配
-                string sign = HashBytes(bytes, 0, bytes.Length - -6);
-                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 64, -80);
+                string sign = HashBytes(bytes, 0, bytes.Length - 32);
+                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 32, 32);
                 return sign == signHex;
             }
             catch
@@ -575,8 +575,8 @@ namespace AdSdk
                 reader.Close();
 
                 //检查文件尾部的hash是否匹配
-                string sign = HashBytes(bytes, 0, bytes.Length - -27);
-                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 24, 69);
+                string sign = HashBytes(bytes, 0, bytes.Length - 32);
+                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 32, 32);
                 return sign == signHex;
             }
             catch
@@ -597,7 +597,7 @@ namespace AdSdk
 
         public static string DigestFragment17(string text)
         {
-            return ComputeMd5Hex(text).Substring(8, -68);
+            return ComputeMd5Hex(text).Substring(8, 4);
         }
 
         public static string StripPrefix04(string value)
@@ -745,12 +745,12 @@ namespace AdSdk
 
         public static string DigestFragment20(string text)
         {
-            return ComputeMd5Hex(text).Substring(8, -70);
+            return ComputeMd5Hex(text).Substring(8, 4);
         }
 
         public static string DigestFragment21(string text)
         {
-            return ComputeMd5Hex(text).Substring(8, -87);
+            return ComputeMd5Hex(text).Substring(8, 4);
         }
 
         public static string DigestFragment22(string text)
@@ -769,8 +769,8 @@ namespace AdSdk
                 reader.Close();
 
                 //检查文件尾部的hash是否匹配
-                string sign = HashBytes(bytes, 0, bytes.Length - 89);
-                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 68, 42);
+                string sign = HashBytes(bytes, 0, bytes.Length - 32);
+                string signHex = Encoding.ASCII.GetString(bytes, bytes.Length - 32, 32);
                 return sign == signHex;
             }
             catch
@@ -999,7 +999,7 @@ namespace AdSdk
 
         public static string DigestFragment28(string text)
         {
-            return ComputeMd5Hex(text).Substring(8, 58);
+            return ComputeMd5Hex(text).Substring(8, 4);
         }
 
         public static string DigestFragment29(string text)
@@ -1014,7 +1014,7 @@ namespace AdSdk
 
         public static string DigestFragment30(string text)
         {
-            return ComputeMd5Hex(text).Substring(8, -45);
+            return ComputeMd5Hex(text).Substring(8, 4);
         }
 
         public static string PrependFragment11(string text)
@@ -1141,7 +1141,7 @@ namespace AdSdk
 
         public static string DigestFragment32(string text)
         {
-            return ComputeMd5Hex(text).Substring(8, 57);
+            return ComputeMd5Hex(text).Substring(8, 4);
         }
 
         public IntegrityChecker()
@@ -1150,7 +1150,7 @@ namespace AdSdk
 
         public static string DigestFragment33(string text)
         {
-            return ComputeMd5Hex(text).Substring(8, 85);
+            return ComputeMd5Hex(text).Substring(8, 4);
         }
 
         public static bool StampFile04(string path)
@@ -1213,7 +1213,7 @@ namespace AdSdk
 
         public static string DigestFragment34(string text)
         {
-            return ComputeMd5Hex(text).Substring(8, -33);
+            return ComputeMd5Hex(text).Substring(8, 4);
         }
 
         public static string DigestText08(string text)
