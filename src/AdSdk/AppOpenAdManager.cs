@@ -426,14 +426,17 @@ namespace AdSdk
         }
 
         /// <summary>
-        /// A display failure only raises events and logs. No reload is started here, so a new ad
-        /// has to come from another load call.
+        /// A display failure raises events and logs, runs and clears the stored close callback, and
+        /// starts a reload.
         /// </summary>
         private void HandleAdDisplayFailed(string adUnitId, global::MaxSdkBase.ErrorInfo errorInfo, global::MaxSdkBase.AdInfo adInfo)
         {
             OnDisplayFailed?.Invoke();
             AdLogger.cfq(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages.cSdp9HC8() + adUnitId + LocalizedStrings.Messages.l4Rtp7o7() + errorInfo + LocalizedStrings.Messages.alSKK_3h() + adInfo);
             EventReporter.ReportSocialEvent(adRecord.Note, placement, requestId, errorInfo + "", adInfo.NetworkName, adInfo.AdUnitIdentifier, adInfo.Revenue.ToString(CultureInfo.InvariantCulture), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.WeAIugnm());
+            closedCallback?.Invoke();
+            closedCallback = null;
+            ReloadAd();
         }
 
         public bool IsAdAvailableFlag()

@@ -333,13 +333,13 @@ namespace AdSdk
 
         /// <summary>
         /// Builds a fresh analytics record for this format, using the current config's ad unit id
-        /// as Suffix. It needs config to be non-null.
+        /// as Suffix. Suffix is null when no config has been applied.
         /// </summary>
         private TextRecord CreateRecord()
         {
             return new TextRecord(AdFormatName)
             {
-                Suffix = config.EventDetail,
+                Suffix = config?.EventDetail,
                 Alias = EventReporter.CategoryKeys.FirstCategory.ToString(),
                 Note = EventReporter.EventKeys.SecondaryKey.ToString(),
                 Remark = EventReporter.SessionKeys.SessionStateKey
@@ -361,8 +361,7 @@ namespace AdSdk
                 AdLogger.cfq(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages.A_P2SGzP());
                 AdBridge.ShowInterstitial4(config.EventDetail);
                 // Returning here leaves the callback waiting for the hidden event. If the display
-                // fails instead, HandleAdDisplayFailed does not run it, and it stays stored until
-                // the next show call replaces it.
+                // fails instead, HandleAdDisplayFailed runs it.
                 return;
             }
 
@@ -1067,8 +1066,7 @@ namespace AdSdk
         }
 
         /// <summary>
-        /// Reports the failure but does not retry, reload or run the stored show callback, so the
-        /// caller's callback waits for the next show call.
+        /// Reports the failure, runs and clears the stored show callback, and starts a reload.
         /// </summary>
         private void HandleAdDisplayFailed(string adUnitId, MaxSdkBase.ErrorInfo errorInfo, MaxSdkBase.AdInfo adInfo)
         {
@@ -1078,6 +1076,10 @@ namespace AdSdk
             EventReporter.ReportSocialEvent(record.Note, placement, requestId, ((object)errorInfo).ToString(), adInfo.NetworkName,
                 adInfo.AdUnitIdentifier, adInfo.Revenue.ToString(CultureInfo.InvariantCulture), record.Alias,
                 record.Remark, LocalizedStrings.Messages.WeAIugnm());
+            Action callback = showCallback;
+            showCallback = null;
+            callback?.Invoke();
+            LoadAdInternal();
         }
 
         public void SetPlacementAndShowK(string newPlacement, Action callback)
