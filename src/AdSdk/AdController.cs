@@ -271,13 +271,13 @@ namespace AdSdk
 		public void OnLoadFailed(string unitId, int code, string msg)
 		{
 			AdLogger.Log(string.Format(LocalizedStrings.Messages.LoadFailedFormat(), GetLabel(), _mSlot.Suffix, code, msg));
-			OnAttempted?.Invoke();
+			DispatchToMainThread(() => OnAttempted?.Invoke());
 			_failCount++;
 			// Retry delay grows by 15 seconds per consecutive failure and is capped at 60: 1
 			// failure waits 15 s, 2 waits 30, 4 or more wait 60. The count is reset to zero only
 			// in OnLoaded.
 			double num = ((15 * _failCount > 60) ? 60 : (15 * _failCount));
-			IEnumeratorTool.StartCoroutine(RetryAfter((float)num));
+			DispatchToMainThread(() => IEnumeratorTool.StartCoroutine(RetryAfter((float)num)));
 			EventReporter.ReportScoreEvent(_mSlot.Note, token, _platform, adSource, _mSlot.Amount.ToString(CultureInfo.InvariantCulture), string.Format(LocalizedStrings.Messages.ErrorFormat(), code, msg), mConfigData.EventDetail, _mSlot.Alias, _mSlot.Remark, mCPM.ToString(CultureInfo.InvariantCulture));
 		}
 

@@ -35,6 +35,10 @@ namespace AdSdk
                 return;
             }
             AdLogger.cfq(LocalizedStrings.Messages.h37fMMJU());
+            if (record == null || interstitialAd == null)
+            {
+                return;
+            }
             LoadAd();
             EventReporter.ReportShortEvent(record.Note, placement, requestId, LocalizedStrings.Messages.YCLuO65p());
         }
@@ -176,8 +180,8 @@ namespace AdSdk
                 // The network reports the price scaled by 1000, so "1500" becomes an Amount of
                 // 1.5. The callback still receives the unscaled parsed value.
                 record.Amount = parsedPrice / 1000d;
-                // Load results are marshalled to the main thread, while OnLoadFailed invokes its
-                // callback directly on the calling thread.
+                // Load results are marshalled to the main thread, as are the failure callback and
+                // retry in OnLoadFailed.
                 DispatchToMainThread(() => PriceLoadedCallback?.Invoke(record.Suffix, parsedPrice));
             }
             else
@@ -233,12 +237,12 @@ namespace AdSdk
         public void OnLoadFailed(string unitId, int code, string msg)
         {
             AdLogger.cfq(string.Format(LocalizedStrings.Messages.VwDBqEiM(), record.Suffix, code, msg));
-            LoadFailedCallback?.Invoke();
+            DispatchToMainThread(() => LoadFailedCallback?.Invoke());
             retryCount++;
             // Retry delay doubles per consecutive failure and caps at 2^6: 2, 4, 8, 16, 32, then
             // 64 seconds for every failure after that. OnLoaded resets the count to zero.
             double delay = Math.Pow(2d, Math.Min(6, retryCount));
-            IEnumeratorTool.zmOcItgk(RetryLoadAfter((float)delay));
+            DispatchToMainThread(() => IEnumeratorTool.zmOcItgk(RetryLoadAfter((float)delay)));
             EventReporter.ReportScoreEvent(record.Note, placement, requestId, AdTypeName, record.Amount.ToString(CultureInfo.InvariantCulture), string.Format(LocalizedStrings.Messages.T4KAKwJ9(), code, msg), eventReport.EventDetail, record.Alias, record.Remark, LocalizedStrings.Messages.WeAIugnm());
         }
 

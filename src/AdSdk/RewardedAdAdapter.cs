@@ -172,13 +172,13 @@ namespace AdSdk
         public void OnLoadFailed(string unitId, int code, string msg)
         {
             AdLogger.cfq(string.Format(LocalizedStrings.Messages.uLAKSEfP(), GetLabel(), adInfo.Suffix, code, msg));
-            AttemptStartedHandler?.Invoke();
+            DispatchToMainThread(() => AttemptStartedHandler?.Invoke());
             retryCount++;
             // Retry delay grows by 15 seconds per consecutive failure and is capped at 60: 1st
             // failure waits 15s, 2nd 30s, 3rd 45s, 4th and later 60s. The count resets only when a
             // load succeeds.
             double retryDelay = (15 * retryCount > 60) ? 60 : (15 * retryCount);
-            IEnumeratorTool.zmOcItgk(ReloadAfterDelay((float)retryDelay));
+            DispatchToMainThread(() => IEnumeratorTool.zmOcItgk(ReloadAfterDelay((float)retryDelay)));
             EventReporter.ReportScoreEvent(adInfo.Note, placement, requestId, NetworkName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), string.Format(LocalizedStrings.Messages.T4KAKwJ9(), code, msg), config.wFapg97f, adInfo.Alias, adInfo.Remark, floorPrice.ToString(CultureInfo.InvariantCulture));
         }
         public double ComputeRatio()

@@ -206,14 +206,14 @@ namespace AdSdk
         public void OnLoadFailed(string unitId, int code, string msg)
         {
             AdLogger.cfq(string.Format(LocalizedStrings.Messages.I4tcxtlN(), record.Suffix, code, msg));
-            OnRetryCallback?.Invoke();
+            DispatchToMainThread(() => OnRetryCallback?.Invoke());
 
             retryAttempt++;
             // Retry delay in seconds is 2 raised to the attempt count, capped at exponent 6: 2, 4,
             // 8, 16, 32, then 64 for every later failure. OnLoaded resets the count, so the next
             // failure starts again at 2.
             var time = Math.Pow(2, Math.Min(6, retryAttempt));
-            IEnumeratorTool.zmOcItgk(RetryLoad((float)time));
+            DispatchToMainThread(() => IEnumeratorTool.zmOcItgk(RetryLoad((float)time)));
             EventReporter.ReportScoreEvent(record.Note, placement, requestId, AdTypeName,
                 record.Amount.ToString(CultureInfo.InvariantCulture),
                 string.Format(LocalizedStrings.Messages.T4KAKwJ9(), code, msg),
