@@ -217,7 +217,7 @@ namespace AdSdk
                 AdLogger.Log(this.GetLabel() + LocalizedStrings.Messages.NotReadyLog());
                 this.showCallback?.Invoke(false);
                 this.showCallback = null;
-                EventReporter.ReportShortEvent(this.record.Note, this.placement, this.requestId, LocalizedStrings.Messages.NotReadyReason());
+                EventReporter.ReportShortEvent(this.record?.Note, this.placement, this.requestId, LocalizedStrings.Messages.NotReadyReason());
             }
         }
         public void ConnectWithCallbacks(string placementName, Action<bool> onFinished, Action onClosed)
