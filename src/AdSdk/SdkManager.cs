@@ -258,9 +258,16 @@ namespace AdSdk
                 AnalyticsBridge.TrackRequest(timeKey, elapsed, Messages.Empty(), 1);
                 return;
             }
-            // A response that is not a JSON object makes this call throw, and nothing in this
-            // method catches it.
-            Dictionary<string, object> result = JsonConvert.DeserializeObject<Dictionary<string, object>>(response);
+            // A response that is not a JSON object is handled the same way as a null result.
+            Dictionary<string, object> result = null;
+            try
+            {
+                result = JsonConvert.DeserializeObject<Dictionary<string, object>>(response);
+            }
+            catch (Exception)
+            {
+                result = null;
+            }
             if (result != null)
             {
                 if (result.TryGetValue(Messages.Code(), out var code) && int.TryParse(code.ToString(), out int codeValue) && codeValue == 0)
@@ -674,7 +681,15 @@ namespace AdSdk
                 AnalyticsBridge.TrackRequest(timeKey, elapsed, Messages.Empty2(), 1);
                 return;
             }
-            Dictionary<string, object> parsed = JsonConvert.DeserializeObject<Dictionary<string, object>>(response);
+            Dictionary<string, object> parsed = null;
+            try
+            {
+                parsed = JsonConvert.DeserializeObject<Dictionary<string, object>>(response);
+            }
+            catch (Exception)
+            {
+                parsed = null;
+            }
             if (parsed == null)
             {
                 failure = Messages.SignDataErr2() + timeKey;
