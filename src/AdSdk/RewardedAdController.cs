@@ -94,6 +94,8 @@ namespace AdSdk
             // The show callback gets false at most once, because it is nulled right after.
             this.showCallback?.Invoke(false);
             this.showCallback = null;
+            this.closeCallback?.Invoke();
+            this.closeCallback = null;
             EventReporter.ReportSocialEvent(this.record.Note, this.placement, this.requestId, string.Format(LocalizedStrings.Messages.ErrorFormat(), code, message), AdNetwork, this.adConfig.SlotId, this.record.Amount.ToString(CultureInfo.InvariantCulture), this.record.Alias, this.record.Remark, this.record.Ratio.ToString(CultureInfo.InvariantCulture));
         }
         private void OnAdDismissed()

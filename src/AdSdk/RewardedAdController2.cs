@@ -92,6 +92,8 @@ namespace AdSdk
             OnShowError?.Invoke();
             showCallback?.Invoke(false);
             showCallback = null;
+            closeCallback?.Invoke();
+            closeCallback = null;
             EventReporter.ReportSocialEvent(adInfo.Note, placement, requestId, string.Format(LocalizedStrings.Messages.T4KAKwJ9(), code, message), NetworkName, adSettings.wFapg97f, adInfo.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), adInfo.Alias, adInfo.Remark, LocalizedStrings.Messages.WeAIugnm());
         }
 

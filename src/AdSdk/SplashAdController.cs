@@ -80,6 +80,9 @@ public class SplashAdController : ICloseable, IClientBase
             string.Format(LocalizedStrings.Messages.T4KAKwJ9(), code, message), AdFormat, this.config.EventName,
             this.record.Amount.ToString(CultureInfo.InvariantCulture),
             this.record.Alias, this.record.Remark, LocalizedStrings.Messages.WeAIugnm());
+        closedCallback?.Invoke();
+        closedCallback = null;
+        this.LoadNewSplash();
     }
 
     private void HandleDismissed()
@@ -166,6 +169,10 @@ public class SplashAdController : ICloseable, IClientBase
 
         var request = new BigoSplashRequest();
         // Does nothing when Reset has not yet created the advert.
+        if (this.splashAd is null)
+        {
+            return;
+        }
         this.splashAd?.Load(request);
         // A fresh request id is made per load so every report for this load shares one id.
         this.requestId = RequestIdGenerator.YL1oXElz();
@@ -201,7 +208,7 @@ public class SplashAdController : ICloseable, IClientBase
             LoadNewSplash();
             this.closedCallback?.Invoke();
             this.closedCallback = null;
-            EventReporter.ReportShortEvent(this.record.Note, this.placement, this.requestId,
+            EventReporter.ReportShortEvent(this.Snapshot().Note, this.placement, this.requestId,
                 LocalizedStrings.Messages.YCLuO65p());
         }
     }

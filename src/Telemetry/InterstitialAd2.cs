@@ -134,6 +134,9 @@ namespace Telemetry
         private void HandleAdError(int code, string message)
         {
             EventReporter.ReportTimedAlt(adData.Code, placement, requestId, string.Format(b.AdText.d4L9zoMt(), code, message), adFormat, adConfig.Description, adData.Weight.ToString(CultureInfo.InvariantCulture), adData.Category, adData.Note, b.AdText.csC84bLb());
+            closeCallback?.Invoke();
+            closeCallback = null;
+            LoadAd();
         }
 
         private void HandleAdDismissed()

@@ -844,6 +844,8 @@ namespace Telemetry
             OnError?.Invoke();
             showCallback?.Invoke(obj: false);
             showCallback = null;
+            closeCallback?.Invoke();
+            closeCallback = null;
             EventReporter.ReportTimedAlt(adData.Code, placement, requestId, string.Format(b.AdText.d4L9zoMt(), code, message), adFormat, adConfig.Source, adData.Weight.ToString(CultureInfo.InvariantCulture), adData.Category, adData.Note, b.AdText.csC84bLb());
         }
 
