@@ -175,7 +175,7 @@ namespace Telemetry
                         ReportRecord con = new ReportRecord();
                         con.Source = BigoInterUnitId;
                         RewardedAdController3 bigoRewardAd = new RewardedAdController3();
-                        bigoRewardAd.LoadDelay = i * -30;
+                        bigoRewardAd.LoadDelay = i * 30;
                         bigoRewardAd.SetAdConfig(con);
                         bigoRewardAd.InitializeAd();
                         list1.Add(bigoRewardAd);

@@ -359,11 +359,11 @@ namespace Telemetry
                             Source = unitId
                         };
 
-                        // With a negative multiplier the first unit gets 0 and later ones fall
-                        // below it. For example, i * -37 gives 0, -37 and -74 for three ids.
+                        // Each unit's load is staggered by its position: i * 37 gives 0, 37 and 74
+                        // for three ids.
                         relay.Video = new RewardedAdController3
                         {
-                            LoadDelay = i * -37
+                            LoadDelay = i * 37
                         };
 
                         relay.Video.SetAdConfig(record);
@@ -452,7 +452,7 @@ namespace Telemetry
                         // Index-based: the third id gets -96 even if the second was empty.
                         relay.Video = new RewardedAdController3
                         {
-                            LoadDelay = i * -48
+                            LoadDelay = i * 48
                         };
 
                         relay.Video.SetAdConfig(record);
@@ -540,7 +540,7 @@ namespace Telemetry
                         // Index-based delay: index 2 gives -62.
                         relay.Video = new RewardedAdController3
                         {
-                            LoadDelay = i * -31
+                            LoadDelay = i * 31
                         };
 
                         relay.Video.SetAdConfig(record);
@@ -720,7 +720,7 @@ namespace Telemetry
                         // Index-based: index 2 gives -172.
                         relay.Video = new RewardedAdController3
                         {
-                            LoadDelay = i * -86
+                            LoadDelay = i * 86
                         };
 
                         relay.Video.SetAdConfig(record);
@@ -902,7 +902,7 @@ namespace Telemetry
                         // Index-based: index 2 gives -10.
                         relay.Video = new RewardedAdController3
                         {
-                            LoadDelay = i * -5
+                            LoadDelay = i * 5
                         };
 
                         relay.Video.SetAdConfig(record);
