@@ -192,7 +192,7 @@ namespace Telemetry
             }
 
             DebugLogger.LogText(EventKeys.coc());
-            Timer.Register(-5065f, ReportArpu, null, true, true, null);
+            Timer.Register(5065f, ReportArpu, null, true, true, null);
         }
 
         
@@ -275,7 +275,7 @@ namespace Telemetry
             }
 
             DebugLogger.LogText(EventKeys.coc());
-            Timer.Register(-2968f, ReportArpu, null, true, true, null);
+            Timer.Register(2968f, ReportArpu, null, true, true, null);
         }
 
         
@@ -469,7 +469,7 @@ namespace Telemetry
             }
 
             DebugLogger.LogText(EventKeys.coc());
-            Timer.Register(-5341f, ReportArpu, null, true, true, null);
+            Timer.Register(5341f, ReportArpu, null, true, true, null);
         }
 
         
@@ -538,6 +538,8 @@ namespace Telemetry
         /// </summary>
         private List<RevenueReport> reports = new List<RevenueReport>();
 
+        private Timer networkReportTimer;
+
         
         /// <summary>
         /// Callback for the network table. It stores the list as given and then starts reporting.
@@ -554,8 +556,9 @@ namespace Telemetry
             DebugLogger.LogText(EventKeys.coc());
             // A UnityTimer loop of 60 seconds on real time, so time scale changes and pauses do
             // not stretch it. No owner is passed, so it is not tied to any component's lifetime.
-            // The returned handle is not kept, so this class cannot cancel it.
-            Timer.Register(60f, ReportArpu, null, true, true, null);
+            // The returned handle is kept, and the previous loop is cancelled before a new one starts.
+            networkReportTimer?.Cancel();
+            networkReportTimer = Timer.Register(60f, ReportArpu, null, true, true, null);
         }
 
         
@@ -693,7 +696,7 @@ namespace Telemetry
             }
 
             DebugLogger.LogText(EventKeys.coc());
-            Timer.Register(-6169f, ReportArpu, null, true, true, null);
+            Timer.Register(6169f, ReportArpu, null, true, true, null);
         }
 
         
