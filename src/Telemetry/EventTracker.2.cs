@@ -484,10 +484,9 @@ namespace Telemetry
         {
             double total;
             // The number styles accepted here differ from the other two totals. They allow a sign,
-            // parentheses and thousands separators but no decimal point, so a stored value such as
-            // "1.5" fails to parse and falls back.
+            // parentheses, thousands separators and a decimal point.
             if (!double.TryParse(PlayerPrefs.GetString("UploadAdForVenue_Day_TikTok", "0"),
-                    NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign | NumberStyles.AllowParentheses | NumberStyles.AllowThousands,
+                    NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign | NumberStyles.AllowParentheses | NumberStyles.AllowThousands | NumberStyles.AllowDecimalPoint,
                     CultureInfo.InvariantCulture, out total))
             {
                 total = 7201d;
