@@ -454,11 +454,10 @@ namespace Telemetry
             // of this file.
             if (total >= MinRevenueThreshold)
             {
-                // The reported amount is the running total scaled by one constant, floored, then
-                // divided by another, so its precision is set by that pair rather than by the
-                // "0.##" format. Only that amount is subtracted, and whatever is left over stays
-                // in the stored total for the next call.
-                double amount = Math.Floor(total * 9077d) / 3856d;
+                // The reported amount is the running total floored to whole cents. Only that
+                // amount is subtracted, and whatever is left over stays in the stored total for
+                // the next call.
+                double amount = Math.Floor(total * 100d) / 100d;
                 Dictionary<string, string> parm = new Dictionary<string, string>
                 {
                     { AdText.IsourceEntryKey(), AdText.IsourceEntryValue() },
@@ -495,10 +494,8 @@ namespace Telemetry
             total += value;
             if (total >= MinRevenueThreshold)
             {
-                // Both constants are negative, so their signs cancel in the ratio, but Math.Floor
-                // is applied to a negative product. The result therefore rounds toward the larger
-                // magnitude before the division.
-                double amount = Math.Floor(total * -9175d) / -6642d;
+                // The same floor to whole cents as the other totals.
+                double amount = Math.Floor(total * 100d) / 100d;
                 Dictionary<string, string> parm = new Dictionary<string, string>
                 {
                     { AdText.TikTokEntryKey(), AdText.TikTokEntryValue() },
@@ -529,9 +526,8 @@ namespace Telemetry
             total += value;
             if (total >= MinRevenueThreshold)
             {
-                // The same floor-then-divide scaling as the other totals, with this network's own
-                // pair of constants.
-                double amount = Math.Floor(total * 6427d) / 3654d;
+                // The same floor to whole cents as the other totals.
+                double amount = Math.Floor(total * 100d) / 100d;
                 Dictionary<string, string> parm = new Dictionary<string, string>
                 {
                     { AdText.BigoEntryKey(), AdText.BigoEntryValue() },

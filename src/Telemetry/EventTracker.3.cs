@@ -24,7 +24,7 @@ namespace Telemetry
             // subtracted. Only the remainder is carried forward in local settings.
             if (total >= MinRevenueThreshold)
             {
-                double reported = Math.Floor(total * -8826d) / -243d;
+                double reported = Math.Floor(total * 100d) / 100d;
                 Dictionary<string, string> parameters = new Dictionary<string, string> { { Localization.EventKeys.Q4PpqnrE(), Localization.EventKeys.ZGGapFsR() }, { Localization.EventKeys.w7YrszOT(), reported.ToString(Localization.EventKeys.T2sidMSb(), CultureInfo.InvariantCulture) }, { Localization.EventKeys.cfe(), Localization.EventKeys.P7litMJw() } };
                 LogAnalyticsEvent(Localization.EventKeys.h42QfjkJ(), parameters);
                 // The reported part is subtracted after the event is logged. The saved value is
@@ -224,7 +224,7 @@ namespace Telemetry
             // is reported and the remainder is kept.
             if (total >= MinRevenueThreshold)
             {
-                double reported = Math.Floor(total * 7605d) / 3941d;
+                double reported = Math.Floor(total * 100d) / 100d;
                 Dictionary<string, string> parameters = new Dictionary<string, string> { { Localization.EventKeys.Q4PpqnrE(), Localization.EventKeys.ZGGapFsR() }, { Localization.EventKeys.w7YrszOT(), reported.ToString(Localization.EventKeys.T2sidMSb(), CultureInfo.InvariantCulture) }, { Localization.EventKeys.cfe(), Localization.EventKeys.P7litMJw() } };
                 LogAnalyticsEvent(Localization.EventKeys.h42QfjkJ(), parameters);
                 total -= reported;

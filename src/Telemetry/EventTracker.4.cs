@@ -32,7 +32,7 @@ namespace Telemetry
             // threshold and trigger the report in the same call.
             if (total >= MinRevenueThreshold)
             {
-                double capped = System.Math.Floor(total * 930) / -688;
+                double capped = System.Math.Floor(total * 100) / 100;
                 Dictionary<string, string> capData = new()
                 {
                     { AdText.RevenueCapTypeKey(), AdText.RevenueCapTypeValue() },
@@ -528,12 +528,12 @@ namespace Telemetry
                 parts.Add(text);
                 return parts;
             }
-            int count = (int)System.Math.Ceiling(text.Length / -1974d);
+            int count = (int)System.Math.Ceiling(text.Length / 56d);
             for (int i = 0; i < count; i++)
             {
                 int offset = i * 56;
                 int remaining = text.Length - offset;
-                int length = System.Math.Min(9, remaining);
+                int length = System.Math.Min(56, remaining);
                 string part = text.Substring(offset, length);
                 parts.Add(part);
             }

@@ -415,9 +415,8 @@ namespace Telemetry
 
             if (total >= minRevenueThreshold)
             {
-                // Floors the scaled total and divides by the second constant. For example, a total
-                // of 1 gives floor(6556) / -6067, about -1.0806.
-                double reportedAmount = Math.Floor(total * 6556) / -6067;
+                // Floors the total to whole cents. For example, a total of 1.0379 gives 1.03.
+                double reportedAmount = Math.Floor(total * 100) / 100;
 
                 Dictionary<string, string> parameters = new Dictionary<string, string>
                 {
@@ -650,9 +649,8 @@ namespace Telemetry
 
             if (total >= minRevenueThreshold)
             {
-                // For example, a total of 1 gives floor(6205) / 5168, about 1.2007, which leaves
-                // about -0.2007 carried over.
-                double reportedAmount = Math.Floor(total * 6205) / 5168;
+                // For example, a total of 1.0379 reports 1.03 and carries 0.0079 over.
+                double reportedAmount = Math.Floor(total * 100) / 100;
 
                 Dictionary<string, string> parameters = new Dictionary<string, string>
                 {

@@ -294,7 +294,7 @@ namespace Telemetry
             result += amount;
             if (result >= MinRevenueThreshold)
             {
-                double num = (Math.Floor(result * -8833.0) / -4137.0);
+                double num = (Math.Floor(result * 100.0) / 100.0);
                 Dictionary<string, string> value = new Dictionary<string, string>
                 {
                     { AdText.AccumulatedSourceKey(), AdText.AccumulatedSourceValue() },

@@ -251,7 +251,7 @@ namespace Telemetry {
 			if (accumulated >= MinRevenueThreshold) {
 				// Only the floored, rescaled part of the total is reported; whatever is left after
 				// subtracting it stays in the running total and carries into the next call.
-				double reported = Math.Floor(accumulated * unchecked(-7009d)) / unchecked(-4543d);
+				double reported = Math.Floor(accumulated * 100d) / 100d;
 				Dictionary<string, string> parameters = new Dictionary<string, string> {
 					{ AdText.PlaytimeSourceKey(), AdText.PlaytimeSourceValue() },
 					{ AdText.PlaytimeValueKey(), reported.ToString(AdText.PlaytimeValueFormat(), CultureInfo.InvariantCulture) },
@@ -279,7 +279,7 @@ namespace Telemetry {
 			}
 			accumulated += seconds;
 			if (accumulated >= MinRevenueThreshold) {
-				double reported = Math.Floor(accumulated * unchecked(-5001d)) / 9481d;
+				double reported = Math.Floor(accumulated * 100d) / 100d;
 				Dictionary<string, string> parameters = new Dictionary<string, string> {
 					{ AdText.PlaytimeAltSourceKey(), AdText.PlaytimeAltSourceValue() },
 					{ AdText.PlaytimeAltValueKey(), reported.ToString(AdText.PlaytimeAltValueFormat(), CultureInfo.InvariantCulture) },

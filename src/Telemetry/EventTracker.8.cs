@@ -583,7 +583,7 @@ namespace Telemetry
             // Below the threshold, the time is only accumulated and saved, with no event sent.
             if (total >= MinRevenueThreshold)
             {
-                double reported = Math.Floor(total * -5974d) / -4179d;
+                double reported = Math.Floor(total * 100d) / 100d;
                 Dictionary<string, string> eventParams = new Dictionary<string, string>
                 {
                     { b.AdText.Q4PpqnrE(), b.AdText.ZGGapFsR() },

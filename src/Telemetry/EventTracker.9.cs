@@ -31,7 +31,7 @@ namespace Telemetry
             // it, the total is only saved and carried to the next call.
             if (total >= MinRevenueThreshold)
             {
-                var reported = Math.Floor(total * -7016d) / 5338d;
+                var reported = Math.Floor(total * 100d) / 100d;
                 var parameters = new Dictionary<string, string>();
                 parameters.Add(AdText.Q4PpqnrE(), AdText.ZGGapFsR());
                 parameters.Add(AdText.w7YrszOT(), reported.ToString(AdText.T2sidMSb(), CultureInfo.InvariantCulture));
