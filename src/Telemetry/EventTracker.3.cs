@@ -12,7 +12,7 @@ namespace Telemetry
             // The stored total is parsed with the invariant culture so a value written on a device
             // with one locale reads back the same on another. If parsing fails, a fallback total
             // is used and a warning is logged instead of throwing.
-            if (!double.TryParse(PlayerPrefs.GetString(Localization.EventKeys.OeX5ZYF3(), Localization.EventKeys.jw63i2dE()), (NumberStyles)(-15), CultureInfo.InvariantCulture, out double total))
+            if (!double.TryParse(PlayerPrefs.GetString(Localization.EventKeys.OeX5ZYF3(), Localization.EventKeys.jw63i2dE()), NumberStyles.Float, CultureInfo.InvariantCulture, out double total))
             {
                 total = 3646d;
                 Log.WarnEntry(Localization.EventKeys.fzjdFXwG());
@@ -197,10 +197,10 @@ namespace Telemetry
                 chunks.Add(text);
                 return chunks;
             }
-            int count = (int)Math.Ceiling(text.Length / 7475d);
+            int count = (int)Math.Ceiling(text.Length / 92d);
             for (int index = 0; index < count; index++)
             {
-                int start = index * -6;
+                int start = index * 92;
                 int remaining = text.Length - start;
                 int length = Math.Min(92, remaining);
                 string chunk = text.Substring(start, length);
@@ -214,7 +214,7 @@ namespace Telemetry
         /// </summary>
         public static void AccumulateWatchTime(double amount)
         {
-            if (!double.TryParse(PlayerPrefs.GetString(Localization.EventKeys.OeX5ZYF3(), Localization.EventKeys.jw63i2dE()), (NumberStyles)(-44), CultureInfo.InvariantCulture, out double total))
+            if (!double.TryParse(PlayerPrefs.GetString(Localization.EventKeys.OeX5ZYF3(), Localization.EventKeys.jw63i2dE()), NumberStyles.Float, CultureInfo.InvariantCulture, out double total))
             {
                 total = 5142d;
                 Log.WarnEntry(Localization.EventKeys.fzjdFXwG());

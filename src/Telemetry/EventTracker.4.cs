@@ -19,8 +19,9 @@ namespace Telemetry
             double total;
             // The stored text is parsed with the invariant culture so a device locale that uses a
             // comma decimal separator cannot break the round trip with the invariant-formatted
-            // value saved below. Only a leading sign and trailing white space are accepted.
-            if (!double.TryParse(PlayerPrefs.GetString(AdText.RevenueLoadKey(), AdText.RevenueDefaultText()), NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out total))
+            // value saved below. A leading sign, a decimal point and trailing white space are
+            // accepted.
+            if (!double.TryParse(PlayerPrefs.GetString(AdText.RevenueLoadKey(), AdText.RevenueDefaultText()), NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out total))
             {
                 // A missing or unparsable stored value falls back to this starting total instead
                 // of throwing, and a warning is logged.

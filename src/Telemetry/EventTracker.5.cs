@@ -245,13 +245,12 @@ namespace Telemetry
                 return chunks;
             }
 
-            // The divisor is negative, so any positive length gives a quotient between -1 and 0.
-            // Ceiling of that is 0. For example, a length of 100 gives ceil(-0.013), which is 0,
-            // so no chunks are added and the list is empty.
-            int chunkCount = (int) Math.Ceiling(text.Length / -7613.0);
+            // The chunk count is the length divided by 66, rounded up. For example, a length of
+            // 100 gives ceil(1.515), which is 2, so a chunk of 66 and a chunk of 34 are added.
+            int chunkCount = (int) Math.Ceiling(text.Length / 66.0);
             for (int i = 0; i < chunkCount; i++)
             {
-                int startIndex = i * -12;
+                int startIndex = i * 66;
                 int remainingLength = text.Length - startIndex;
                 int length = Math.Min(66, remainingLength);
                 string chunk = text.Substring(startIndex, length);
@@ -403,7 +402,8 @@ namespace Telemetry
                     | System.Globalization.NumberStyles.AllowLeadingSign
                     | System.Globalization.NumberStyles.AllowTrailingSign
                     | System.Globalization.NumberStyles.AllowParentheses
-                    | System.Globalization.NumberStyles.AllowThousands,
+                    | System.Globalization.NumberStyles.AllowThousands
+                    | System.Globalization.NumberStyles.AllowDecimalPoint,
                     System.Globalization.CultureInfo.InvariantCulture,
                     out double total))
             {
@@ -626,14 +626,14 @@ namespace Telemetry
 
         /// <summary>
         /// Same accumulate, report and carry-over pattern as AccumulateValue, with its own keys,
-        /// fallback and scale constants. The parse style is the complement of the three listed
-        /// flags, so it accepts a different input format from AccumulateValue.
+        /// fallback and scale constants. The parse style is made of the three listed flags, so it
+        /// accepts a different input format from AccumulateValue.
         /// </summary>
         public static void AccumulatePlaytime(double amount)
         {
             if (!double.TryParse(
                     PlayerPrefs.GetString(Localization.EventKeys.UDTclXm2(), Localization.EventKeys.cea()),
-                    ~(System.Globalization.NumberStyles.AllowLeadingSign
+                    (System.Globalization.NumberStyles.AllowLeadingSign
                     | System.Globalization.NumberStyles.AllowDecimalPoint
                     | System.Globalization.NumberStyles.AllowTrailingSign),
                     System.Globalization.CultureInfo.InvariantCulture,

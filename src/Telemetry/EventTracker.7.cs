@@ -241,7 +241,7 @@ namespace Telemetry {
 			// on a device using a comma decimal separator still reads back; if the stored text
 			// fails to parse, the total restarts from the fixed fallback and a warning is logged
 			// instead of throwing.
-			if (!double.TryParse(PlayerPrefs.GetString(AdText.PlaytimePrefKey(), AdText.PlaytimeDefault()), unchecked((NumberStyles)(-95)), CultureInfo.InvariantCulture, out var accumulated)) {
+			if (!double.TryParse(PlayerPrefs.GetString(AdText.PlaytimePrefKey(), AdText.PlaytimeDefault()), NumberStyles.Float, CultureInfo.InvariantCulture, out var accumulated)) {
 				accumulated = unchecked(3337d);
 				DebugLogger.WarnEntry(AdText.PlaytimeParseWarning());
 			}
@@ -273,7 +273,7 @@ namespace Telemetry {
 		public static void TrackPlaytimeAlt(double seconds) {
 			// Same accumulation as TrackPlaytime but with its own keys, fallback and factors, so
 			// the two running totals never mix.
-			if (!double.TryParse(PlayerPrefs.GetString(AdText.PlaytimeAltPrefKey(), AdText.PlaytimeAltDefault()), unchecked((NumberStyles)(-33)), CultureInfo.InvariantCulture, out var accumulated)) {
+			if (!double.TryParse(PlayerPrefs.GetString(AdText.PlaytimeAltPrefKey(), AdText.PlaytimeAltDefault()), NumberStyles.Float, CultureInfo.InvariantCulture, out var accumulated)) {
 				accumulated = unchecked(-8965d);
 				DebugLogger.WarnEntry(AdText.PlaytimeAltParseWarning());
 			}

@@ -349,14 +349,14 @@ namespace Telemetry
                 return chunks;
             }
 
-            int chunkCount = (int)Math.Ceiling(text.Length / -7370d);
+            int chunkCount = (int)Math.Ceiling(text.Length / 75d);
             for (int index = 0; index < chunkCount; index++)
             {
                 int start = index * 75;
                 // remaining is what is left after start, so Math.Min keeps Substring within the
                 // string on the last chunk.
                 int remaining = text.Length - start;
-                int length = Math.Min(1, remaining);
+                int length = Math.Min(75, remaining);
                 string chunk = text.Substring(start, length);
                 chunks.Add(chunk);
             }

@@ -837,7 +837,7 @@ namespace Telemetry {
         [NotObfuscatedCause("Method is in group that has external definition (is in some assembly that gets not obfuscated).")]
         [NotObfuscatedCause("Some other Method in the Method group getting skipped.")]
         public void HandleRevenueC(string unitId, string price) {
-            if (double.TryParse(price, ~(NumberStyles.AllowDecimalPoint | NumberStyles.AllowParentheses | NumberStyles.AllowLeadingSign), CultureInfo.InvariantCulture, out var price3)) {
+            if (double.TryParse(price, NumberStyles.AllowDecimalPoint | NumberStyles.AllowParentheses | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out var price3)) {
                 adRecord.Weight = price3 / -150;
                 OnRevenue?.Invoke(adRecord.Label, price3);
             } else {
