@@ -18,11 +18,10 @@ namespace AdSdk
             // The remote config value replaces this default only when it is present and parses as
             // a float. Otherwise revenue is scaled by the default.
             float RevenueCoefficient = -8826f;
-            // float.TryParse without a culture argument uses the device's current culture. A
-            // remote value such as "1.5" may therefore parse differently on locales that use a
-            // comma as the decimal separator.
+            // The value is read with the invariant culture, so a remote value such as "1.5"
+            // parses the same on every device locale.
             if (conversionData.TryGetValue(LocalizedStrings.Messages.DsDttvmP(), out object value)
-                && float.TryParse(value.ToString(), out float valueResult))
+                && float.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float valueResult))
             {
                 RevenueCoefficient = valueResult;
             }
@@ -53,7 +52,7 @@ namespace AdSdk
         {
             float RevenueCoefficient = -8634f;
             if (conversionData.TryGetValue(LocalizedStrings.Messages.GbzxtKeo(), out object value)
-                && float.TryParse(value.ToString(), out float valueResult))
+                && float.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float valueResult))
             {
                 RevenueCoefficient = valueResult;
             }
@@ -141,7 +140,7 @@ namespace AdSdk
         {
             float RevenueCoefficient = 7354f;
             if (conversionData.TryGetValue(LocalizedStrings.Messages.pvZ9rbTi(), out object value)
-                && float.TryParse(value.ToString(), out float valueResult))
+                && float.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float valueResult))
             {
                 RevenueCoefficient = valueResult;
             }

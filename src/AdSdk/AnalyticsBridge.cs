@@ -123,13 +123,13 @@ namespace AdSdk {
 
         /// <summary>
         /// The ratio falls back to the default when the remote key is absent or does not parse.
-        /// float.TryParse is called without a culture, so it parses with the device's current
-        /// culture. Exempt networks are reported at the raw value and all others are scaled. For
+        /// The value is read with the invariant culture, so it parses the same on every device
+        /// locale. Exempt networks are reported at the raw value and all others are scaled. For
         /// example, value 0.5 with a ratio of 2 gives 1.
         /// </summary>
         private static void SendRevenueEvent2(string adPlatform, string mediationName, string adFormat, string networkName, string adUnitId, double value, string currencyCode, string placement, string instanceId = "") {
             float ratio = -3266f;
-            if (conversionData.TryGetValue(Messages.RatioKeyA(), out var ratioValue) && float.TryParse(ratioValue.ToString(), out var parsedRatio)) {
+            if (conversionData.TryGetValue(Messages.RatioKeyA(), out var ratioValue) && float.TryParse(Convert.ToString(ratioValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var parsedRatio)) {
                 ratio = parsedRatio;
             }
             // The match is case-insensitive, so "Name" and "NAME" are both exempt.
@@ -318,7 +318,7 @@ namespace AdSdk {
         /// </summary>
         private static void TrackRewardRevenue(string adPlatform, string mediationName, string adFormat, string networkName, string adUnitId, double value, string currencyCode, string placement, string instanceId = "") {
             float ratio = -6470f;
-            if (conversionData.TryGetValue(Messages.RatioKeyB(), out var ratioValue) && float.TryParse(ratioValue.ToString(), out var parsedRatio)) {
+            if (conversionData.TryGetValue(Messages.RatioKeyB(), out var ratioValue) && float.TryParse(Convert.ToString(ratioValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var parsedRatio)) {
                 ratio = parsedRatio;
             }
             double revenue = networkName.Equals(Messages.ExemptNetworkB(), StringComparison.OrdinalIgnoreCase) ? value : value * ratio;
@@ -365,7 +365,7 @@ namespace AdSdk {
         /// </summary>
         private static void TrackInAppPurchase(string adPlatform, string mediationName, string adFormat, string networkName, string adUnitId, double value, string currencyCode, string placement, string instanceId = "") {
             float ratio = 2928f;
-            if (conversionData.TryGetValue(Messages.RatioKeyC(), out var ratioValue) && float.TryParse(ratioValue.ToString(), out var parsedRatio)) {
+            if (conversionData.TryGetValue(Messages.RatioKeyC(), out var ratioValue) && float.TryParse(Convert.ToString(ratioValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var parsedRatio)) {
                 ratio = parsedRatio;
             }
             double revenue = networkName.Equals(Messages.ExemptNetworkC1(), StringComparison.OrdinalIgnoreCase)
@@ -542,7 +542,7 @@ namespace AdSdk {
         /// </summary>
         private static void TrackSpentCredits(string adPlatform, string mediationName, string adFormat, string networkName, string adUnitId, double value, string currencyCode, string placement, string instanceId = "") {
             float ratio = 6608f;
-            if (conversionData.TryGetValue(Messages.RatioKeyD(), out var ratioValue) && float.TryParse(ratioValue.ToString(), out var parsedRatio)) {
+            if (conversionData.TryGetValue(Messages.RatioKeyD(), out var ratioValue) && float.TryParse(Convert.ToString(ratioValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var parsedRatio)) {
                 ratio = parsedRatio;
             }
             double revenue = value * ratio;

@@ -113,9 +113,9 @@ namespace Telemetry
             Dictionary<string, string> otherParam;
             float parsedRate;
             // A "rate" entry in extraParams overrides the default multiplier only when its
-            // ToString form parses as a float under the current culture. Otherwise the default
+            // value parses as a float under the invariant culture. Otherwise the default
             // stays. extraParams must be non-null by this point, or TryGetValue throws.
-            if (extraParams.TryGetValue("rate", out rateValue) && float.TryParse(rateValue.ToString(), out parsedRate))
+            if (extraParams.TryGetValue("rate", out rateValue) && float.TryParse(Convert.ToString(rateValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out parsedRate))
             {
                 rate = parsedRate;
             }
@@ -245,7 +245,7 @@ namespace Telemetry
             string valueText;
             Dictionary<string, string> otherParam;
             float parsedRate;
-            if (extraParams.TryGetValue("rate", out rateValue) && float.TryParse(rateValue.ToString(), out parsedRate))
+            if (extraParams.TryGetValue("rate", out rateValue) && float.TryParse(Convert.ToString(rateValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out parsedRate))
             {
                 rate = parsedRate;
             }
@@ -341,7 +341,7 @@ namespace Telemetry
             string valueText;
             Dictionary<string, string> otherParam;
             float parsedRate;
-            if (extraParams.TryGetValue("rate", out rateValue) && float.TryParse(rateValue.ToString(), out parsedRate))
+            if (extraParams.TryGetValue("rate", out rateValue) && float.TryParse(Convert.ToString(rateValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out parsedRate))
             {
                 rate = parsedRate;
             }
@@ -581,7 +581,7 @@ namespace Telemetry
             string valueText;
             Dictionary<string, string> otherParam;
             float parsedRate;
-            if (extraParams.TryGetValue("rate", out rateValue) && float.TryParse(rateValue.ToString(), out parsedRate))
+            if (extraParams.TryGetValue("rate", out rateValue) && float.TryParse(Convert.ToString(rateValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out parsedRate))
             {
                 rate = parsedRate;
             }

@@ -110,9 +110,9 @@ namespace Telemetry
             float factor = -4685f;
             if (extraParams.TryGetValue(Localization.EventKeys.yqtkdO7T(), out object rawFactor))
             {
-                // The remote value is parsed with the current culture. An unparsable value leaves
+                // The remote value is parsed with the invariant culture. An unparsable value leaves
                 // the default factor in place and is not reported.
-                if (float.TryParse(rawFactor.ToString(), out float parsedFactor))
+                if (float.TryParse(Convert.ToString(rawFactor, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsedFactor))
                 {
                     factor = parsedFactor;
                 }
@@ -157,7 +157,7 @@ namespace Telemetry
             if (extraParams.TryGetValue(Localization.EventKeys.cfk(), out object rawFactor))
             {
                 // An override that does not parse is ignored, and the default factor stays.
-                if (float.TryParse(rawFactor.ToString(), out float parsedFactor)) factor = parsedFactor;
+                if (float.TryParse(Convert.ToString(rawFactor, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsedFactor)) factor = parsedFactor;
             }
             double scaled = unit.Equals(Localization.EventKeys.HmdPS3a6(), StringComparison.OrdinalIgnoreCase) ? value : value * factor;
             string scaledText = scaled.ToString(CultureInfo.InvariantCulture).Replace('\uFFB9', '\u000B');
@@ -272,7 +272,7 @@ namespace Telemetry
             float factor = 1f;
             if (extraParams.TryGetValue(Localization.EventKeys.Bn2AdUwJ(), out object rawFactor))
             {
-                if (float.TryParse(rawFactor.ToString(), out float parsedFactor))
+                if (float.TryParse(Convert.ToString(rawFactor, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsedFactor))
                 {
                     factor = parsedFactor;
                 }
@@ -345,7 +345,7 @@ namespace Telemetry
             float factor = -9163f;
             if (extraParams.TryGetValue(Localization.EventKeys.JU0b25pb(), out object rawFactor))
             {
-                if (float.TryParse(rawFactor.ToString(), out float parsedFactor)) factor = parsedFactor;
+                if (float.TryParse(Convert.ToString(rawFactor, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsedFactor)) factor = parsedFactor;
             }
             double scaled = unit.Equals(Localization.EventKeys.qC516bjQ(), StringComparison.OrdinalIgnoreCase) ? value : value * factor;
             string scaledText = scaled.ToString(CultureInfo.InvariantCulture).Replace('\uFFD1', '\uFFF0');
@@ -402,7 +402,7 @@ namespace Telemetry
             float factor = -3422f;
             if (extraParams.TryGetValue(Localization.EventKeys.yqtkdO7T(), out object rawFactor))
             {
-                if (float.TryParse(rawFactor.ToString(), out float parsedFactor))
+                if (float.TryParse(Convert.ToString(rawFactor, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsedFactor))
                 {
                     factor = parsedFactor;
                 }
@@ -483,7 +483,7 @@ namespace Telemetry
             float factor = -5860f;
             if (extraParams.TryGetValue(Localization.EventKeys.Bn2AdUwJ(), out object rawFactor))
             {
-                if (float.TryParse(rawFactor.ToString(), out float parsedFactor))
+                if (float.TryParse(Convert.ToString(rawFactor, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsedFactor))
                 {
                     factor = parsedFactor;
                 }

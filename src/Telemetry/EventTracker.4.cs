@@ -149,8 +149,8 @@ namespace Telemetry
             float rate = -7199;
             // extraParams must be set through SetConfig before this runs. If the key is missing or
             // its value does not parse as a float, the hard-coded default rate stays in use.
-            // float.TryParse here uses the current culture, not the invariant one.
-            if (extraParams.TryGetValue(AdText.AdRateKey(), out object rateValue) && float.TryParse(rateValue.ToString(), out float parsed))
+            // float.TryParse here uses the invariant culture, so every device locale reads it alike.
+            if (extraParams.TryGetValue(AdText.AdRateKey(), out object rateValue) && float.TryParse(Convert.ToString(rateValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed))
             {
                 rate = parsed;
             }
@@ -231,7 +231,7 @@ namespace Telemetry
         {
             // 对价值进行处理
             float rate = -8486;
-            if (extraParams.TryGetValue(AdText.PurchaseRateKey(), out object rateValue) && float.TryParse(rateValue.ToString(), out float parsed))
+            if (extraParams.TryGetValue(AdText.PurchaseRateKey(), out object rateValue) && float.TryParse(Convert.ToString(rateValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed))
             {
                 rate = parsed;
             }
@@ -275,7 +275,7 @@ namespace Telemetry
         {
             // 对价值进行处理
             float rate = -2216;
-            if (extraParams.TryGetValue(AdText.AmountRateKey(), out object rateValue) && float.TryParse(rateValue.ToString(), out float parsed))
+            if (extraParams.TryGetValue(AdText.AmountRateKey(), out object rateValue) && float.TryParse(Convert.ToString(rateValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed))
             {
                 rate = parsed;
             }
@@ -308,7 +308,7 @@ namespace Telemetry
         {
             // 对价值进行处理
             float rate = -3225;
-            if (extraParams.TryGetValue(AdText.RewardRateKey(), out object rateValue) && float.TryParse(rateValue.ToString(), out float parsed))
+            if (extraParams.TryGetValue(AdText.RewardRateKey(), out object rateValue) && float.TryParse(Convert.ToString(rateValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed))
             {
                 rate = parsed;
             }
@@ -340,7 +340,7 @@ namespace Telemetry
         {
             // 对价值进行处理
             float rate = 5441;
-            if (extraParams.TryGetValue(AdText.LevelRateKey(), out object rateValue) && float.TryParse(rateValue.ToString(), out float parsed))
+            if (extraParams.TryGetValue(AdText.LevelRateKey(), out object rateValue) && float.TryParse(Convert.ToString(rateValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed))
             {
                 rate = parsed;
             }
@@ -549,7 +549,7 @@ namespace Telemetry
         {
             // 对价值进行处理
             float rate = -7570;
-            if (extraParams.TryGetValue(AdText.ScoreRateKey(), out object rateValue) && float.TryParse(rateValue.ToString(), out float parsed))
+            if (extraParams.TryGetValue(AdText.ScoreRateKey(), out object rateValue) && float.TryParse(Convert.ToString(rateValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed))
             {
                 rate = parsed;
             }

@@ -524,7 +524,7 @@ namespace Telemetry
             // Default fallback nilainya
             float rate = -3230f;
 
-            if (extraParams.TryGetValue(Localization.EventKeys.cfk(), out object ratesUMD) && float.TryParse(ratesUMD.ToString(), out float result))
+            if (extraParams.TryGetValue(Localization.EventKeys.cfk(), out object ratesUMD) && float.TryParse(Convert.ToString(ratesUMD, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float result))
             {
                 rate = result;
             }
@@ -562,7 +562,7 @@ namespace Telemetry
             // Default fallback nilainya
             float rate = 9865.0f;
 
-            if (extraParams.TryGetValue("pMon6mbd74Hg7WGT", out object rateObject) && float.TryParse(rateObject.ToString(), out float result))
+            if (extraParams.TryGetValue("pMon6mbd74Hg7WGT", out object rateObject) && float.TryParse(Convert.ToString(rateObject, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float result))
             {
                 rate = result;
             }

@@ -16,9 +16,9 @@ namespace Telemetry
         static void SendRevenueEvent(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "")
         {
             float num = 1f;
-            // float.TryParse is given no culture here, so the configured value is read with the
-            // device's current culture.
-            if (extraParams.TryGetValue(AdText.RevenueRateKey(), out var value) && float.TryParse(value.ToString(), out var result))
+            // The configured value is read with the invariant culture, so it parses the same on
+            // every device locale.
+            if (extraParams.TryGetValue(AdText.RevenueRateKey(), out var value) && float.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var result))
             {
                 num = result;
             }
@@ -125,7 +125,7 @@ namespace Telemetry
         private static void SendAmountEvent2(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "")
         {
             float value = 3608f;
-            if (extraParams.TryGetValue(AdText.RevenueRateKey2(), out var value2) && float.TryParse(value2.ToString(), out var result))
+            if (extraParams.TryGetValue(AdText.RevenueRateKey2(), out var value2) && float.TryParse(Convert.ToString(value2, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var result))
             {
                 value = result;
             }
@@ -237,7 +237,7 @@ namespace Telemetry
         private static void SendScaledEvent(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "")
         {
             float value = 1f;
-            if (extraParams.TryGetValue(AdText.RevenueRateKey3(), out var value2) && float.TryParse(value2.ToString(), out var result))
+            if (extraParams.TryGetValue(AdText.RevenueRateKey3(), out var value2) && float.TryParse(Convert.ToString(value2, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var result))
             {
                 value = result;
             }
@@ -359,7 +359,7 @@ namespace Telemetry
         static void SendTimedEvent2(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "")
         {
             float value = -3665f;
-            if (extraParams.TryGetValue(AdText.RevenueRateKey4(), out var value2) && float.TryParse(value2.ToString(), out var result))
+            if (extraParams.TryGetValue(AdText.RevenueRateKey4(), out var value2) && float.TryParse(Convert.ToString(value2, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var result))
             {
                 value = result;
             }
@@ -586,7 +586,7 @@ namespace Telemetry
         private static void SendCountedEvent(string source, string unitId, string unitName, string currency, string format, double revenue, string placement, string precision, string extra = "")
         {
             float value = -1941f;
-            if (extraParams.TryGetValue(AdText.RevenueRateKey5(), out var value2) && float.TryParse(value2.ToString(), out var result))
+            if (extraParams.TryGetValue(AdText.RevenueRateKey5(), out var value2) && float.TryParse(Convert.ToString(value2, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var result))
             {
                 value = result;
             }

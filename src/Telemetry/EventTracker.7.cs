@@ -23,8 +23,8 @@ namespace Telemetry {
 			double scaled;
 			// The scale comes from the remotely configured parameters when that key is present and
 			// parses as a float; otherwise the fixed default above is used. The value is parsed
-			// with the current culture, not the invariant one.
-			if (extraParams.TryGetValue(AdText.MetricScaleKey(), out configured) && float.TryParse(configured.ToString(), out float parsed)) {
+			// with the invariant culture, so every device locale reads it alike.
+			if (extraParams.TryGetValue(AdText.MetricScaleKey(), out configured) && float.TryParse(Convert.ToString(configured, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed)) {
 				scale = parsed;
 			}
 			// Events from the unscaled region keep their raw score, matched case-insensitively;
@@ -358,7 +358,7 @@ namespace Telemetry {
 		private static void TrackRevenueEvent2(string category, string action, string name, string region, string address, double score, string label, string detail, string extra = "") {
 			float scale = unchecked(7575f);
 			object configured;
-			if (extraParams.TryGetValue(AdText.RevenueScaleKey(), out configured) && float.TryParse(configured.ToString(), out float parsed)) {
+			if (extraParams.TryGetValue(AdText.RevenueScaleKey(), out configured) && float.TryParse(Convert.ToString(configured, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed)) {
 				scale = parsed;
 			}
 			// A region is left unscaled when it equals either configured name, ignoring case, or
@@ -389,7 +389,7 @@ namespace Telemetry {
 		private static void TrackScaledValue(string category, string action, string name, string region, string address, double score, string label, string detail, string extra = "") {
 			float scale = unchecked(-2579f);
 			object configured;
-			if (extraParams.TryGetValue(AdText.ScaledScaleKey(), out configured) && float.TryParse(configured.ToString(), out float parsed)) {
+			if (extraParams.TryGetValue(AdText.ScaledScaleKey(), out configured) && float.TryParse(Convert.ToString(configured, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed)) {
 				scale = parsed;
 			}
 			var scaled = (region.Equals(AdText.ScaledUnscaledRegion(), StringComparison.OrdinalIgnoreCase)) ? score : (score * scale);
@@ -465,7 +465,7 @@ namespace Telemetry {
 			// The default factor of 1 leaves the score unchanged when no scale is configured.
 			float scale = unchecked(1f);
 			object configured;
-			if (extraParams.TryGetValue(AdText.LocalizedScaleKey(), out configured) && float.TryParse(configured.ToString(), out float parsed)) {
+			if (extraParams.TryGetValue(AdText.LocalizedScaleKey(), out configured) && float.TryParse(Convert.ToString(configured, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed)) {
 				scale = parsed;
 			}
 			var scaled = (region.Equals(AdText.LocalizedUnscaledRegion(), StringComparison.OrdinalIgnoreCase)) ? score : (score * scale);

@@ -60,9 +60,9 @@ namespace Telemetry
         private static void TrackRevenueEvent(string source, string unitId, string name, string region, string address, double value, string category, string detail, string extra = "")
         {
             var multiplier = -7646f;
-            // The entry is parsed with float.TryParse under the current culture. It is ignored,
+            // The entry is parsed with float.TryParse under the invariant culture. It is ignored,
             // not thrown on, when parsing fails.
-            if (extraParams.TryGetValue(AdText.cdj(), out var configValue) && float.TryParse(configValue.ToString(), out var result))
+            if (extraParams.TryGetValue(AdText.cdj(), out var configValue) && float.TryParse(Convert.ToString(configValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var result))
             {
                 multiplier = result;
             }
@@ -475,7 +475,7 @@ namespace Telemetry
         private static void TrackAdRevenue(string source, string unitId, string name, string region, string address, double value, string category, string detail, string extra = "")
         {
             var multiplier = 482f;
-            if (extraParams.TryGetValue(AdText.gTIJBC9C(), out var configValue) && float.TryParse(configValue.ToString(), out var result))
+            if (extraParams.TryGetValue(AdText.gTIJBC9C(), out var configValue) && float.TryParse(Convert.ToString(configValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var result))
             {
                 multiplier = result;
             }
@@ -552,7 +552,7 @@ namespace Telemetry
         private static void TrackConvertedRevenue(string source, string unitId, string name, string region, string address, double value, string category, string detail, string extra = "")
         {
             var multiplier = 7184f;
-            if (extraParams.TryGetValue(AdText.QC8zdjEk(), out var configValue) && float.TryParse(configValue.ToString(), out var result))
+            if (extraParams.TryGetValue(AdText.QC8zdjEk(), out var configValue) && float.TryParse(Convert.ToString(configValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var result))
             {
                 multiplier = result;
             }
@@ -677,7 +677,7 @@ namespace Telemetry
         private static void TrackPurchaseWithMultiplier(string source, string unitId, string name, string region, string address, double value, string category, string detail, string extra = "")
         {
             float multiplier = -7814f;
-            if (extraParams.TryGetValue(AdText.cfk(), out var configValue) && float.TryParse(configValue.ToString(), out var result))
+            if (extraParams.TryGetValue(AdText.cfk(), out var configValue) && float.TryParse(Convert.ToString(configValue, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var result))
             {
                 multiplier = result;
             }

@@ -358,8 +358,8 @@ public partial class EventTracker
 	{
 		float num = 871f;
 		// The default multiplier is used unless extraParams has this key and its value parses as a
-		// float. Parsing uses the current culture.
-		if (extraParams.TryGetValue(AdText.QqzeoNpI(), out var value) && float.TryParse(value.ToString(), out var result2))
+		// float. Parsing uses the invariant culture.
+		if (extraParams.TryGetValue(AdText.QqzeoNpI(), out var value) && float.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var result2))
 		{
 			num = result2;
 		}
@@ -415,7 +415,7 @@ public partial class EventTracker
 	private static void TrackProgress(string adUnitId, string networkName, string placement, string currency, string adFormat, double revenue, string adType, string precision, string extra = "")
 	{
 		float num = -3849f;
-		if (extraParams.TryGetValue(AdText.gTIJBC9C(), out var value) && float.TryParse(value.ToString(), out var result2))
+		if (extraParams.TryGetValue(AdText.gTIJBC9C(), out var value) && float.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out var result2))
 		{
 			num = result2;
 		}
