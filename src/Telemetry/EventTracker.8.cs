@@ -57,7 +57,7 @@ namespace Telemetry
             var oldAppId = appId;
             // The cleaned id is what initSDK receives. The original value is kept only for the log
             // line below.
-            appId = Regex.Replace(appId, b.AdText.Zknn_x0V(), b.AdText.HUU7D7uj());
+            appId = Regex.Replace(appId ?? string.Empty, b.AdText.Zknn_x0V(), b.AdText.HUU7D7uj());
             DebugLogger.LogText(b.AdText.IAxvFzsj() + appId + b.AdText.CftygGdi() + oldAppId);
             AppsFlyer.setIsDebug(SDKConfig.IsDebug);
             AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, appId, appsFlyerAdapter);
