@@ -170,8 +170,8 @@ namespace Telemetry
             // callbacks survive. Each call to an init method creates another such object.
             GameObject.DontDestroyOnLoad(appsFlyerObj);
             string appId = SDKConfig.AppsFlyerIosAppleAppId;
-            // An empty app id is only logged; execution continues. If appId is null, the
-            // Regex.Replace below throws, because it rejects null input.
+            // An empty app id is only logged; execution continues. A null id reaches the
+            // Regex.Replace below as an empty string.
             if (string.IsNullOrEmpty(appId))
             {
                 DebugLogger.ReportErrorNote("AppsFlyerAdapter appId为空");
@@ -179,7 +179,7 @@ namespace Telemetry
             string appId_num = appId;
             // Every non-digit character is stripped from the app id, so a value such as "id123"
             // becomes "123" before it is passed to initSDK.
-            appId = System.Text.RegularExpressions.Regex.Replace(appId, @"[^0-9]", "");
+            appId = System.Text.RegularExpressions.Regex.Replace(appId ?? string.Empty, @"[^0-9]", "");
             DebugLogger.LogText("AppsFlyerAdapter AppId:" + appId + "  原始:" + appId_num);
             AppsFlyer.setIsDebug(SDKConfig.IsDebug);
             AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, appId, appsFlyerAdapter);
@@ -675,7 +675,7 @@ namespace Telemetry
                 DebugLogger.ReportErrorNote("AppsFlyerAdapter appId为空");
             }
             string appId_num = appId;
-            appId = System.Text.RegularExpressions.Regex.Replace(appId, @"[^0-9]", "");
+            appId = System.Text.RegularExpressions.Regex.Replace(appId ?? string.Empty, @"[^0-9]", "");
             DebugLogger.LogText("AppsFlyerAdapter AppId:" + appId + "  原始:" + appId_num);
             AppsFlyer.setIsDebug(SDKConfig.IsDebug);
             AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, appId, appsFlyerAdapter);
@@ -707,7 +707,7 @@ namespace Telemetry
                 DebugLogger.ReportErrorNote("AppsFlyerAdapter appId为空");
             }
             string appId_num = appId;
-            appId = System.Text.RegularExpressions.Regex.Replace(appId, @"[^0-9]", "");
+            appId = System.Text.RegularExpressions.Regex.Replace(appId ?? string.Empty, @"[^0-9]", "");
             DebugLogger.LogText("AppsFlyerAdapter AppId:" + appId + "  原始:" + appId_num);
             AppsFlyer.setIsDebug(SDKConfig.IsDebug);
             AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, appId, appsFlyerAdapter);

@@ -322,7 +322,7 @@ namespace Telemetry
             string originalAppId = appId;
             // The app id is normalised with a pattern before use. Both the normalised and the
             // original value are logged for comparison.
-            appId = Regex.Replace(appId, Localization.EventKeys.MGNLQWfh(), Localization.EventKeys.csC84bLb());
+            appId = Regex.Replace(appId ?? string.Empty, Localization.EventKeys.MGNLQWfh(), Localization.EventKeys.csC84bLb());
 
             DebugLogger.LogText(
                 Localization.EventKeys.DeDskAzY() + appId + Localization.EventKeys.GDshf0y3() +
@@ -767,7 +767,7 @@ namespace Telemetry
             }
 
             string originalAppId = appId;
-            appId = Regex.Replace(appId, Localization.EventKeys.glKJMJ5X(), Localization.EventKeys.v7tOckO0());
+            appId = Regex.Replace(appId ?? string.Empty, Localization.EventKeys.glKJMJ5X(), Localization.EventKeys.v7tOckO0());
 
             DebugLogger.LogText(
                 Localization.EventKeys.xP3_a1fB() + appId + Localization.EventKeys.BDGYxzF0() +

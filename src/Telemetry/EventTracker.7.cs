@@ -65,9 +65,8 @@ namespace Telemetry {
 			}
 			string originalAppId = appId;
 			// The app id is normalised by the configured pattern before the SDK uses it, and both
-			// forms are logged for comparison. Regex.Replace throws on a null input, so a null id
-			// stops setup at this line.
-			appId = Regex.Replace(appId, AdText.AppIdPattern(), AdText.AppIdReplacement());
+			// forms are logged for comparison. A null id is passed to it as an empty string.
+			appId = Regex.Replace(appId ?? string.Empty, AdText.AppIdPattern(), AdText.AppIdReplacement());
 			DebugLogger.LogText(AdText.AppIdLogPrefix() + appId + AdText.AppIdLogSeparator() + originalAppId);
 			AppsFlyer.setIsDebug(SDKConfig.IsDebug);
 			AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, appId, adapter);
@@ -115,7 +114,7 @@ namespace Telemetry {
 				DebugLogger.ReportErrorNote(AdText.MissingAppIdMessageAlt());
 			}
 			string originalAppId = appId;
-			appId = Regex.Replace(appId, AdText.AppIdPatternAlt(), AdText.AppIdReplacementAlt());
+			appId = Regex.Replace(appId ?? string.Empty, AdText.AppIdPatternAlt(), AdText.AppIdReplacementAlt());
 			DebugLogger.LogText(AdText.AppIdLogPrefixAlt() + appId + AdText.AppIdLogSeparatorAlt() + originalAppId);
 			AppsFlyer.setIsDebug(SDKConfig.IsDebug);
 			AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, appId, adapter);
@@ -452,7 +451,7 @@ namespace Telemetry {
 				DebugLogger.ReportErrorNote(AdText.MissingAppIdMessage());
 			}
 			string originalAppId = appId;
-			appId = Regex.Replace(appId, AdText.AppIdPattern(), AdText.AppIdReplacement());
+			appId = Regex.Replace(appId ?? string.Empty, AdText.AppIdPattern(), AdText.AppIdReplacement());
 			DebugLogger.LogText(AdText.AppIdLogPrefix() + appId + AdText.AppIdLogSeparator() + originalAppId);
 			AppsFlyer.setIsDebug(SDKConfig.IsDebug);
 			AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, appId, adapter);

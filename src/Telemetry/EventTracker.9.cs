@@ -234,8 +234,8 @@ namespace Telemetry
             // scene loads.
             UnityEngine.Object.DontDestroyOnLoad(host);
             var appId = SDKConfig.AppsFlyerIosAppleAppId;
-            // A missing app id is only logged; initialization still continues. Regex.Replace below
-            // throws on a null input.
+            // A missing app id is only logged; initialization still continues. A null id is passed
+            // to Regex.Replace below as an empty string.
             if (string.IsNullOrEmpty(appId))
             {
                 DebugLogger.ReportErrorNote(AdText.NgymjRsy());
@@ -244,7 +244,7 @@ namespace Telemetry
             var rawAppId = appId;
             // The app id is normalized by the pattern before it reaches initSDK. The raw value is
             // kept for the log line.
-            appId = Regex.Replace(appId, AdText.glKJMJ5X(), AdText.v7tOckO0());
+            appId = Regex.Replace(appId ?? string.Empty, AdText.glKJMJ5X(), AdText.v7tOckO0());
             DebugLogger.LogText(AdText.xP3_a1fB() + appId + AdText.BDGYxzF0() + rawAppId);
             AppsFlyerSDK.AppsFlyer.setIsDebug(SDKConfig.IsDebug);
             AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, appId, adapter);
@@ -644,7 +644,7 @@ namespace Telemetry
             }
 
             var rawAppId = appId;
-            appId = Regex.Replace(appId, AdText.Zknn_x0V(), AdText.HUU7D7uj());
+            appId = Regex.Replace(appId ?? string.Empty, AdText.Zknn_x0V(), AdText.HUU7D7uj());
             DebugLogger.LogText(AdText.IAxvFzsj() + appId + AdText.CftygGdi() + rawAppId);
             AppsFlyerSDK.AppsFlyer.setIsDebug(SDKConfig.IsDebug);
             AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, appId, adapter);
