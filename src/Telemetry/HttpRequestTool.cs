@@ -239,11 +239,14 @@ namespace Telemetry {
                     yield return null;
                 }
                 
+                // CancelRequest1 removes the entry itself, so a missing entry means this attempt was cancelled.
+                bool cancelledByCaller;
                 lock (_pendingRequests)
-                    _pendingRequests.Remove(requestId);
+                    cancelledByCaller = !_pendingRequests.Remove(requestId);
                 
                 // 请求被取消
-                if (package.cancellationToken.IsCancellationRequested) {
+                if (cancelledByCaller || package.cancellationToken.IsCancellationRequested) {
+                    ReleaseConcurrent();
                     yield break;
                 }
                 
