@@ -247,7 +247,10 @@ namespace Telemetry
                 key,
                 (list) =>
                 {
-                    return list.Union(items, comparer).ToList();
+                    System.Collections.Generic.List<T> union = list.Union(items, comparer).ToList();
+                    list.Clear();
+                    list.AddRange(union);
+                    return list;
                 }
             );
         }
@@ -754,9 +757,11 @@ namespace Telemetry
                 key,
                 (list) =>
                 {
-                    list = ascending ?
+                    System.Collections.Generic.List<T> sorted = ascending ?
                         list.OrderBy(keySelector).ToList() :
                         list.OrderByDescending(keySelector).ToList();
+                    list.Clear();
+                    list.AddRange(sorted);
                     return list;
                 }
             );
