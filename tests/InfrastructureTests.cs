@@ -21,9 +21,10 @@ namespace Tests
         public void MessageBusDeliversDeferredOnNextFrameNowAtOnceAndNothingAfterUnsubscribe()
         {
             var owner = new object();
-            int got = 0;
+            int got = 0, once = 0;
             Action<Ping> handler = p => got += p.Value;
-            owner.ListenWithPriority(handler);
+            owner.ListenScoped(handler);
+            owner.ListenWithPriority<Ping>(p => once += p.Value);
 
             new Ping { Value = 1 }.Raise();
             Assert.Equal(0, got);
@@ -32,6 +33,7 @@ namespace Tests
 
             new Ping { Value = 10 }.Register();
             Assert.Equal(11, got);
+            Assert.Equal(1, once);
 
             owner.Unregister();
             new Ping { Value = 100 }.Register();

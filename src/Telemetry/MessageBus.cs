@@ -90,7 +90,7 @@ namespace Telemetry
                     return;
                 }
 
-                subscriptions[type].Add(new Subscription { Handler = handler, Priority = priority, Target = target });
+                subscriptions[type].Add(new Subscription { Handler = handler, Priority = priority, RunOnce = true, Target = target });
 
                 // OrderByDescending is a stable sort, so handlers with equal priority keep their
                 // subscription order. For example, adding priorities 5, 0 and 5 gives the order 5
@@ -157,7 +157,7 @@ namespace Telemetry
                 {
                     Handler = handler,
                     Priority = priority,
-                    RunOnce = true,
+                    RunOnce = false,
                     Target = target
                 });
 
