@@ -603,7 +603,7 @@ namespace Telemetry
 
         public static bool IsDesktopPlatform()
         {
-            return Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.IPhonePlayer;
+            return Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.LinuxPlayer;
         }
 
         public static string DefaultLabelA()

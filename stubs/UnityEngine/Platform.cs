@@ -13,7 +13,7 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
+        OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
     }
 
     public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
