@@ -252,6 +252,8 @@ namespace Telemetry
                 // load starts.
                 rewardCallback?.Invoke(false);
                 rewardCallback = null;
+                closeCallback?.Invoke();
+                closeCallback = null;
                 EventReporter.ReportInstallStart(adRecord.Code, placement, ticket, b.AdText.a7f3udwG());
             }
         }
