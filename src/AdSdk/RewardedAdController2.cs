@@ -23,6 +23,7 @@ namespace AdSdk
         private System.Action<bool> showCallback;
         private System.Action closeCallback;
         private int retryAttempt;
+        private int retryToken;
         private TextRecord adInfo;
         private string placement;
         private string requestId;
@@ -42,10 +43,17 @@ namespace AdSdk
             }
         }
 
+        /// <summary>
+        /// Waits, then reloads unless a newer retry or a successful load has replaced this one.
+        /// </summary>
         private IEnumerator ReloadAfterDelay(float delaySeconds)
         {
+            int token = ++retryToken;
             yield return new WaitForSeconds(delaySeconds);
-            LoadRewardedAd();
+            if (token == retryToken)
+            {
+                LoadRewardedAd();
+            }
         }
 
         private void HandleLoaded()
@@ -55,6 +63,7 @@ namespace AdSdk
             // The retry counter resets only on a successful load, so a success after failures
             // starts the backoff again at 2 s.
             retryAttempt = 0;
+            retryToken++;
             AdLogger.cfq(string.Format(LocalizedStrings.Messages.Reje9LHD(), GetLabel(), adInfo.Suffix, adInfo.Amount));
             EventReporter.ReportSessionEvent(adInfo.Note, placement, requestId, NetworkName, adInfo.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), adSettings.wFapg97f, adInfo.Alias, adInfo.Remark, LocalizedStrings.Messages.WeAIugnm());
         }

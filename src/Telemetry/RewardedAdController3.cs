@@ -48,6 +48,8 @@ namespace Telemetry
 
         private float loadDelay;
 
+        private int retryToken;
+
         /// <summary>
         /// Read once per type, and shared by every report this class sends as the ad format.
         /// </summary>
@@ -674,12 +676,17 @@ namespace Telemetry
         }
 
         /// <summary>
-        /// Waits in scaled game time via WaitForSeconds, then starts a full reload.
+        /// Waits in scaled game time via WaitForSeconds, then starts a full reload unless a newer
+        /// retry or a successful load has replaced this one.
         /// </summary>
         private IEnumerator RetryLoadAfter(float delaySeconds)
         {
+            int token = ++retryToken;
             yield return new WaitForSeconds(delaySeconds);
-            LoadAd();
+            if (token == retryToken)
+            {
+                LoadAd();
+            }
         }
 
         public void ReportBidLossH(ReadingRecord reading)
@@ -830,6 +837,7 @@ namespace Telemetry
             OnLoaded?.Invoke();
             // A successful load ends the backoff sequence.
             retryAttempt = 0;
+            retryToken++;
             DebugLogger.LogText(string.Format(b.AdText.chq(), GetPlacementNameC(), adData.Label, adData.Weight));
             EventReporter.ReportMoneyEvent(adData.Code, placement, requestId, adFormat, adData.Weight.ToString(CultureInfo.InvariantCulture), adConfig.Source, adData.Category, adData.Note, b.AdText.csC84bLb());
         }
