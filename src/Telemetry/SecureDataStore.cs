@@ -43,6 +43,7 @@ namespace Telemetry
         /// </summary>
         private bool _isProcessing = false;
         private readonly Queue<Action> _taskQueue = new Queue<Action>();
+        private static readonly object KeysLock = new object();
         #endregion
 
         public event UnityAction<string> OnKeyAdded;
@@ -92,7 +93,8 @@ namespace Telemetry
             try
             {
                 // 2. 读取文件并解析
-                byte[] fileBytes = File.ReadAllBytes(filePath);
+                byte[] fileBytes;
+                lock (KeysLock) fileBytes = File.ReadAllBytes(filePath);
                 // The index file is only encrypted, never compressed, unlike entry files. It must
                 // be read back the same way SaveKeys writes it.
                 byte[] jsonBytes = _useEncryption ? Decrypt(fileBytes) : fileBytes;
@@ -125,9 +127,10 @@ namespace Telemetry
                 // the check in LoadKeys.
                 if (_useEncryption) dataBytes = Encrypt(dataBytes);
                 
-                File.WriteAllBytes(
-                    Path.Combine(_storagePath, EventKeys.caw()),
-                    dataBytes);
+                lock (KeysLock)
+                    File.WriteAllBytes(
+                        Path.Combine(_storagePath, EventKeys.caw()),
+                        dataBytes);
             }
             catch (Exception ex)
             {
@@ -139,26 +142,32 @@ namespace Telemetry
         
         private void AddKey(string key)
         {
-            // This is a read-modify-write of the whole index file with no lock around it. Two
-            // callers adding keys at the same moment can each save a list missing the other's key.
-            var keys = LoadKeys();
-            // Keeps keys unique in the index. LoadAll relies on this, since Dictionary.Add throws
-            // on a duplicate.
-            if (!keys.Contains(key))
+            // This is a read-modify-write of the whole index file. It holds KeysLock, so two
+            // callers adding keys at the same moment cannot save a list missing the other's key.
+            lock (KeysLock)
             {
-                keys.Add(key);
-                SaveKeys(keys);
+                var keys = LoadKeys();
+                // Keeps keys unique in the index. LoadAll relies on this, since Dictionary.Add throws
+                // on a duplicate.
+                if (!keys.Contains(key))
+                {
+                    keys.Add(key);
+                    SaveKeys(keys);
+                }
             }
         }
         
         private void RemoveKey(string key)
         {
-            var keys = LoadKeys();
-            // List.Remove drops only the first match. When the key is absent it returns false, and
-            // the file is not rewritten.
-            if (keys.Remove(key))
+            lock (KeysLock)
             {
-                SaveKeys(keys);
+                var keys = LoadKeys();
+                // List.Remove drops only the first match. When the key is absent it returns false, and
+                // the file is not rewritten.
+                if (keys.Remove(key))
+                {
+                    SaveKeys(keys);
+                }
             }
         }
         #endregion
@@ -823,7 +832,7 @@ namespace Telemetry
                 }
                 // File.Delete does not throw when the file is absent, so an already-missing index
                 // still gives true.
-                File.Delete(Path.Combine(_storagePath, EventKeys.caw()));
+                lock (KeysLock) File.Delete(Path.Combine(_storagePath, EventKeys.caw()));
                 Debug.Log(EventKeys.caz());
                 return true;
             }
