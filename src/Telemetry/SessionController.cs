@@ -528,8 +528,9 @@ namespace Telemetry
 				this.adController.RegisterLoadedCallback(onLoaded);
 				return;
 			}
-			// In this branch onLoaded is not handed to the controller.
+			// In this branch onLoaded is handed to the controller after the session is reloaded.
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			// This report reads clientInfo, so it depends on InitSession having run.
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.a7f3udwG());
 		}
@@ -546,6 +547,7 @@ namespace Telemetry
 				return;
 			}
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.gZ_hvZc5());
 		}
 
@@ -557,6 +559,7 @@ namespace Telemetry
 				return;
 			}
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.gZ_hvZc5());
 		}
 
@@ -568,6 +571,7 @@ namespace Telemetry
 				return;
 			}
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.gZ_hvZc5());
 		}
 
@@ -579,6 +583,7 @@ namespace Telemetry
 				return;
 			}
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.gZ_hvZc5());
 		}
 
@@ -590,6 +595,7 @@ namespace Telemetry
 				return;
 			}
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.opwb_JfY());
 		}
 
@@ -601,6 +607,7 @@ namespace Telemetry
 				return;
 			}
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.opwb_JfY());
 		}
 
@@ -612,6 +619,7 @@ namespace Telemetry
 				return;
 			}
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.opwb_JfY());
 		}
 
@@ -623,6 +631,7 @@ namespace Telemetry
 				return;
 			}
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.Ozt_3pt7());
 		}
 
@@ -634,6 +643,7 @@ namespace Telemetry
 				return;
 			}
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.Ozt_3pt7());
 		}
 
@@ -645,6 +655,7 @@ namespace Telemetry
 				return;
 			}
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.ctJSIQKo());
 		}
 
@@ -656,6 +667,7 @@ namespace Telemetry
 				return;
 			}
 			this.ReloadAd();
+			this.adController.RegisterLoadedCallback(onLoaded);
 			EventReporter.ReportInstallStart(this.clientInfo.Code, this.placementKey, this.sessionTicket, b.AdText.a7f3udwG());
 		}
 
