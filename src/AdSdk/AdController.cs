@@ -223,8 +223,8 @@ namespace AdSdk
 		}
 
 		/// <summary>
-		/// If an ad is ready, this shows it; otherwise it only reports a not-ready event, and any
-		/// completion callback stays pending until the next close.
+		/// If an ad is ready, this shows it; otherwise it runs and clears any completion callback
+		/// and reports a not-ready event.
 		/// </summary>
 		public void Cancel()
 		{
@@ -234,6 +234,8 @@ namespace AdSdk
 				mKwaiAd.Show();
 				return;
 			}
+			OnADPlayCompleteAction?.Invoke();
+			OnADPlayCompleteAction = null;
 			EventReporter.ReportShortEvent(_mSlot.Note, token, _platform, LocalizedStrings.Messages.NotReadyReason());
 		}
 

@@ -26,8 +26,8 @@ namespace AdSdk
 
         public void Cancel()
         {
-            // Shows when ready. Otherwise it starts a new load and reports the miss without
-            // showing, and the stored close callback stays pending.
+            // Shows when ready. Otherwise it runs and clears the stored close callback, starts a
+            // new load and reports the miss without showing.
             if (IsReady())
             {
                 AdLogger.cfq(LocalizedStrings.Messages.QXuo2M81());
@@ -35,6 +35,8 @@ namespace AdSdk
                 return;
             }
             AdLogger.cfq(LocalizedStrings.Messages.h37fMMJU());
+            closeCallback?.Invoke();
+            closeCallback = null;
             if (record == null || interstitialAd == null)
             {
                 return;

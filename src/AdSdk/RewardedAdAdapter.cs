@@ -155,6 +155,8 @@ namespace AdSdk
             }
             showCallback?.Invoke(false);
             showCallback = null;
+            closeCallback?.Invoke();
+            closeCallback = null;
             EventReporter.ReportShortEvent(adInfo.Note, placement, requestId, LocalizedStrings.Messages.YCLuO65p());
         }
         public void OnClick()

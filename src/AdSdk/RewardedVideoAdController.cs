@@ -62,6 +62,8 @@ namespace AdSdk
                 Load();
                 showCallback?.Invoke(false);
                 showCallback = null;
+                closedCallback?.Invoke();
+                closedCallback = null;
                 EventReporter.ReportShortEvent(record.Note, placement, requestId, LocalizedStrings.Messages.YCLuO65p());
             }
         }

@@ -633,7 +633,7 @@ namespace Telemetry {
 
         /// <summary>
         /// Stores the callback for OnClosed and then shows or loads. If no ad is ready, the
-        /// callback stays pending until a later ad is shown and closed.
+        /// callback runs at once.
         /// </summary>
         public void ShowWithCallback(Action onClosed) {
             closeCallback = onClosed;
@@ -792,6 +792,8 @@ namespace Telemetry {
 
             DebugLogger.LogText(AdText.BCz1EP5F());
             LoadAd();
+            closeCallback?.Invoke();
+            closeCallback = null;
             // Reported after LoadAd, so the event carries the ticket of the new load, not the
             // previous one.
             EventReporter.ReportInstallStart(adRecord.Code, sceneName, requestTicket, AdText.a7f3udwG());

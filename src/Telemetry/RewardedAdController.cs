@@ -193,6 +193,8 @@ namespace Telemetry
                 // When no ad is ready the caller gets false at once and no show is attempted.
                 showCallback?.Invoke(false);
                 showCallback = null;
+                closeCallback?.Invoke();
+                closeCallback = null;
 
                 EventReporter.ReportInstallStart(adInfo.Code, placement, requestId, b.AdText.a7f3udwG());
             }

@@ -177,8 +177,8 @@ namespace Telemetry
 
         public void __nfc0c321d624f6eedb099b3e6()
         {
-            // The ad is shown only when it is ready. Otherwise a report is sent and the close
-            // callback stays stored, so it still fires on the next OnClosed.
+            // The ad is shown only when it is ready. Otherwise the close callback is cleared and
+            // invoked at once, and a report is sent.
             if (__n7cc34be278cbb576b78f6e10())
             {
                 DebugLogger.LogText(VQaGNRdq() + b.AdText.cqf());
@@ -186,6 +186,9 @@ namespace Telemetry
                 return;
             }
 
+            var onClosed = closeCallback;
+            closeCallback = null;
+            onClosed?.Invoke();
             // A show request that finds no ready ad is reported with the current request id and
             // placement.
             EventReporter.ReportInstallStart(adRecord.Code, placement, requestId, b.AdText.a7f3udwG());
