@@ -156,7 +156,7 @@ namespace Tests
         {
             _ = Backend;
             bool? paid = null;
-            string bound = null, remote = null, empty = null, codeOnly = null;
+            string bound = null, remote = null, empty = null, codeOnly = null, notJson = null;
             SdkManager.SendPaymentRecord("google", default, "1", "USD", "US", "1", ok => paid = ok);
             SdkManager.RebindDevice((ok, answer) => bound = ok + ":" + answer);
             SdkManager.RequestRemoteConfig("", (ok, answer) => empty = ok + ":" + answer);
@@ -165,19 +165,25 @@ namespace Tests
             SdkManager.SendEvent("ads", (ok, answer) => codeOnly = ok + ":" + answer);
             Serve("native", Answer("[{\"url\":\"u\"}]"));
             SdkManager.SendEvent("native", (ok, answer) => remote = ok + ":" + answer);
-            Assert.True(RunUntil(() => paid != null && bound != null && remote != null && codeOnly != null));
+            Serve("busy", "<html>busy</html>");
+            SdkManager.SendEvent("busy", (ok, answer) => notJson = ok + ":" + answer);
+            Assert.True(RunUntil(() => paid != null && bound != null && remote != null && codeOnly != null && notJson != null));
 
             Assert.False(paid);
             Assert.Equal("False:Failed to execute API request", bound);
             Assert.Equal("False:" + Messages.dxg37HzO(), codeOnly);
             Assert.Equal("True:[{\"url\":\"u\"}]", remote);
+            Assert.StartsWith("False:", notJson);
         }
 
         [Fact]
         public void StartTrackingInitializesAppsFlyerStartsItOnceAndItsEventsReachSendEvent()
         {
             FreshStart(typeof(AnalyticsBridge), "isStarted");
-            AnalyticsBridge.StartTracking();
+            string appleAppId = SDKConfig.AppsFlyerIosAppleAppId;
+            SDKConfig.AppsFlyerIosAppleAppId = null;
+            try { AnalyticsBridge.StartTracking(); }
+            finally { SDKConfig.AppsFlyerIosAppleAppId = appleAppId; }
             Assert.NotNull(UnityEngine.Object.FindObjectOfType<Telemetry.AppsFlyerAdapter>());
             Assert.Equal(SDKConfig.AppsFlyerDevKey, AppsFlyer.DevKey);
             Assert.True(AppsFlyer.Started);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using AppsFlyerSDK;
@@ -103,14 +104,17 @@ namespace Tests
         [Fact]
         public void RevenueIsScaledByTheConfigRateAndNothingIsSentForNone()
         {
-            var received = Start(new { }, AbAnswer(new[] { ("global-params", (object)new { RevenueRateKey = "2" }) }));
+            var received = Start(new { }, AbAnswer(new[] { ("global-params", (object)new { RevenueRateKey = "2.5" }) }));
             Assert.True(RunUntil(() => received.Count > 0));
 
             EventTracker.TrackRevenue("unit", "admob", "main", "USD", "inter", 0.0, "video", "exact");
             Assert.Empty(Sent("RevenueEventName"));
 
-            EventTracker.TrackRevenue("unit", "admob", "main", "USD", "inter", 0.5, "video", "exact");
-            Assert.Equal("1", Assert.Single(Sent("RevenueEventName"))["RevenueKey"]);
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try { EventTracker.TrackRevenue("unit", "admob", "main", "USD", "inter", 0.5, "video", "exact"); }
+            finally { CultureInfo.CurrentCulture = culture; }
+            Assert.Equal("1.25", Assert.Single(Sent("RevenueEventName"))["RevenueKey"]);
             Assert.Single(Sent("ScaledEventName"));
         }
 

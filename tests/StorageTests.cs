@@ -106,6 +106,11 @@ namespace Tests
             Assert.True(EncryptedDataStore.GetBoolValue("flag"));
             Assert.False(EncryptedDataStore.ContainsEntry("gone"));
             Assert.Equal(3, EncryptedDataStore.GetIntValue("missing", 3));
+
+            EncryptedDataStore.RemoveEntry("name");
+            EncryptedDataStore.StartRefreshAsync().Wait();
+            FreshEncryptedStore();
+            Assert.False(EncryptedDataStore.ContainsEntry("name"));
         }
 
         [Fact]
@@ -261,6 +266,9 @@ namespace Tests
             Assert.False(t.RemoveItem(key, "z"));
             Assert.Equal(2, new KeyedListStore<string>("secret").CountItems(key));
             Assert.True(t.ContainsItem(key, "y"));
+            t.UnionWith(key, new[] { "a", "y" });
+            t.SortBy(key, s => s);
+            Assert.Equal(new[] { "a", "x", "y" }, t.FindAllItems(key, _ => true));
             t.ClearKey(key);
             Assert.Equal(0, t.CountItems(key));
         }
