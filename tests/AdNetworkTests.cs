@@ -267,9 +267,9 @@ namespace Tests
         [Fact]
         public void TheBackoffGrowsWithFailuresInARowLinearlyForPriceTiersAndDoublingForBigo()
         {
-            var tier = new u();
+            var tier = new PricedInterstitialAdController();
             int tierFailures = 0;
-            tier.ASyTxXio += () => { if (++tierFailures == 1) KwaiAdsMgr.FailNextLoad = true; };
+            tier.LoadFailed += () => { if (++tierFailures == 1) KwaiAdsMgr.FailNextLoad = true; };
             tier.nqtxx6zk(new ReportRecord { Description = "tier-backoff", Amount = 1f });
             tier.BHhpOOSf();
             KwaiAdsMgr.FailNextLoad = true;
@@ -337,7 +337,7 @@ namespace Tests
             // The first config unit's next price starts the tier loads 15 s later; each tier's price
             // loads the next tier until three interstitials (config unit included) are ready.
             var loads = new List<string>();
-            foreach (u tier in tiers) tier.MDHhk_NE += () => loads.Add(Label(tier));
+            foreach (PricedInterstitialAdController tier in tiers) tier.Loaded += () => loads.Add(Label(tier));
             var config = EvleRex_AdHelper.Behaviours.OfType<InterstitialAdController>().Single();
             config.ShowAd("level-end", null);
             EngineHost.RunFrames(2);

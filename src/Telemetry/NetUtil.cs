@@ -131,8 +131,8 @@ namespace Telemetry
 
         public static bool IsInterstitialPoolFull()
         {
-            int readyCount = interstitialAds.Count(ad => ad.__n7cc34be278cbb576b78f6e10());
-            int pricedReadyCount = pricedInterstitialAds.Count(ad => ad.__n7cc34be278cbb576b78f6e10());
+            int readyCount = interstitialAds.Count(ad => ad.IsAdLoaded());
+            int pricedReadyCount = pricedInterstitialAds.Count(ad => ad.IsAdLoaded());
             // The limit is 3, counted across both the base and priced interstitial lists. Only
             // entries whose check returns true are counted.
             return (readyCount + pricedReadyCount) >= 3;
@@ -140,8 +140,8 @@ namespace Telemetry
 
         public static bool IsRewardedPoolFull()
         {
-            int readyCount = rewardedAds.Count(ad => ad.__n7cc34be278cbb576b78f6e10());
-            int pricedReadyCount = pricedRewardedAds.Count(ad => ad.__n7cc34be278cbb576b78f6e10());
+            int readyCount = rewardedAds.Count(ad => ad.IsAdLoaded());
+            int pricedReadyCount = pricedRewardedAds.Count(ad => ad.IsAdLoaded());
             // The same limit of 3 applies, summed over the base and priced rewarded lists.
             return (readyCount + pricedReadyCount) >= 3;
         }
@@ -302,11 +302,11 @@ namespace Telemetry
                 foreach (var entry in adData.Interstitial)
                 {
                     var record = new ReportRecord { Description = entry.Key, Amount = entry.Value };
-                    var ad = new u();
+                    var ad = new PricedInterstitialAdController();
                     ad.nqtxx6zk(record);
                     ad.BHhpOOSf();
-                    ad.WiynoRI3 += OnPricedInterstitialPrice;
-                    ad.O3C_GU3p += () => TrackAdRecord(ad.mtIgJLxD());
+                    ad.PriceChanged += OnPricedInterstitialPrice;
+                    ad.Closed += () => TrackAdRecord(ad.mtIgJLxD());
                     interstitials.Add(ad);
                 }
                 // The sort is ascending by Price, so the cheapest entry comes first in this batch.
@@ -443,16 +443,16 @@ namespace Telemetry
             DebugLogger.LogText(string.Format(AdText.DedIUAme(), unitId, price, pricedInterstitialAds.Count, interstitialIndex));
             if (pricedInterstitialAds.Count > interstitialIndex)
             {
-                if (pricedInterstitialAds[interstitialIndex] is u ad)
+                if (pricedInterstitialAds[interstitialIndex] is PricedInterstitialAdController ad)
                 {
-                    if (!ad.__n7cc34be278cbb576b78f6e10())
+                    if (!ad.IsAdLoaded())
                     {
-                        ad.h8ASU629(price);
+                        ad.SetPriceFactor(price);
                         ad.ynYvhQ7v();
                     }
                     interstitialIndex++;
                     // The same round-robin wrap applies here. The index stays put when the entry
-                    // is not of type u.
+                    // is not a PricedInterstitialAdController.
                     interstitialIndex = interstitialIndex >= pricedInterstitialAds.Count ? 0 : interstitialIndex;
                 }
             }

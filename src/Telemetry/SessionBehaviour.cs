@@ -17,6 +17,5 @@ namespace Telemetry
 
         public virtual RecordData mtIgJLxD() => GetOrCreateSessionI();
 
-        public virtual bool __n7cc34be278cbb576b78f6e10() => IsAdLoaded();
     }
 }

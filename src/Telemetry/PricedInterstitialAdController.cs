@@ -10,20 +10,20 @@ namespace Telemetry
     [NotObfuscatedCauseAttribute("Namespace: Because the type might be a type called through reflection.")]
     [NotObfuscatedCauseAttribute("Namespace: Because of the global Namespace obfuscation settings.")]
     [NotObfuscatedCauseAttribute("Namespace: Because of the global Namespace obfuscation settings.")]
-    public class u: SessionBehaviour, IRewardedAdHandler, IKwaiAdListener
+    public class PricedInterstitialAdController : SessionBehaviour, IRewardedAdHandler, IKwaiAdListener
     {
         public override RecordData GetOrCreateSessionI() => mtIgJLxD();
-        public override bool IsAdLoaded() => __n7cc34be278cbb576b78f6e10();
-        public override void ShowAd(string placement, Action onClosed) => SwJFkJRU(placement, onClosed);
+        public override bool IsAdLoaded() => IsAdReady();
+        public override void ShowAd(string placement, Action onClosed) => ShowAtPlacement(placement, onClosed);
 
         private static string platformName = b.AdText.HmdPS3a6();
-        public Action MDHhk_NE;
-        public Action ASyTxXio;
-        public Action XZWsUKUj;
-        public Action FjAs9fSA;
-        public Action O3C_GU3p;
-        public Action GHPsQ5x8;
-        public Action<string, double> WiynoRI3;
+        public Action Loaded;
+        public Action LoadFailed;
+        public Action Shown;
+        public Action ShowFailed;
+        public Action Closed;
+        public Action Clicked;
+        public Action<string, double> PriceChanged;
         private KwaiInterAd interstitialAd;
         private Action closeCallback;
         private ReportRecord adConfig;
@@ -52,15 +52,15 @@ namespace Telemetry
             return adRecord;
         }
 
-        public void SwJFkJRU(string placementName, Action onClosed)
+        public void ShowAtPlacement(string placementName, Action onClosed)
         {
             placement = placementName;
             // The placement is stored before showing, so the show and close events of this request
             // report it.
-            D0HBsli4(onClosed);
+            ShowWithCallback(onClosed);
         }
 
-        public string VQaGNRdq()
+        public string GetLabel()
         {
             return b.AdText.OsikzgYq();
         }
@@ -76,7 +76,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.MdeXdcJt());
+            DebugLogger.LogText(GetLabel() + b.AdText.MdeXdcJt());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.QdKaZfKB() + platformName + b.AdText.kTaPWJpf() + adRecord.Title);
             // This adapter registers itself as the listener, so every load, show, click and close
@@ -87,13 +87,13 @@ namespace Telemetry
         private IEnumerator ReloadAfter(float delaySeconds)
         {
             yield return new WaitForSeconds(delaySeconds);
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.Lam39rIY());
+            DebugLogger.LogText(GetLabel() + b.AdText.Lam39rIY());
             ynYvhQ7v();
         }
 
         public void j4Zuntl0(ReadingRecord result)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.DrcaVU1G());
+            DebugLogger.LogText(GetLabel() + b.AdText.DrcaVU1G());
             // Loss and win notices send the price back multiplied by 1000, the inverse of the
             // division in OnLoaded, so the network gets a per-thousand figure; for example, 0.0025
             // is sent as "2.5".
@@ -102,7 +102,7 @@ namespace Telemetry
 
         public void _YojSbtW(ReportRecord config)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.ckg() + config.ToInvariantString());
+            DebugLogger.LogText(GetLabel() + b.AdText.ckg() + config.ToInvariantString());
             adConfig = config;
         }
 
@@ -114,7 +114,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.cqg());
+            DebugLogger.LogText(GetLabel() + b.AdText.cqg());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.cqh() + platformName + b.AdText.cqi() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -122,7 +122,7 @@ namespace Telemetry
 
         public void nqtxx6zk(ReportRecord config)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.ckg() + config.ToInvariantString());
+            DebugLogger.LogText(GetLabel() + b.AdText.ckg() + config.ToInvariantString());
             adConfig = config;
         }
 
@@ -134,7 +134,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.UP4zT6Re());
+            DebugLogger.LogText(GetLabel() + b.AdText.UP4zT6Re());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.cof() + platformName + b.AdText.AWKR1bPg() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -148,7 +148,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.MdeXdcJt());
+            DebugLogger.LogText(GetLabel() + b.AdText.MdeXdcJt());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.QdKaZfKB() + platformName + b.AdText.kTaPWJpf() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -156,7 +156,7 @@ namespace Telemetry
 
         public void Uu56MhKm(ReportRecord config)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.Jke1LJlQ() + config.ToInvariantString());
+            DebugLogger.LogText(GetLabel() + b.AdText.Jke1LJlQ() + config.ToInvariantString());
             adConfig = config;
         }
 
@@ -167,21 +167,21 @@ namespace Telemetry
 
         public void J_cG3Kdq()
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.aYbLsPUv());
+            DebugLogger.LogText(GetLabel() + b.AdText.aYbLsPUv());
         }
 
         public void ReuIAFSa()
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.aYbLsPUv());
+            DebugLogger.LogText(GetLabel() + b.AdText.aYbLsPUv());
         }
 
-        public void __nfc0c321d624f6eedb099b3e6()
+        public void ShowOrLoad()
         {
             // The ad is shown only when it is ready. Otherwise the close callback is cleared and
             // invoked at once, and a report is sent.
-            if (__n7cc34be278cbb576b78f6e10())
+            if (IsAdReady())
             {
-                DebugLogger.LogText(VQaGNRdq() + b.AdText.cqf());
+                DebugLogger.LogText(GetLabel() + b.AdText.cqf());
                 interstitialAd.Show();
                 return;
             }
@@ -194,7 +194,7 @@ namespace Telemetry
             EventReporter.ReportInstallStart(adRecord.Code, placement, requestId, b.AdText.a7f3udwG());
         }
 
-        public void h8ASU629(double factor)
+        public void SetPriceFactor(double factor)
         {
             priceFactor = factor;
             // The floor is the configured amount times the factor, for example an amount of 0.5
@@ -205,7 +205,7 @@ namespace Telemetry
 
         public void __n438932e5a971e8ac1d8a78fd()
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.cqj());
+            DebugLogger.LogText(GetLabel() + b.AdText.cqj());
         }
 
         [NotObfuscatedCauseAttribute("Method is in group that has external definition (is in some assembly that gets not obfuscated).")]
@@ -214,8 +214,8 @@ namespace Telemetry
         [NotObfuscatedCauseAttribute("Some other Method in the Method group getting skipped.")]
         public void OnLoadFailed(string unitId, int code, string msg)
         {
-            DebugLogger.LogText(string.Format(b.AdText.OWQ8aC0u(), VQaGNRdq(), adRecord.Label, code, msg));
-            ASyTxXio?.Invoke();
+            DebugLogger.LogText(string.Format(b.AdText.OWQ8aC0u(), GetLabel(), adRecord.Label, code, msg));
+            LoadFailed?.Invoke();
             // The count rises on every failure without an upper limit, but the computed delay
             // stays at 60 seconds or less.
             retryCount++;
@@ -237,8 +237,8 @@ namespace Telemetry
         [NotObfuscatedCauseAttribute("Some other Method in the Method group getting skipped.")]
         public void OnClosed()
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.RdGAwPlk());
-            O3C_GU3p?.Invoke();
+            DebugLogger.LogText(GetLabel() + b.AdText.RdGAwPlk());
+            Closed?.Invoke();
             // The caller's close callback fires once and is then cleared, so a later close with no
             // new show request does not call it again.
             closeCallback?.Invoke();
@@ -253,7 +253,7 @@ namespace Telemetry
             var factor = NetUtil.Wt7kb3A4();
             if (factor > 0 && !NetUtil.pCKsYIPg())
             {
-                h8ASU629(factor);
+                SetPriceFactor(factor);
                 ynYvhQ7v();
             }
         }
@@ -280,21 +280,21 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.oT3togVO());
+            DebugLogger.LogText(GetLabel() + b.AdText.oT3togVO());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.LZszypqU() + platformName + b.AdText.qdXrDslG() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
         }
 
-        public void D0HBsli4(Action onClosed)
+        public void ShowWithCallback(Action onClosed)
         {
             closeCallback = onClosed;
-            __nfc0c321d624f6eedb099b3e6();
+            ShowOrLoad();
         }
 
         public void __n1dc057d28a767f53aa9b59e4(ReadingRecord result)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.cqk());
+            DebugLogger.LogText(GetLabel() + b.AdText.cqk());
             // Unlike the loss notice, which sends result.Value, the win notice sends
             // result.Threshold scaled by 1000.
             interstitialAd.NotifyWin((result.Threshold * 1000).ToString(CultureInfo.InvariantCulture));
@@ -316,12 +316,12 @@ namespace Telemetry
         [NotObfuscatedCauseAttribute("Some other Method in the Method group getting skipped.")]
         public void OnReward()
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.o2fIph53());
+            DebugLogger.LogText(GetLabel() + b.AdText.o2fIph53());
         }
 
         public void dw9LFvNV(ReportRecord config)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.NbMkLtvx() + config.ToInvariantString());
+            DebugLogger.LogText(GetLabel() + b.AdText.NbMkLtvx() + config.ToInvariantString());
             adConfig = config;
         }
 
@@ -333,7 +333,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.UP4zT6Re());
+            DebugLogger.LogText(GetLabel() + b.AdText.UP4zT6Re());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.cof() + platformName + b.AdText.AWKR1bPg() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -347,7 +347,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.oT3togVO());
+            DebugLogger.LogText(GetLabel() + b.AdText.oT3togVO());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.LZszypqU() + platformName + b.AdText.qdXrDslG() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -361,7 +361,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.cqg());
+            DebugLogger.LogText(GetLabel() + b.AdText.cqg());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.cqh() + platformName + b.AdText.cqi() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -373,8 +373,8 @@ namespace Telemetry
         [NotObfuscatedCauseAttribute("Some other Method in the Method group getting skipped.")]
         public void OnShow()
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.QtktYzqp());
-            XZWsUKUj?.Invoke();
+            DebugLogger.LogText(GetLabel() + b.AdText.QtktYzqp());
+            Shown?.Invoke();
             EventReporter.ReportMoneySync(adRecord.Code, placement, requestId, platformName, adConfig.Description,
                 adRecord.Weight.ToString(CultureInfo.InvariantCulture), adRecord.Category, adRecord.Note,
                 floorPrice.ToString(CultureInfo.InvariantCulture));
@@ -392,7 +392,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.UP4zT6Re());
+            DebugLogger.LogText(GetLabel() + b.AdText.UP4zT6Re());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.cof() + platformName + b.AdText.AWKR1bPg() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -400,12 +400,12 @@ namespace Telemetry
 
         public void ZLxfmvnM()
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.cqj());
+            DebugLogger.LogText(GetLabel() + b.AdText.cqj());
         }
 
         public void __nd6cc02969163bcb693614543(ReportRecord config)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.ckg() + config.ToInvariantString());
+            DebugLogger.LogText(GetLabel() + b.AdText.ckg() + config.ToInvariantString());
             adConfig = config;
         }
 
@@ -417,7 +417,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.MdeXdcJt());
+            DebugLogger.LogText(GetLabel() + b.AdText.MdeXdcJt());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.QdKaZfKB() + platformName + b.AdText.kTaPWJpf() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -431,7 +431,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.cqg());
+            DebugLogger.LogText(GetLabel() + b.AdText.cqg());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.cqh() + platformName + b.AdText.cqi() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -450,7 +450,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.oT3togVO());
+            DebugLogger.LogText(GetLabel() + b.AdText.oT3togVO());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.LZszypqU() + platformName + b.AdText.qdXrDslG() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -468,7 +468,7 @@ namespace Telemetry
 
         public void __nb637ed834285c80aa5a5492d(ReportRecord config)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.NbMkLtvx() + config.ToInvariantString());
+            DebugLogger.LogText(GetLabel() + b.AdText.NbMkLtvx() + config.ToInvariantString());
             adConfig = config;
         }
 
@@ -482,9 +482,9 @@ namespace Telemetry
             return adRecord;
         }
 
-        public bool __n7cc34be278cbb576b78f6e10()
+        public bool IsAdReady()
         {
-            DebugLogger.LogText(string.Format(b.AdText.LpkKqtYP(), VQaGNRdq(), interstitialAd != null && interstitialAd.IsReady()));
+            DebugLogger.LogText(string.Format(b.AdText.LpkKqtYP(), GetLabel(), interstitialAd != null && interstitialAd.IsReady()));
             // The result is false when the ad object does not exist yet, meaning none of the
             // initialization methods has run, so showing before initialization does not throw.
             return interstitialAd != null && interstitialAd.IsReady();
@@ -492,7 +492,7 @@ namespace Telemetry
 
         public void WAM0NcyG(ReportRecord config)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.Jke1LJlQ() + config.ToInvariantString());
+            DebugLogger.LogText(GetLabel() + b.AdText.Jke1LJlQ() + config.ToInvariantString());
             adConfig = config;
         }
 
@@ -532,18 +532,18 @@ namespace Telemetry
                 // get the per-impression value kept in Weight; for example, a price of "2.5"
                 // becomes 0.0025.
                 adRecord.Weight = result / 1000;
-                WiynoRI3?.Invoke(adRecord.Label, priceFactor);
+                PriceChanged?.Invoke(adRecord.Label, priceFactor);
             }
             else
             {
                 DebugLogger.LogText(b.AdText.coj());
             }
 
-            MDHhk_NE?.Invoke();
+            Loaded?.Invoke();
             // A successful load ends the failure streak, so the next failure starts the backoff
             // again at 15 seconds.
             retryCount = 0;
-            DebugLogger.LogText(String.Format(b.AdText.ZxM2JHxF(), VQaGNRdq(), adRecord.Label, price, adRecord.Weight));
+            DebugLogger.LogText(String.Format(b.AdText.ZxM2JHxF(), GetLabel(), adRecord.Label, price, adRecord.Weight));
             EventReporter.ReportMoneyEvent(adRecord.Code, placement, requestId, platformName, adRecord.Weight.ToString(CultureInfo.InvariantCulture),
                 adConfig.Description, adRecord.Category, adRecord.Note, floorPrice.ToString(CultureInfo.InvariantCulture));
         }
@@ -571,7 +571,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.cqg());
+            DebugLogger.LogText(GetLabel() + b.AdText.cqg());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.cqh() + platformName + b.AdText.cqi() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -584,7 +584,7 @@ namespace Telemetry
             // while a load is in progress.
             if (!NetUtil.RV5WqKyM())
             {
-                DebugLogger.WarnEntry(VQaGNRdq() + b.AdText.cjg());
+                DebugLogger.WarnEntry(GetLabel() + b.AdText.cjg());
                 return 0;
             }
 
@@ -599,19 +599,19 @@ namespace Telemetry
         public void IzG9DxfZ(string placementName, Action onClosed)
         {
             placement = placementName;
-            D0HBsli4(onClosed);
+            ShowWithCallback(onClosed);
         }
 
         public void MoHbzsOm(ReportRecord config)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.Jke1LJlQ() + config.ToInvariantString());
+            DebugLogger.LogText(GetLabel() + b.AdText.Jke1LJlQ() + config.ToInvariantString());
             adConfig = config;
         }
 
         public void Lg1w87j5(string placementName, Action onClosed)
         {
             placement = placementName;
-            D0HBsli4(onClosed);
+            ShowWithCallback(onClosed);
         }
 
         public void OGxYyVOj()
@@ -622,7 +622,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.oT3togVO());
+            DebugLogger.LogText(GetLabel() + b.AdText.oT3togVO());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.LZszypqU() + platformName + b.AdText.qdXrDslG() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -630,7 +630,7 @@ namespace Telemetry
 
         public void lc95BpqQ()
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.cqj());
+            DebugLogger.LogText(GetLabel() + b.AdText.cqj());
         }
 
         public RecordData C9vY7FyT()
@@ -646,12 +646,12 @@ namespace Telemetry
         public void __n2e92af11f3e562914038ff1f(string placementName, Action onClosed)
         {
             placement = placementName;
-            D0HBsli4(onClosed);
+            ShowWithCallback(onClosed);
         }
 
         public void VK3339Rh(ReportRecord config)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.Jke1LJlQ() + config.ToInvariantString());
+            DebugLogger.LogText(GetLabel() + b.AdText.Jke1LJlQ() + config.ToInvariantString());
             adConfig = config;
         }
 
@@ -673,7 +673,7 @@ namespace Telemetry
             }
 
             initialized = true;
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.UP4zT6Re());
+            DebugLogger.LogText(GetLabel() + b.AdText.UP4zT6Re());
             adRecord = CreateRecord();
             DebugLogger.LogText(b.AdText.cof() + platformName + b.AdText.AWKR1bPg() + adRecord.Title);
             interstitialAd = new KwaiInterAd(adConfig.Description, this);
@@ -685,8 +685,8 @@ namespace Telemetry
         [NotObfuscatedCauseAttribute("Some other Method in the Method group getting skipped.")]
         public void OnShowFailed(int code, string msg)
         {
-            DebugLogger.LogText(string.Format(b.AdText.R5PGBo4c(), VQaGNRdq(), code, msg));
-            FjAs9fSA?.Invoke();
+            DebugLogger.LogText(string.Format(b.AdText.R5PGBo4c(), GetLabel(), code, msg));
+            ShowFailed?.Invoke();
             EventReporter.ReportTimedAlt(adRecord.Code, placement, requestId, String.Format(b.AdText.d4L9zoMt(), code, msg), platformName,
                 adConfig.Description, adRecord.Weight.ToString(CultureInfo.InvariantCulture), adRecord.Category,
                 adRecord.Note, floorPrice.ToString(CultureInfo.InvariantCulture));
@@ -708,8 +708,8 @@ namespace Telemetry
         [NotObfuscatedCauseAttribute("Some other Method in the Method group getting skipped.")]
         public void OnClick()
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.fjw4yFFJ());
-            GHPsQ5x8?.Invoke();
+            DebugLogger.LogText(GetLabel() + b.AdText.fjw4yFFJ());
+            Clicked?.Invoke();
             EventReporter.ReportUpdateAlt(adRecord.Code, placement, requestId, platformName, adConfig.Description,
                 adRecord.Weight.ToString(CultureInfo.InvariantCulture), adRecord.Category);
         }
@@ -726,7 +726,7 @@ namespace Telemetry
 
         public void HRMI9Z5k(ReportRecord config)
         {
-            DebugLogger.LogText(VQaGNRdq() + b.AdText.ckg() + config.ToInvariantString());
+            DebugLogger.LogText(GetLabel() + b.AdText.ckg() + config.ToInvariantString());
             adConfig = config;
         }
 
@@ -744,7 +744,7 @@ namespace Telemetry
             adRecord.Description = requestId;
             EventReporter.ReportAdAlt(adRecord.Code, placement, requestId, adRecord.Category, adRecord.Label, adRecord.Note,
                 adRecord.Title, floorPrice.ToString(CultureInfo.InvariantCulture));
-            DebugLogger.LogText(String.Format(b.AdText.mCx1pfDk(), VQaGNRdq(), floorPrice, priceFactor, adConfig.Amount,
+            DebugLogger.LogText(String.Format(b.AdText.mCx1pfDk(), GetLabel(), floorPrice, priceFactor, adConfig.Amount,
                 adRecord.Label));
         }
     }
