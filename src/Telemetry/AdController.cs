@@ -1019,9 +1019,9 @@ namespace Telemetry
 
         private string BuildStatusUrl(string url) => ExpandPlaceholders(url);
 
-        // The token getters of the templates here and in .2, .3 and .5 hold, by their place in
-        // the twin templates, the values AdController.6 names ({BUILD_VERSION}, {USER_AGENT},
-        // {DEVICE_ID}, its MD5 and its SHA1).
+        // The token getters of the templates here and in AdController.Sync, .ReadyHandlers and
+        // .Requests hold, by their place in the twin templates, the values AdController.Handlers
+        // names ({BUILD_VERSION}, {USER_AGENT}, {DEVICE_ID}, its MD5 and its SHA1).
         private object GetFirstToken() => GetBuildVersion();
         private string GetSecondToken() => GetUserAgent();
         private string GetThirdToken() => GetDeviceId();

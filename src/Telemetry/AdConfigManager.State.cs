@@ -10,8 +10,8 @@ using UnityTimer;
 namespace Telemetry
 {
     /// <summary>
-    /// The state of AdConfigManager (neither AdConfigManager.cs nor .2 holds it): the server paths,
-    /// the request sender, the start of the remote config, the facade's game-config and withdraw
+    /// The state of AdConfigManager (neither AdConfigManager.cs nor
+    /// AdConfigManager.MessageHandlers.cs holds it): the server paths, the request sender, the start of the remote config, the facade's game-config and withdraw
     /// members, and the handlers the two files pass around under their own names.
     /// Start: LoadGameConfig asks for the channel list; once it is in (and attribution is resolved
     /// where the config says it must wait, OnAttributionResolved) init completes and sends the A/B

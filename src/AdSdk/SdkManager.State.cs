@@ -12,8 +12,9 @@ using Messages = AdSdk.LocalizedStrings.Messages;
 namespace AdSdk
 {
     /// <summary>
-    /// The state of SdkManager (neither SdkManager.cs nor .2 holds it): the server paths, the
-    /// request sender, the loaded config and the handlers the two files pass around.
+    /// The state of SdkManager (neither SdkManager.cs nor SdkManager.Listeners.cs holds it): the
+    /// server paths, the request sender, the loaded config and the handlers the two files pass
+    /// around.
     /// </summary>
     public partial class SdkManager
     {
