@@ -50,7 +50,7 @@ namespace AdSdk
         {
             {
                 System.Action handler = OnLoaded;
-                if ((object)handler != null) { handler(); }
+                if (handler != null) { handler(); }
             };
             // A successful load clears the backoff, so the next failure waits 2 seconds again
             // rather than carrying on from the last delay.
@@ -59,7 +59,7 @@ namespace AdSdk
             // most recently loaded ad, not the one currently on screen.
             record.Amount = adInfo.Revenue;
             record.Prefix = adInfo.NetworkName;
-            AdLogger.cfq(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages._3wm3XPI() + adUnitId + LocalizedStrings.Messages.dcj() + ((object)adInfo).ToString());
+            AdLogger.cfq(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages._3wm3XPI() + adUnitId + LocalizedStrings.Messages.dcj() + adInfo.ToString());
             EventReporter.ReportSessionEvent(record.Note, placement, requestId, adInfo.NetworkName,
                 adInfo.Revenue.ToString(CultureInfo.InvariantCulture), adInfo.AdUnitIdentifier, record.Alias,
                 record.Remark, LocalizedStrings.Messages.WeAIugnm());
@@ -211,7 +211,7 @@ namespace AdSdk
             // Reloads straight after an ad closes so the next show request has an ad ready.
             LoadAdInternal();
             AdLogger.cfq(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages.EuJcYRLC() + adUnitId +
-                   LocalizedStrings.Messages.dcj() + ((object)adInfo).ToString());
+                   LocalizedStrings.Messages.dcj() + adInfo.ToString());
         }
 
         public string GetAdUnitName()
@@ -506,7 +506,7 @@ namespace AdSdk
         private void HandleAdRevenuePaid(string adUnitId, MaxSdkBase.AdInfo adInfo)
         {
             AdLogger.cfq(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages.YHmqxUbR() + adUnitId +
-                   LocalizedStrings.Messages.dcj() + ((object)adInfo).ToString());
+                   LocalizedStrings.Messages.dcj() + adInfo.ToString());
             AnalyticsBridge.TrackPurchase(record.Note, placement, requestId, adInfo.NetworkName, adInfo.AdUnitIdentifier,
                 adInfo.Revenue, record.Alias, record.Remark, LocalizedStrings.Messages.WeAIugnm());
         }
@@ -554,7 +554,7 @@ namespace AdSdk
         {
             OnClicked?.Invoke();
             AdLogger.cfq(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages.X19HVUin() + adUnitId + LocalizedStrings.Messages.dcj() +
-                   ((object)adInfo).ToString());
+                   adInfo.ToString());
             // Revenue is formatted with the invariant culture so the decimal separator does not
             // depend on the device's locale.
             EventReporter.ReportCheckoutEvent(record.Note, placement, requestId, adInfo.NetworkName, adInfo.AdUnitIdentifier,
@@ -649,7 +649,7 @@ namespace AdSdk
         {
             OnLoadFailed?.Invoke();
             AdLogger.cfq(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages.WbAgm13V() + adUnitId + LocalizedStrings.Messages.l4Rtp7o7() +
-                   ((object)errorInfo).ToString());
+                   errorInfo.ToString());
             // The counter only goes back to zero in HandleAdLoaded, so a run of failures keeps
             // pushing the delay up until a load succeeds.
             retryAttempt++;
@@ -662,7 +662,7 @@ namespace AdSdk
             IEnumeratorTool.zmOcItgk(RetryLoadAfter((float)delay));
 
             EventReporter.ReportScoreEvent(record.Note, placement, requestId, AdFormatName, LocalizedStrings.Messages.oIhWapcf(),
-                ((object)errorInfo).ToString(), config.EventDetail, record.Alias, record.Remark, LocalizedStrings.Messages.WeAIugnm());
+                errorInfo.ToString(), config.EventDetail, record.Alias, record.Remark, LocalizedStrings.Messages.WeAIugnm());
         }
 
         public void LogRewardEventE(ReadingRecord options)
@@ -1072,8 +1072,8 @@ namespace AdSdk
         {
             OnDisplayFailed?.Invoke();
             AdLogger.cfq(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages.IFOWDooO() + adUnitId + LocalizedStrings.Messages.l4Rtp7o7() +
-                   ((object)errorInfo).ToString() + LocalizedStrings.Messages.dcj() + ((object)adInfo).ToString());
-            EventReporter.ReportSocialEvent(record.Note, placement, requestId, ((object)errorInfo).ToString(), adInfo.NetworkName,
+                   errorInfo.ToString() + LocalizedStrings.Messages.dcj() + adInfo.ToString());
+            EventReporter.ReportSocialEvent(record.Note, placement, requestId, errorInfo.ToString(), adInfo.NetworkName,
                 adInfo.AdUnitIdentifier, adInfo.Revenue.ToString(CultureInfo.InvariantCulture), record.Alias,
                 record.Remark, LocalizedStrings.Messages.WeAIugnm());
             Action callback = showCallback;
@@ -1166,10 +1166,10 @@ namespace AdSdk
         {
             {
                 System.Action handler = OnDisplayed;
-                if ((object)handler != null) { handler(); }
+                if (handler != null) { handler(); }
             };
             AdLogger.cfq(LocalizedStrings.Messages.jNh2aQ3G() + GetLabel() + LocalizedStrings.Messages.dcx() + adUnitId + LocalizedStrings.Messages.dcj() +
-                   ((object)adInfo).ToString());
+                   adInfo.ToString());
             EventReporter.ReportRewardEvent(record.Note, placement, requestId, adInfo.NetworkName, adInfo.AdUnitIdentifier,
                 adInfo.Revenue.ToString(CultureInfo.InvariantCulture), record.Alias, record.Remark,
                 LocalizedStrings.Messages.WeAIugnm());

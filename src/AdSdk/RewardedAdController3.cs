@@ -33,7 +33,7 @@ namespace AdSdk {
 		/// instead of the base value.
 		/// </summary>
 		private void HandlePaidEvent(GoogleMobileAds.Api.AdValue adValue) {
-			AdLogger.Log(string.Format(LocalizedStrings.Messages.PaidEventFormat(), (object)adValue.Precision, (object)adValue.CurrencyCode, (object)adValue.Value));
+			AdLogger.Log(string.Format(LocalizedStrings.Messages.PaidEventFormat(), adValue.Precision, adValue.CurrencyCode, adValue.Value));
 			adRecord.Amount = AdmobAdManager.ToMegaUnits(adValue.Value);
 			AdmobAdManager.ReportRewardedLoadTime(adRecord.Amount);
 			EventReporter.ReportRewardEvent(adRecord.Note, placementName, requestId, adSource, adConfig.AdUnitId, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
@@ -53,14 +53,14 @@ namespace AdSdk {
 		/// can be shown.
 		/// </summary>
 		public bool IsReady() {
-			if ((object)rewardedAd == null) {
+			if (rewardedAd == null) {
 				AdLogger.Log(LocalizedStrings.Messages.AdNotLoadedLog());
 				return false;
 			}
 			return rewardedAd.CanShowAd();
 		}
 		public void LoadAdNow() {
-			if ((object)rewardedAd != null) {
+			if (rewardedAd != null) {
 				rewardedAd.Destroy();
 				rewardedAd = null;
 			}
@@ -86,7 +86,7 @@ namespace AdSdk {
 			AdLogger.Log(LocalizedStrings.Messages.RecordEventLogC());
 		}
 		public bool CanShowRewarded() {
-			if ((object)rewardedAd == null) {
+			if (rewardedAd == null) {
 				AdLogger.Log(LocalizedStrings.Messages.AdNotLoadedLog());
 				return false;
 			}
@@ -188,7 +188,7 @@ namespace AdSdk {
 			adConfig = config;
 		}
 		public bool HasReadyAd() {
-			if ((object)rewardedAd == null) {
+			if (rewardedAd == null) {
 				AdLogger.Log(LocalizedStrings.Messages.AdMissingLogB());
 				return false;
 			}
@@ -215,7 +215,7 @@ namespace AdSdk {
 		private void HandleAdLoaded(GoogleMobileAds.Api.RewardedAd loadedAd, GoogleMobileAds.Api.LoadAdError error) {
 			// A load counts as failed if either an error is reported or no ad comes back, so a
 			// null ad with no error still goes through the retry path.
-			if ((object)error != null || (object)loadedAd == null) {
+			if (error != null || loadedAd == null) {
 				OnAdLoadFailed?.Invoke();
 				// retryCount only grows on failure and goes back to 0 on the next successful load,
 				// so the delay tracks failures in a row, not failures in total.
@@ -227,11 +227,11 @@ namespace AdSdk {
 				// The reload runs as a coroutine, so this handler returns at once and the next
 				// load starts only after the delay.
 				IEnumeratorTool.Run(ReloadAfterDelay((float)delay));
-				AdLogger.Log(string.Format(LocalizedStrings.Messages.LoadFailedFormat(), (object)error));
-				EventReporter.ReportScoreEvent(adRecord.Note, placementName, requestId, adSource, AdmobAdManager.FormatRevenue(adRecord.Amount), string.Format(LocalizedStrings.Messages.ErrorFormat(), (object)error), adConfig.AdUnitId, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+				AdLogger.Log(string.Format(LocalizedStrings.Messages.LoadFailedFormat(), error));
+				EventReporter.ReportScoreEvent(adRecord.Note, placementName, requestId, adSource, AdmobAdManager.FormatRevenue(adRecord.Amount), string.Format(LocalizedStrings.Messages.ErrorFormat(), error), adConfig.AdUnitId, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
 				return;
 			}
-			AdLogger.Log(LocalizedStrings.Messages.LoadedResponsePrefix() + ((object)loadedAd.GetResponseInfo()).ToString());
+			AdLogger.Log(LocalizedStrings.Messages.LoadedResponsePrefix() + loadedAd.GetResponseInfo().ToString());
 			// Handlers attach to each newly loaded ad instance. The previous instance is destroyed
 			// before every new load, so each ad carries one set of these subscriptions.
 			rewardedAd = loadedAd;
@@ -295,7 +295,7 @@ namespace AdSdk {
 			return 1031D;
 		}
 		public void LoadAdAgain() {
-			if ((object)rewardedAd != null) {
+			if (rewardedAd != null) {
 				rewardedAd.Destroy();
 				rewardedAd = null;
 			}
@@ -315,7 +315,7 @@ namespace AdSdk {
 			OnAdFailedToShow?.Invoke();
 			rewardCallback?.Invoke(false);
 			rewardCallback = null;
-			EventReporter.ReportSocialEvent(adRecord.Note, placementName, requestId, string.Format(LocalizedStrings.Messages.ErrorFormat(), (object)error), adSource, adConfig.AdUnitId, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+			EventReporter.ReportSocialEvent(adRecord.Note, placementName, requestId, string.Format(LocalizedStrings.Messages.ErrorFormat(), error), adSource, adConfig.AdUnitId, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
 			LoadRewardedAd();
 		}
 		/// <summary>
@@ -333,7 +333,7 @@ namespace AdSdk {
 			AdLogger.Log(LocalizedStrings.Messages.RecordEventLogA());
 		}
 		public bool CheckAdAvailable() {
-			if ((object)rewardedAd == null) {
+			if (rewardedAd == null) {
 				AdLogger.Log(LocalizedStrings.Messages.AdMissingLogC());
 				return false;
 			}
@@ -375,7 +375,7 @@ namespace AdSdk {
 			adConfig = config;
 		}
 		public void RequestNewAd() {
-			if ((object)rewardedAd != null) {
+			if (rewardedAd != null) {
 				rewardedAd.Destroy();
 				rewardedAd = null;
 			}
@@ -405,7 +405,7 @@ namespace AdSdk {
 		/// beforehand, because both are dereferenced here with no null check.
 		/// </summary>
 		public void LoadRewardedAd() {
-			if ((object)rewardedAd != null) {
+			if (rewardedAd != null) {
 				rewardedAd.Destroy();
 				rewardedAd = null;
 			}
@@ -450,7 +450,7 @@ namespace AdSdk {
 			return LocalizedStrings.Messages.AdLabel();
 		}
 		public bool QueryAdReadiness() {
-			if ((object)rewardedAd == null) {
+			if (rewardedAd == null) {
 				AdLogger.Log(LocalizedStrings.Messages.AdMissingLogD());
 				return false;
 			}
@@ -466,7 +466,7 @@ namespace AdSdk {
 		/// nor a later event can report the same show again.
 		/// </summary>
 		private void HandleRewardEarned(GoogleMobileAds.Api.Reward reward) {
-			AdLogger.Log(string.Format(LocalizedStrings.Messages.RewardEarnedFormat(), (object)reward.Type, (object)reward.Amount));
+			AdLogger.Log(string.Format(LocalizedStrings.Messages.RewardEarnedFormat(), reward.Type, reward.Amount));
 			rewardCallback?.Invoke(true);
 			rewardCallback = null;
 		}
@@ -485,8 +485,8 @@ namespace AdSdk {
 		private TextRecord CreateAdRecord() {
 			return new TextRecord(adSource) {
 				Suffix = adConfig?.AdUnitId,
-				Alias = ((object)EventReporter.CategoryKeys.ThirdCategory).ToString(),
-				Note = ((object)EventReporter.EventKeys.PrimaryKey).ToString(),
+				Alias = EventReporter.CategoryKeys.ThirdCategory.ToString(),
+				Note = EventReporter.EventKeys.PrimaryKey.ToString(),
 				Amount = AdmobAdManager.GetBaseRevenue(),
 				Remark = EventReporter.SessionKeys.SessionStateKey
 			};
@@ -498,7 +498,7 @@ namespace AdSdk {
 			AdLogger.Log(LocalizedStrings.Messages.RecordEventLogB());
 		}
 		public void FetchRewardedAd() {
-			if ((object)rewardedAd != null) {
+			if (rewardedAd != null) {
 				rewardedAd.Destroy();
 				rewardedAd = null;
 			}
@@ -521,7 +521,7 @@ namespace AdSdk {
 			AdLogger.Log(LocalizedStrings.Messages.RecordEventLogB());
 		}
 		public bool IsRewardReady() {
-			if ((object)rewardedAd == null) {
+			if (rewardedAd == null) {
 				AdLogger.Log(LocalizedStrings.Messages.AdNotLoadedLog());
 				return false;
 			}
@@ -601,7 +601,7 @@ namespace AdSdk {
 			LoadRewardedAd();
 		}
 		public void PreloadRewardedAd() {
-			if ((object)rewardedAd != null) {
+			if (rewardedAd != null) {
 				rewardedAd.Destroy();
 				rewardedAd = null;
 			}
@@ -627,7 +627,7 @@ namespace AdSdk {
 			EventReporter.ReportShortEvent(adRecord.Note, placementName, requestId, LocalizedStrings.Messages.NotReadyReason());
 		}
 		public bool IsAdLoaded() {
-			if ((object)rewardedAd == null) {
+			if (rewardedAd == null) {
 				AdLogger.Log(LocalizedStrings.Messages.AdNotLoadedLog());
 				return false;
 			}
@@ -661,7 +661,7 @@ namespace AdSdk {
 			return LocalizedStrings.Messages.AdLabel();
 		}
 		public bool IsAdPlayable() {
-			if ((object)rewardedAd == null) {
+			if (rewardedAd == null) {
 				AdLogger.Log(LocalizedStrings.Messages.AdMissingLogD());
 				return false;
 			}
@@ -671,7 +671,7 @@ namespace AdSdk {
 			return LocalizedStrings.Messages.AdLabel();
 		}
 		public void BeginAdLoad() {
-			if ((object)rewardedAd != null) {
+			if (rewardedAd != null) {
 				rewardedAd.Destroy();
 				rewardedAd = null;
 			}
@@ -683,7 +683,7 @@ namespace AdSdk {
 			loadStartTime = global::TimeSource.Now;
 		}
 		public void StartAdLoad() {
-			if ((object)rewardedAd != null) {
+			if (rewardedAd != null) {
 				rewardedAd.Destroy();
 				rewardedAd = null;
 			}
@@ -745,14 +745,14 @@ namespace AdSdk {
 			ConnectWithCallbacks(LocalizedStrings.Messages.PlacementPrimary(), null, null);
 		}
 		public bool HasShowableAd() {
-			if ((object)rewardedAd == null) {
+			if (rewardedAd == null) {
 				AdLogger.Log(LocalizedStrings.Messages.AdMissingLogE());
 				return false;
 			}
 			return rewardedAd.CanShowAd();
 		}
 		public void SubmitAdLoad() {
-			if ((object)rewardedAd != null) {
+			if (rewardedAd != null) {
 				rewardedAd.Destroy();
 				rewardedAd = null;
 			}

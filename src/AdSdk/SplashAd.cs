@@ -26,7 +26,7 @@ namespace AdSdk {
 			LoadAd();
 		}
 		public bool IsReady() {
-			if ((object)appOpenAd == null) {
+			if (appOpenAd == null) {
 				AdLogger.Log(LocalizedStrings.Messages.AdNotLoadedLog());
 				return false;
 			}
@@ -57,7 +57,7 @@ namespace AdSdk {
 			SubscribeClosed(null);
 		}
 		public void LoadAd() {
-			if ((object)appOpenAd != null) {
+			if (appOpenAd != null) {
 				appOpenAd.Destroy();
 				appOpenAd = null;
 			}
@@ -69,11 +69,11 @@ namespace AdSdk {
 		}
 		private void HandleAdLoaded(GoogleMobileAds.Api.AppOpenAd loadedAd, GoogleMobileAds.Api.LoadAdError error) {
 			// An error or a missing ad both count as a failed load: back off 2, 4 ... 64 s.
-			if ((object)error != null || (object)loadedAd == null) {
+			if (error != null || loadedAd == null) {
 				retryCount++;
 				IEnumeratorTool.Run(ReloadAfterDelay((float)System.Math.Pow(2D, (double)System.Math.Min(6, retryCount))));
-				AdLogger.Log(string.Format(LocalizedStrings.Messages.LoadFailedFormat(), (object)error));
-				EventReporter.ReportScoreEvent(adRecord.Note, placementName, requestId, adSource, AdmobAdManager.FormatRevenue(adRecord.Amount), string.Format(LocalizedStrings.Messages.ErrorFormat(), (object)error), adConfig.EventName, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+				AdLogger.Log(string.Format(LocalizedStrings.Messages.LoadFailedFormat(), error));
+				EventReporter.ReportScoreEvent(adRecord.Note, placementName, requestId, adSource, AdmobAdManager.FormatRevenue(adRecord.Amount), string.Format(LocalizedStrings.Messages.ErrorFormat(), error), adConfig.EventName, adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
 				return;
 			}
 			appOpenAd = loadedAd;
@@ -94,7 +94,7 @@ namespace AdSdk {
 		/// The paid value arrives in micro-units; Amount keeps it in currency units.
 		/// </summary>
 		private void HandlePaidEvent(GoogleMobileAds.Api.AdValue adValue) {
-			AdLogger.Log(string.Format(LocalizedStrings.Messages.PaidEventFormat(), (object)adValue.Precision, (object)adValue.CurrencyCode, (object)adValue.Value));
+			AdLogger.Log(string.Format(LocalizedStrings.Messages.PaidEventFormat(), adValue.Precision, adValue.CurrencyCode, adValue.Value));
 			adRecord.Amount = AdmobAdManager.ToMegaUnits(adValue.Value);
 			AdmobAdManager.ReportSplashLoadTime(adRecord.Amount);
 			EventReporter.ReportRewardEvent(adRecord.Note, placementName, requestId, adSource, adConfig.EventName, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
@@ -106,7 +106,7 @@ namespace AdSdk {
 		}
 		private void HandleAdFailedToShow(GoogleMobileAds.Api.AdError error) {
 			AdLogger.Log(LocalizedStrings.Messages.ShowFailedLog());
-			EventReporter.ReportSocialEvent(adRecord.Note, placementName, requestId, string.Format(LocalizedStrings.Messages.ErrorFormat(), (object)error), adSource, adConfig.EventName, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
+			EventReporter.ReportSocialEvent(adRecord.Note, placementName, requestId, string.Format(LocalizedStrings.Messages.ErrorFormat(), error), adSource, adConfig.EventName, AdmobAdManager.FormatRevenue(adRecord.Amount), adRecord.Alias, adRecord.Remark, LocalizedStrings.Messages.DefaultTag());
 			LoadAd();
 		}
 		private void HandleAdClosed() {
@@ -149,8 +149,8 @@ namespace AdSdk {
 		private TextRecord CreateAdRecord() {
 			return new TextRecord(adSource) {
 				Suffix = adConfig?.EventName,
-				Alias = ((object)EventReporter.CategoryKeys.ThirdCategory).ToString(),
-				Note = ((object)EventReporter.EventKeys.TertiaryKey).ToString(),
+				Alias = EventReporter.CategoryKeys.ThirdCategory.ToString(),
+				Note = EventReporter.EventKeys.TertiaryKey.ToString(),
 				Amount = AdmobAdManager.GetBaseRevenue(),
 				Remark = EventReporter.SessionKeys.SessionStateKey
 			};
