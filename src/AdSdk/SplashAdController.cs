@@ -21,6 +21,7 @@ public class SplashAdController : ICloseable, IClientBase
     private Action closedCallback;
     private BigoSplashAd splashAd;
     private int retryCount;
+    private int retryToken;
     private TextRecord record;
     private string placement;
     private string requestId;
@@ -38,6 +39,7 @@ public class SplashAdController : ICloseable, IClientBase
         // The backoff counter resets only on a successful load, so a run of failures keeps growing
         // the delay until one load succeeds.
         this.retryCount = 0;
+        this.retryToken++;
         AdLogger.cfq(string.Format(LocalizedStrings.Messages.Reje9LHD(), this.GetLabel(), this.record.Suffix,
             this.record.Amount));
         EventReporter.ReportSessionEvent(this.record.Note, this.placement, this.requestId, AdFormat,
@@ -129,8 +131,13 @@ public class SplashAdController : ICloseable, IClientBase
 
     private IEnumerator ReloadAfterDelay(float delay)
     {
+        // A newer retry or a successful load in the meantime replaces this one.
+        int token = ++this.retryToken;
         yield return new WaitForSeconds(delay);
-        this.LoadNewSplash();
+        if (token == this.retryToken)
+        {
+            this.LoadNewSplash();
+        }
     }
 
     private TextRecord CreateRecord()

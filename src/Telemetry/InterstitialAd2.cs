@@ -59,6 +59,7 @@ namespace Telemetry
         private ReportRecord adConfig;
         private Action closeCallback;
         private int retryAttempt;
+        private int retryToken;
         private RecordData adData;
         private string placement;
         private string requestId;
@@ -107,6 +108,7 @@ namespace Telemetry
             var bid = interstitialAd.GetBid();
             adData.Weight = bid != null ? bid.getPrice() / 1000.0 : 0.0;
             retryAttempt = 0;
+            retryToken++;
             EventReporter.ReportMoneyEvent(adData.Code, placement, requestId, adFormat, adData.Weight.ToString(CultureInfo.InvariantCulture), adConfig.Description, adData.Category, adData.Note, b.AdText.csC84bLb());
         }
 
@@ -120,8 +122,13 @@ namespace Telemetry
 
         private IEnumerator RetryLoadAfter(float delaySeconds)
         {
+            // A newer retry or a successful load in the meantime replaces this one.
+            int token = ++retryToken;
             yield return new WaitForSeconds(delaySeconds);
-            LoadAd();
+            if (token == retryToken)
+            {
+                LoadAd();
+            }
         }
 
         private void HandleAdShowed()

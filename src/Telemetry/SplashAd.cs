@@ -38,6 +38,7 @@ namespace Telemetry
         private ReportRecord adConfig;
         private Action closeCallback;
         private int retryAttempt;
+        private int retryToken;
         private RecordData adData;
         private string placement;
         private string requestId;
@@ -79,6 +80,7 @@ namespace Telemetry
             var bid = splashAd.GetBid();
             adData.Weight = bid != null ? bid.getPrice() / 1000.0 : 0.0;
             retryAttempt = 0;
+            retryToken++;
             EventReporter.ReportMoneyEvent(adData.Code, placement, requestId, adFormat, adData.Weight.ToString(CultureInfo.InvariantCulture), adConfig.Identifier, adData.Category, adData.Note, b.AdText.csC84bLb());
         }
 
@@ -92,8 +94,13 @@ namespace Telemetry
 
         private IEnumerator RetryLoadAfter(float delaySeconds)
         {
+            // A newer retry or a successful load in the meantime replaces this one.
+            int token = ++retryToken;
             yield return new WaitForSeconds(delaySeconds);
-            LoadAd();
+            if (token == retryToken)
+            {
+                LoadAd();
+            }
         }
 
         private void HandleAdShowed()
