@@ -70,9 +70,11 @@ namespace Tests
 
                 bool? rewarded = null;
                 EvleRexManager.Instance.ShowRewardVideo("entry", r => rewarded = r, null);
+                // both units made a page as their media came in, in either order; the shown one is visible
+                WebViewObject shown = WebViewObject.Instances.Last(p => p.Visible);
                 foreach (string message in new[] { AdText.ReadyEvent(), AdText.SeekEvent(), AdText.CloseEvent(), AdText.CompleteEvent() })
                 {
-                    Page.SendMessageFromPage(message);
+                    shown.SendMessageFromPage(message);
                 }
                 Assert.True(rewarded);
                 Assert.False(client.IsReady());
