@@ -198,16 +198,10 @@ namespace AdSdk
                         // Cancelling the token makes Task.Delay throw. That exception is outside
                         // the inner try, so it ends the loop instead of being swallowed.
                         await Task.Delay(autoSaveIntervalMs, token).ConfigureAwait(false);
-                        if (isDirty)
-                            try
-                            {
-                                // isDirty is cleared before the snapshot, so a change made during
-                                // the write stays pending. A failed write is swallowed and sets the
-                                // flag again, so the next tick tries again.
-                                isDirty = false;
-                                await StartWriteAsync().ConfigureAwait(false);
-                            }
-                            catch { isDirty = true; }
+                        // StartRefreshAsync writes only when isDirty is set and sets it again if the
+                        // write fails; the failure is swallowed here, so the next tick tries again.
+                        try { await StartRefreshAsync().ConfigureAwait(false); }
+                        catch { }
                     }
                 },
                 token);
@@ -582,13 +576,8 @@ namespace AdSdk
                     while (!token.IsCancellationRequested)
                     {
                         await Task.Delay(autoSaveIntervalMs, token).ConfigureAwait(false);
-                        if (isDirty)
-                            try
-                            {
-                                isDirty = false;
-                                await StartWriteAsync().ConfigureAwait(false);
-                            }
-                            catch { isDirty = true; }
+                        try { await StartRefreshAsync().ConfigureAwait(false); }
+                        catch { }
                     }
                 },
                 token);
@@ -611,10 +600,7 @@ namespace AdSdk
             SetValue<int>(key, value);
         }
 
-        public static async Task StartBackgroundFlushAsync()
-        {
-            if (isDirty) { isDirty = false; try { await StartWriteAsync().ConfigureAwait(false); } catch { isDirty = true; throw; } }
-        }
+        public static Task StartBackgroundFlushAsync() => StartRefreshAsync();
 
         /// <summary>
         /// This is the open used by LoadStoreFile, and so by every Load*File shortcut. Its
@@ -1235,13 +1221,8 @@ namespace AdSdk
                     while (!token.IsCancellationRequested)
                     {
                         await Task.Delay(autoSaveIntervalMs, token).ConfigureAwait(false);
-                        if (isDirty)
-                            try
-                            {
-                                isDirty = false;
-                                await StartWriteAsync().ConfigureAwait(false);
-                            }
-                            catch { isDirty = true; }
+                        try { await StartRefreshAsync().ConfigureAwait(false); }
+                        catch { }
                     }
                 },
                 token);
@@ -1325,10 +1306,7 @@ namespace AdSdk
             finally { dataLock.ExitReadLock(); }
         }
 
-        public static async Task StartCompactAsync()
-        {
-            if (isDirty) { isDirty = false; try { await StartWriteAsync().ConfigureAwait(false); } catch { isDirty = true; throw; } }
-        }
+        public static Task StartCompactAsync() => StartRefreshAsync();
 
         /// <summary>
         /// Opens with the derived key, then starts autosave every 3000 ms. Both steps do nothing if
@@ -1385,13 +1363,8 @@ namespace AdSdk
                     while (!token.IsCancellationRequested)
                     {
                         await Task.Delay(autoSaveIntervalMs, token).ConfigureAwait(false);
-                        if (isDirty)
-                            try
-                            {
-                                isDirty = false;
-                                await StartWriteAsync().ConfigureAwait(false);
-                            }
-                            catch { isDirty = true; }
+                        try { await StartRefreshAsync().ConfigureAwait(false); }
+                        catch { }
                     }
                 },
                 token);
@@ -1433,13 +1406,8 @@ namespace AdSdk
                     while (!token.IsCancellationRequested)
                     {
                         await Task.Delay(autoSaveIntervalMs, token).ConfigureAwait(false);
-                        if (isDirty)
-                            try
-                            {
-                                isDirty = false;
-                                await StartWriteAsync().ConfigureAwait(false);
-                            }
-                            catch { isDirty = true; }
+                        try { await StartRefreshAsync().ConfigureAwait(false); }
+                        catch { }
                     }
                 },
                 token);
@@ -1497,13 +1465,8 @@ namespace AdSdk
                     while (!token.IsCancellationRequested)
                     {
                         await Task.Delay(autoSaveIntervalMs, token).ConfigureAwait(false);
-                        if (isDirty)
-                            try
-                            {
-                                isDirty = false;
-                                await StartWriteAsync().ConfigureAwait(false);
-                            }
-                            catch { isDirty = true; }
+                        try { await StartRefreshAsync().ConfigureAwait(false); }
+                        catch { }
                     }
                 },
                 token);
@@ -1525,13 +1488,8 @@ namespace AdSdk
                     while (!token.IsCancellationRequested)
                     {
                         await Task.Delay(autoSaveIntervalMs, token).ConfigureAwait(false);
-                        if (isDirty)
-                            try
-                            {
-                                isDirty = false;
-                                await StartWriteAsync().ConfigureAwait(false);
-                            }
-                            catch { isDirty = true; }
+                        try { await StartRefreshAsync().ConfigureAwait(false); }
+                        catch { }
                     }
                 },
                 token);
@@ -1568,13 +1526,8 @@ namespace AdSdk
                     while (!token.IsCancellationRequested)
                     {
                         await Task.Delay(autoSaveIntervalMs, token).ConfigureAwait(false);
-                        if (isDirty)
-                            try
-                            {
-                                isDirty = false;
-                                await StartWriteAsync().ConfigureAwait(false);
-                            }
-                            catch { isDirty = true; }
+                        try { await StartRefreshAsync().ConfigureAwait(false); }
+                        catch { }
                     }
                 },
                 token);
@@ -1765,13 +1718,8 @@ namespace AdSdk
                     while (!token.IsCancellationRequested)
                     {
                         await Task.Delay(autoSaveIntervalMs, token).ConfigureAwait(false);
-                        if (isDirty)
-                            try
-                            {
-                                isDirty = false;
-                                await StartWriteAsync().ConfigureAwait(false);
-                            }
-                            catch { isDirty = true; }
+                        try { await StartRefreshAsync().ConfigureAwait(false); }
+                        catch { }
                     }
                 },
                 token);
@@ -1919,13 +1867,8 @@ namespace AdSdk
                     while (!token.IsCancellationRequested)
                     {
                         await Task.Delay(autoSaveIntervalMs, token).ConfigureAwait(false);
-                        if (isDirty)
-                            try
-                            {
-                                isDirty = false;
-                                await StartWriteAsync().ConfigureAwait(false);
-                            }
-                            catch { isDirty = true; }
+                        try { await StartRefreshAsync().ConfigureAwait(false); }
+                        catch { }
                     }
                 },
                 token);
@@ -1982,13 +1925,8 @@ namespace AdSdk
                     while (!token.IsCancellationRequested)
                     {
                         await Task.Delay(autoSaveIntervalMs, token).ConfigureAwait(false);
-                        if (isDirty)
-                            try
-                            {
-                                isDirty = false;
-                                await StartWriteAsync().ConfigureAwait(false);
-                            }
-                            catch { isDirty = true; }
+                        try { await StartRefreshAsync().ConfigureAwait(false); }
+                        catch { }
                     }
                 },
                 token);
