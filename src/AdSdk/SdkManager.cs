@@ -243,6 +243,21 @@ namespace AdSdk
         }
 
         /// <summary>
+        /// A response that is not a JSON object is handled the same way as a null result.
+        /// </summary>
+        private static Dictionary<string, object> ParseObjectOrNull(string response)
+        {
+            try
+            {
+                return JsonConvert.DeserializeObject<Dictionary<string, object>>(response);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
         /// Every path invokes exactly one of onSuccess or onFailure and then records the request
         /// once with its time key and elapsed time.
         /// </summary>
@@ -258,16 +273,7 @@ namespace AdSdk
                 AnalyticsBridge.TrackRequest(timeKey, elapsed, Messages.Empty(), 1);
                 return;
             }
-            // A response that is not a JSON object is handled the same way as a null result.
-            Dictionary<string, object> result = null;
-            try
-            {
-                result = JsonConvert.DeserializeObject<Dictionary<string, object>>(response);
-            }
-            catch (Exception)
-            {
-                result = null;
-            }
+            Dictionary<string, object> result = ParseObjectOrNull(response);
             if (result != null)
             {
                 if (result.TryGetValue(Messages.Code(), out var code) && int.TryParse(code.ToString(), out int codeValue) && codeValue == 0)
@@ -681,15 +687,7 @@ namespace AdSdk
                 AnalyticsBridge.TrackRequest(timeKey, elapsed, Messages.Empty2(), 1);
                 return;
             }
-            Dictionary<string, object> parsed = null;
-            try
-            {
-                parsed = JsonConvert.DeserializeObject<Dictionary<string, object>>(response);
-            }
-            catch (Exception)
-            {
-                parsed = null;
-            }
+            Dictionary<string, object> parsed = ParseObjectOrNull(response);
             if (parsed == null)
             {
                 failure = Messages.SignDataErr2() + timeKey;
