@@ -21,10 +21,12 @@ namespace Tests
         public void MessageBusDeliversDeferredOnNextFrameNowAtOnceAndNothingAfterUnsubscribe()
         {
             var owner = new object();
-            int got = 0, once = 0;
+            int got = 0, scoped = 0, subscribed = 0, once = 0;
             Action<Ping> handler = p => got += p.Value;
-            owner.ListenScoped(handler);
-            owner.ListenWithPriority<Ping>(p => once += p.Value);
+            owner.ListenWithPriority(handler);
+            owner.ListenScoped<Ping>(p => scoped += p.Value);
+            owner.Subscribe<Ping>(p => subscribed += p.Value);
+            MessageBus.Instance.SubscribeOnce<Ping>(p => once += p.Value, 0, owner);
 
             new Ping { Value = 1 }.Raise();
             Assert.Equal(0, got);
@@ -33,6 +35,8 @@ namespace Tests
 
             new Ping { Value = 10 }.Register();
             Assert.Equal(11, got);
+            Assert.Equal(11, scoped);
+            Assert.Equal(11, subscribed);
             Assert.Equal(1, once);
 
             owner.Unregister();

@@ -7,7 +7,7 @@ namespace AdSdk
     public static class EventDispatcher
     {
         public static void AddListener<T>(Action<T> handler, int priority, object owner) where T : EventTarget =>
-            MessageBus.Instance.SubscribeOnce(handler, priority, owner);
+            MessageBus.Instance.Subscribe(handler, priority, owner);
         public static void Register<T>(Action<T> handler, int priority, object owner) where T : EventTarget =>
             MessageBus.Instance.Subscribe(handler, priority, owner);
         public static void RemoveListener<T>(Action<T> handler, object owner) where T : EventTarget =>

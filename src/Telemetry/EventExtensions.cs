@@ -18,7 +18,7 @@ namespace Telemetry
         public static void ListenWithPriority<TEvent>(this object owner, Action<TEvent> handler, int priority = 0) where TEvent : EventTarget
         {
             EventSystemHelper.EnsureInstance();
-            MessageBus.Instance.SubscribeOnce(handler, priority, owner);
+            MessageBus.Instance.Subscribe(handler, priority, owner);
         }
 
         public static void Register<TEvent>(this TEvent evt) where TEvent : EventTarget
@@ -50,7 +50,7 @@ namespace Telemetry
         /// </summary>
         public static void ListenScoped<TEvent>(this object owner, Action<TEvent> handler, int priority = 0) where TEvent : EventTarget
         {
-            // Same arguments as ListenWithPriority but uses Subscribe instead of SubscribeOnce.
+            // Same arguments and the same Subscribe call as ListenWithPriority.
             EventSystemHelper.EnsureInstance();
             MessageBus.Instance.Subscribe(handler, priority, owner);
         }
