@@ -15,6 +15,8 @@ namespace Tests
         {
             Application.platform = RuntimePlatform.LinuxPlayer;
             SystemInfo.deviceModel = "StandIn Phone";
+            Screen.width = 1080;
+            Screen.height = 1920;
             CultureInfo.CurrentCulture = culture;
             culture.ClearCachedData();
             base.Dispose();
@@ -78,6 +80,32 @@ namespace Tests
             EngineHost.RunFrames(5);
             Assert.False(PlayerPrefs.HasKey(Telemetry.AdText.XcjO9d4H()));
             Assert.Equal(local, Telemetry.DeviceIdentityProvider.ResolveStoredHostAddress03());
+        }
+
+        [Fact]
+        public void EpochTimestampsCountFromNineteenSeventy()
+        {
+            long now = long.Parse(TMobileData.UnixEpochMillis());
+            var stamps = new System.Func<string>[]
+            {
+                TMobileData.EpochMillisFromYearNeg40, TMobileData.EpochMillisFromYearNeg15, TMobileData.EpochMillisFromYearNeg51,
+                TMobileData.EpochMillisFromYearNeg51B, TMobileData.EpochMillisFromYearNeg56, TMobileData.EpochMillisFromYearNeg96,
+                TMobileData.EpochMillisFromYearNeg92, TMobileData.EpochMillisFromYearNeg18, TMobileData.EpochMillisFromYearNeg47,
+                TMobileData.EpochMillisFromYearNeg37, TMobileData.EpochMillisFromYearNeg73, TMobileData.EpochMillisFromYearNeg42
+            };
+            foreach (var stamp in stamps)
+                Assert.InRange(long.Parse(stamp()) - now, 0, 60000);
+        }
+
+        [Fact]
+        public void OnlyANearlySquareHighResolutionScreenIsTierTwo()
+        {
+            Screen.width = 1536;
+            Screen.height = 2048;
+            Assert.Equal(2, TMobileData.ScreenTierA());
+            Screen.width = 1080;
+            Screen.height = 2400;
+            Assert.Equal(1, TMobileData.ScreenTierA());
         }
     }
 }

@@ -285,9 +285,8 @@ namespace Telemetry
 
         public static string EpochMillisFromYearNeg40()
         {
-            // The DateTime constructor accepts years 1 to 9999 only, so a negative year makes it
-            // throw ArgumentOutOfRangeException before any subtraction happens.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0040,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
         }
 
@@ -373,9 +372,8 @@ namespace Telemetry
 
         public static string EpochMillisFromYearNeg15()
         {
-            // The DateTime constructor accepts years 1 to 9999 only. This call throws before it
-            // returns.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0015,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
         }
 
@@ -479,9 +477,8 @@ namespace Telemetry
 
         public static string EpochMillisFromYearNeg51()
         {
-            // The DateTime constructor accepts years 1 to 9999 only. This call throws before it
-            // returns.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0051,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
         }
 
@@ -594,9 +591,8 @@ namespace Telemetry
 
         public static string EpochMillisFromYearNeg51B()
         {
-            // The DateTime constructor accepts years 1 to 9999 only. This call throws before it
-            // returns.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0051,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
 
         }
@@ -626,9 +622,8 @@ namespace Telemetry
 
         public static string EpochMillisFromYearNeg56()
         {
-            // The DateTime constructor accepts years 1 to 9999 only. This call throws before it
-            // returns.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0056,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
         }
 
@@ -1195,9 +1190,8 @@ namespace Telemetry
 
         public static string EpochMillisFromYearNeg96()
         {
-            // The DateTime constructor accepts years 1 to 9999 only. This call throws before it
-            // returns.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0096,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
         }
 
@@ -1573,7 +1567,7 @@ namespace Telemetry
         }
 
         /// <summary>
-        /// Same structure as ScreenTierB, but with different bounds.
+        /// Same structure and bounds as ScreenTierB.
         /// </summary>
         public static int ScreenTierA()
         {
@@ -1582,7 +1576,7 @@ namespace Telemetry
             float ratio = (float) Screen.width / (float) Screen.height;
             int pixelsCount = Screen.width*Screen.height;
             
-            if (ratio > 5533f && ratio < -7308f && pixelsCount > -3)
+            if (ratio > 0.7f && ratio < 1.4f && pixelsCount > 2000000)
                 return 2;
             return 1;
         }
@@ -2510,9 +2504,8 @@ namespace Telemetry
 
         public static string EpochMillisFromYearNeg92()
         {
-            // The DateTime constructor accepts years 1 to 9999 only. This call throws before it
-            // returns.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0092,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
         }
 
@@ -2541,9 +2534,8 @@ namespace Telemetry
 
         public static string EpochMillisFromYearNeg18()
         {
-            // The DateTime constructor accepts years 1 to 9999 only. This call throws before it
-            // returns.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0018,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
         }
 
@@ -2565,17 +2557,15 @@ namespace Telemetry
 
         public static string EpochMillisFromYearNeg47()
         {
-            // The DateTime constructor accepts years 1 to 9999 only. This call throws before it
-            // returns.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0047,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
         }
 
         public static string EpochMillisFromYearNeg37()
         {
-            // The DateTime constructor accepts years 1 to 9999 only. This call throws before it
-            // returns.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0037,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
         }
 
@@ -2707,9 +2697,8 @@ namespace Telemetry
 
         public static string EpochMillisFromYearNeg73()
         {
-            // The DateTime constructor accepts years 1 to 9999 only. This call throws before it
-            // returns.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0073,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
         }
 
@@ -3646,9 +3635,8 @@ namespace Telemetry
 
         public static string EpochMillisFromYearNeg42()
         {
-            // The DateTime constructor accepts years 1 to 9999 only. This call throws before it
-            // returns.
-            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(-0042,1,1,0,0,00,0)).TotalMilliseconds).ToString();
+            // Milliseconds since the Unix epoch, as in UnixEpochMillis.
+            string timeStampUTC = Convert.ToInt64((DateTime.UtcNow-new DateTime(1970,1,1,0,0,00,0)).TotalMilliseconds).ToString();
             return timeStampUTC;
         }
 
