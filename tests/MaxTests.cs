@@ -104,12 +104,13 @@ namespace Tests
         }
 
         [Fact]
-        public void BannerShowsLoadsAndRefreshShowsTheSameBannerAgain()
+        public void BannerShowsAtItsPositionLoadsAndRefreshShowsTheSameBannerAgain()
         {
             Start();
-            banner.ShowBannerAt(MaxSdkBase.BannerPosition.BottomCenter);
+            banner.ShowBannerAt(MaxSdkBase.BannerPosition.TopCenter);
             var id = SDKConfig.BannerUnitId;
             Assert.Contains(id, MaxSdkiOS.VisibleBanners);
+            Assert.Equal(MaxSdkBase.BannerPosition.TopCenter, MaxSdkiOS.BannerPositions[id]);
             Assert.True(RunUntil(banner.IsBannerLoaded, 10));
             var request = banner.GetCurrentCreative();
             banner.HideBanner();

@@ -180,8 +180,8 @@ namespace AdSdk
         }
 
         /// <summary>
-        /// Shared show path. On the first path it checks the config, creates the banner at
-        /// BottomCenter, starts a load, issues a fresh request id, then shows.
+        /// Shared show path. On the first path it checks the config, creates the banner at the
+        /// given position, starts a load, issues a fresh request id, then shows.
         /// </summary>
         public void ShowBannerAt(global::MaxSdkBase.BannerPosition position)
         {
@@ -195,9 +195,8 @@ namespace AdSdk
                     return;
                 }
 
-                // The position argument is not used for placement; creation always uses
-                // BottomCenter. The argument only appears in the log line below.
-                AdBridge.CreateBanner13(_config.EventSource, global::MaxSdkBase.BannerPosition.BottomCenter);
+                // The banner is created at the given position.
+                AdBridge.CreateBanner13(_config.EventSource, position);
                 // The load is started right after creation. ShowBanner6 below can run before the
                 // load callback arrives, so the banner may be shown while _isLoaded is still
                 // false.
@@ -235,7 +234,7 @@ namespace AdSdk
                     return;
                 }
 
-                AdBridge.CreateBanner13(_config.EventSource, global::MaxSdkBase.BannerPosition.BottomCenter);
+                AdBridge.CreateBanner13(_config.EventSource, position);
                 AdBridge.LoadBanner4(_config.EventSource);
                 _requestId = RequestIdGenerator.YL1oXElz();
                 _isCreated = true;
@@ -869,7 +868,7 @@ namespace AdSdk
                     return;
                 }
 
-                AdBridge.CreateBanner13(_config.EventSource, global::MaxSdkBase.BannerPosition.BottomCenter);
+                AdBridge.CreateBanner13(_config.EventSource, position);
                 AdBridge.LoadBanner4(_config.EventSource);
                 _requestId = RequestIdGenerator.YL1oXElz();
                 _isCreated = true;

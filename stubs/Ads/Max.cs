@@ -7,7 +7,7 @@ using StandIn;
 
 public class MaxSdkBase
 {
-    public enum BannerPosition { BottomCenter = 7 }
+    public enum BannerPosition { TopCenter = 1, BottomCenter = 7 }
 
     public class SdkConfiguration
     {
@@ -133,6 +133,8 @@ public static class MaxSdkiOS
     public static bool Initialized { get; private set; }
     private static readonly HashSet<string> ready = new HashSet<string>();
     public static readonly HashSet<string> VisibleBanners = new HashSet<string>();
+    /// <summary>Where each banner was created.</summary>
+    public static readonly Dictionary<string, MaxSdkBase.BannerPosition> BannerPositions = new Dictionary<string, MaxSdkBase.BannerPosition>();
 
     private static MaxSdkBase.AdInfo Info(string id, string format) =>
         new MaxSdkBase.AdInfo { AdUnitIdentifier = id, AdFormat = format, NetworkName = "AppLovin", Revenue = Revenue, RevenuePrecision = "exact", Placement = "", NetworkPlacement = id, CreativeIdentifier = "creative", DspName = "", WaterfallInfo = new MaxSdkBase.WaterfallInfo() };
@@ -155,7 +157,11 @@ public static class MaxSdkiOS
         Later(() => MaxSdkCallbacks.RaiseInitialized(new MaxSdkBase.SdkConfiguration { IsSuccessfullyInitialized = true, CountryCode = CountryCode }));
     }
 
-    public static void CreateBanner(string adUnitIdentifier, MaxSdkBase.BannerPosition bannerPosition) => LoadBanner(adUnitIdentifier);
+    public static void CreateBanner(string adUnitIdentifier, MaxSdkBase.BannerPosition bannerPosition)
+    {
+        BannerPositions[adUnitIdentifier] = bannerPosition;
+        LoadBanner(adUnitIdentifier);
+    }
     public static void LoadBanner(string adUnitIdentifier)
     {
         bool fail = TakeFailure();
