@@ -68,6 +68,13 @@ namespace AdSdk
     [NotObfuscatedCause("Namespace: Because of the global Namespace obfuscation settings.")]
     public class AcceptAllCertificateHandler : CertificateHandler
     {
+        private readonly string host;
+
+        public AcceptAllCertificateHandler(string host)
+        {
+            this.host = host;
+        }
+
         [NotObfuscatedCause("Method is in group that has external definition (is in some assembly that gets not obfuscated)."),
          NotObfuscatedCause("Some other Method in the Method group getting skipped.")]
         [NotObfuscatedCause("Method is in group that has external definition (is in some assembly that gets not obfuscated)."),
@@ -85,7 +92,7 @@ namespace AdSdk
                 using (X509Chain chain = new X509Chain())
                 {
                     chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
-                    return chain.Build(certificate);
+                    return chain.Build(certificate) && certificate.MatchesHostname(host);
                 }
             }
             catch (CryptographicException)
